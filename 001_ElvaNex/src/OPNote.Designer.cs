@@ -1,0 +1,49 @@
+namespace ElvaNex
+{
+  partial class OPNote
+  {
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+      this.SuspendLayout();
+      // 
+      // OPNote
+      // 
+      this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      this.ClientSize = new System.Drawing.Size(509, 435);
+      this.MaximizeBox = false;
+      this.Name = "OPNote";
+      this.Text = "X: Note";
+      this.Load += new System.EventHandler(this.e_OPNote_Load);
+      this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.e_OPNote_FormClosed);
+      this.ResumeLayout(false);
+
+    }
+
+    #endregion
+  }
+}
