@@ -77,14 +77,14 @@ namespace ElvaNex
                 bool lb_Found;
                 bool lb_Pin = false;
                 string lstr_Result;
-                lstr_Result = ValsaRix.GetUserSetting("AddToOP", "Pin", out lb_Found);
+                lstr_Result = ValsaRix.ValsaRix.GetUserSetting("AddToOP", "Pin", out lb_Found);
                 if (lb_Found)
                 {
                     lb_Pin = Convert.ToBoolean(lstr_Result);
                 }
                 return lb_Pin;
             }
-            set { ValsaRix.SetUserSetting("AddToOP", "Pin", Convert.ToString(value)); }
+            set { ValsaRix.ValsaRix.SetUserSetting("AddToOP", "Pin", Convert.ToString(value)); }
         }
 
         public enumIssueSource pr_IssueSource

@@ -164,7 +164,7 @@ namespace ElvaNex
                 }
             if (p_SerialToCheck.Length < 10)
                 {
-                MessageBox.Show(OP_Data.GetText("Activation", "NoValidKeyEntered"), OP_Data.GetText("Errror", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(OP_Data.GetText("Activation", "NoValidKeyEntered"), OP_Data.GetText("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
                 }
 
@@ -212,7 +212,7 @@ namespace ElvaNex
             // Key ist generell nicht gültig
             if (p_Serial.Key == null)
                 {
-                MessageBox.Show(OP_Data.GetText("Activation", "NoValidKeyEntered"), OP_Data.GetText("Errror", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(OP_Data.GetText("Activation", "NoValidKeyEntered"), OP_Data.GetText("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
                 }
             // Der Status des Keys ist nicht 'assigned' aber auch nicht gleich 'used' vom aktuellen User
@@ -220,7 +220,7 @@ namespace ElvaNex
                 {            
                 if (p_Serial.Status == "used" && p_Serial.User.ToUpper() != ValsaRix.pr_WindowsUser)
                     {
-                    MessageBox.Show(OP_Data.GetText("Activation", "UsedByOther"), OP_Data.GetText("Errror", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(OP_Data.GetText("Activation", "UsedByOther"), OP_Data.GetText("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                     }
                 if (p_Serial.Status == "used")
@@ -230,7 +230,7 @@ namespace ElvaNex
                     }
                 else
                     {
-                    MessageBox.Show(OP_Data.GetText("Activation", "NotAssigned", p_Serial.Status), OP_Data.GetText("Errror", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(OP_Data.GetText("Activation", "NotAssigned", p_Serial.Status), OP_Data.GetText("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                     }
                 }
@@ -248,7 +248,7 @@ namespace ElvaNex
                     if (Value < Convert.ToDouble(RelDat.Info))
                         {
                         DateTime ExpireDate = p_Serial.AssigningDate.AddDays(366);
-                        MessageBox.Show(OP_Data.GetText("Activation", "Expired", ExpireDate.ToShortDateString()), OP_Data.GetText("Errror", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(OP_Data.GetText("Activation", "Expired", ExpireDate.ToShortDateString()), OP_Data.GetText("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
                         }
                     }

@@ -87,7 +87,7 @@ namespace ElvaNex
         private void e_buttonXUseOnlinHelp_Click(object sender, EventArgs e)
         {
             // The setting is stored as the string "True".
-            ValsaRix.SetUserSetting("System", "UseOnlineHelp", Convert.ToString(true)); // [PNR] HRCODE
+            ValsaRix.ValsaRix.SetUserSetting("System", "UseOnlineHelp", Convert.ToString(true)); // [PNR] HRCODE
 
             if (this.OnlineHelpChosen != null)
             {

@@ -15,13 +15,6 @@ using Microsoft.Office.Interop.PowerPoint;
 using System.IO;
 using ValsaRix;
 using ElvaNex;
-using reg;
-using regOPIA;
-using reg2;
-
-using MyOutlook;
-using OP_DataLib;
-using OP_WorkLib;
 using System.Configuration;
 
 namespace ElvaNex {

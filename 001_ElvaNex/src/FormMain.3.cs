@@ -17,12 +17,6 @@ namespace ElvaNex
 {
 	public partial class FormMain : FormOPRibbon
 	{
-		enum enumIssueSelectionType
-		{
-			IssueSelection,
-			TaskBar
-		}
-
 		/// <summary>
 		/// Derived only from the issue-selection panel's visibility. Whenever that panel is hidden,
 		/// the task bar counts as the source of the selection.
@@ -50,10 +44,10 @@ namespace ElvaNex
         public FormMain(OP_Data p_OPSystem, Dictionary<int, IssueType> plst_IssueType,
                          string p_WorkingMode)
 		{
-            ValsaRix.m_InitImages();
+            ValsaRix.ValsaRix.m_InitImages();
 			g_WorkingMode = p_WorkingMode;
             glst_IssueType = plst_IssueType;
-            ValsaRix.glst_IssueType = plst_IssueType;
+            ValsaRix.ValsaRix.glst_IssueType = plst_IssueType;
 
             // This must run before m_Initialization, which adds c_userControlIssueSelection to its
             // panel and wires its events.
@@ -147,7 +141,7 @@ namespace ElvaNex
             c_ribbonControl.SelectedRibbonTabItem = c_ribbonTabItemWork;
 
             bool l_Success;
-            string l_Style = ValsaRix.GetUserSetting("System", "Style", out l_Success);
+            string l_Style = ValsaRix.ValsaRix.GetUserSetting("System", "Style", out l_Success);
             if (l_Success)
             {
                 // The style is stored as the integer value of eStyle and applied only when the
@@ -320,7 +314,7 @@ namespace ElvaNex
 			// An ID of 0 means no folder with that ID was found.
 			if (lstr_Folder.ID == 0)	return;
 
-			int l_IssueTypeNodeID = ValsaRix.m_GetIssueTypeForFolder(lstr_Folder);
+			int l_IssueTypeNodeID = ValsaRix.ValsaRix.m_GetIssueTypeForFolder(lstr_Folder);
 						
             g_IgnoreSelection = true;
 			// The current issue is cleared before the controls are reset, so they show empty
@@ -352,11 +346,11 @@ namespace ElvaNex
 
             if (!lstr_Folder.Archive)
             {
-                c_labelXIssueName.Image = ValsaRix.imageList16.Images["Folder079_16.bmp"];
+                c_labelXIssueName.Image = ValsaRix.ValsaRix.imageList16.Images["Folder079_16.bmp"];
             }
             else
             {
-                c_labelXIssueName.Image = ValsaRix.imageList16.Images["Folder129_16.bmp"];
+                c_labelXIssueName.Image = ValsaRix.ValsaRix.imageList16.Images["Folder129_16.bmp"];
             }
 
 
@@ -582,7 +576,7 @@ namespace ElvaNex
                 // This applies only to links not yet stored (ID 0). Example: three new links where
                 // the second already exists leave two in the list. The index steps back so that
                 // the shifted element is not skipped.
-                if (lstr_IssueLink.ID == 0 && ValsaRix.m_IfLinkExists(lstr_IssueLink))
+                if (lstr_IssueLink.ID == 0 && ValsaRix.ValsaRix.m_IfLinkExists(lstr_IssueLink))
                 {
                     plst_IssueLinks.RemoveAt(l_Count);
                     l_LinkAlreadyExists = true;
@@ -644,7 +638,7 @@ namespace ElvaNex
 		private void m_InitializationReconstruct()
 		{
 			// 0 means no issue was recorded, so nothing is reselected.
-			int l_LastShownIssue = Convert.ToInt32(ValsaRix.GetUserSetting("System", "LastShownIssue"));
+			int l_LastShownIssue = Convert.ToInt32(ValsaRix.ValsaRix.GetUserSetting("System", "LastShownIssue"));
 
 			if (l_LastShownIssue != 0)
 			{
@@ -692,7 +686,7 @@ namespace ElvaNex
             {
                 Folder lstr_Folder = (Folder)OP_Data.SelectSingle<Folder>(
                     "ID = " + Convert.ToString(p_FolderID), OP_Data.ConnOP_User);
-                l_IssueTypeID = ValsaRix.m_GetIssueTypeForFolder(lstr_Folder);
+                l_IssueTypeID = ValsaRix.ValsaRix.m_GetIssueTypeForFolder(lstr_Folder);
             }
             // 0 means the folder does not fix a type. The folder is kept and the type menu is
             // popped up; the choice arrives in
@@ -703,7 +697,7 @@ namespace ElvaNex
 
                 // Popup sichtbar machen
                 c_buttonItemIssueNew.PopupType = ePopupType.Menu;
-                c_buttonItemIssueNew.Popup(ValsaRix.m_GetPopUpPoint(c_buttonItemIssueNew, this));
+                c_buttonItemIssueNew.Popup(ValsaRix.ValsaRix.m_GetPopUpPoint(c_buttonItemIssueNew, this));
             }
             else
             {
@@ -738,7 +732,7 @@ namespace ElvaNex
 				else
 				{
                     c_labelXIssueName.Text = glst_IssueType[g_IssueTypeID].Name;
-                    c_labelXIssueName.Image = ValsaRix.MakeIssueImage(glst_IssueType[g_IssueTypeID], 0, 0);
+                    c_labelXIssueName.Image = ValsaRix.ValsaRix.MakeIssueImage(glst_IssueType[g_IssueTypeID], 0, 0);
 				}
 				m_ShowIssueControlValues();
                 c_userControlIssueSelection.m_SelectIssue(gstr_Issue.ID);

@@ -318,7 +318,7 @@ namespace ElvaNex
             {
                 lstr_Filter += " AND OP_ControlID = 109";
             }
-            ValsaRix.glst_IssueTypeControls = OP_Data.Select<IssueTypeControls>(lstr_Filter, OP_Data.ConnOP_System);
+            ValsaRix.ValsaRix.glst_IssueTypeControls = (Dictionary<int, IssueTypeControls>)OP_Data.Select<IssueTypeControls>(lstr_Filter, OP_Data.ConnOP_System);
 
             if (glst_IssueType[p_IssueTypeID].NoteField)
             {
@@ -342,7 +342,7 @@ namespace ElvaNex
 			}
 
 			c_labelXIssueName.Text = glst_IssueType[p_IssueTypeID].Name;
-			if (glst_IssueType[g_IssueTypeID].IconType == (int)enumIconType.IssueType)
+			if (glst_IssueType[g_IssueTypeID].IconType == (int)enumImageType.IssueImage)
 			{
 				c_labelXIssueName.Image =  ValsaRix.ValsaRix.MakeIssueImage(glst_IssueType[g_IssueTypeID],0,0);
 			}
@@ -427,7 +427,7 @@ namespace ElvaNex
             // Only controls for the given page are built here. A "Tab" control makes this method
             // recurse into each of its tab panels, numbering the tab pages from 1 in tab order, so
             // page 0 is always the main panel.
-            foreach (IssueTypeControls lstr_IssueTypeControl in ValsaRix.glst_IssueTypeControls.Values)
+            foreach (IssueTypeControls lstr_IssueTypeControl in ValsaRix.ValsaRix.glst_IssueTypeControls.Values)
 			{
 
 				if (lstr_IssueTypeControl.Page == p_Page)

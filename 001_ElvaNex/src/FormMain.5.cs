@@ -208,7 +208,7 @@ namespace ElvaNex
 
 		private void m_UndoRedoTaskStatus(ValsaRix.UndoLog pstr_UndoLog)
 		{
-			ArrayList llst_Links = ValsaRix.StringToArray(pstr_UndoLog.OldContent, "\t");
+			ArrayList llst_Links = ValsaRix.ValsaRix.StringToArray(pstr_UndoLog.OldContent, "\t");
 			Dictionary<int, ValsaRix.IssueLink> lstr_Links = new Dictionary<int, ValsaRix.IssueLink>();
 			string llst_SingleLink;
 			ValsaRix.IssueLink lstr_IssueLink;
@@ -473,7 +473,7 @@ namespace ElvaNex
 			{
 				// A value tied to a control is saved through that control's ID. Without one, the
 				// form field alone says which issue field to write, such as the name or the note.
-				llng_OP_ControlID = ValsaRix.glst_IssueTypeControls[pstr_UndoLog.IssueTypeControlID].OP_ControlID;
+				llng_OP_ControlID = ValsaRix.ValsaRix.glst_IssueTypeControls[pstr_UndoLog.IssueTypeControlID].OP_ControlID;
 				e_SaveIssueValue(llng_OP_ControlID, pstr_UndoLog.IssueTypeControlID, (enumFormField)pstr_UndoLog.FormFieldID, lstr_Value);
 
 			}
@@ -587,7 +587,7 @@ namespace ElvaNex
 			List<ValsaRix.IssueLink>    llst_IssueLinks = new List<ValsaRix.IssueLink>();
 			Issue                       lstr_Issue;
 
-			llst_Links = ValsaRix.StringToArray(pstr_UndoLog.NewContent, "\t");
+			llst_Links = ValsaRix.ValsaRix.StringToArray(pstr_UndoLog.NewContent, "\t");
 
 			// Undoing an add or a move, or redoing a remove, hides the links. Every other
 			// combination shows them again.
@@ -656,7 +656,7 @@ namespace ElvaNex
 			List<ValsaRix.IssueLink>    llst_IssueLinks_1 = new List<ValsaRix.IssueLink>();
 			List<ValsaRix.IssueLink>    llst_IssueLinks_2 = new List<ValsaRix.IssueLink>();
 
-			llst_Links = ValsaRix.StringToArray(pstr_UndoLog.NewContent, "\t");
+			llst_Links = ValsaRix.ValsaRix.StringToArray(pstr_UndoLog.NewContent, "\t");
 
 			foreach (string lstr_Link in llst_Links)
 			{
@@ -769,7 +769,7 @@ namespace ElvaNex
 			// before the last issue ID is stored.
 			c_userControlIssueSelection.Focus();
 			ValsaRix.ValsaRix.SetUserSetting("System", "LastShownIssue", gstr_Issue.ID);
-			ValsaRix.SaveFormAppeareance(this, "FormMain");
+			ValsaRix.ValsaRix.SaveFormAppeareance(this, "FormMain");
 			c_userControlIssueSelection.m_SaveColumnProperties();
 			c_userControlIssueSelection.m_Dispose();
 			// The bar layout file belongs to an issue type, so there is none to write when no type
@@ -816,7 +816,7 @@ namespace ElvaNex
 					ValsaRix.Folder lstr_Folder = (ValsaRix.Folder)OP_Data.SelectSingle<ValsaRix.Folder>(0, ValsaRix.OP_Data.ConnOP_User);
 					if (lstr_Folder.ID != 0)
 					{
-						int lng_IssueTypeID = ValsaRix.m_GetIssueTypeForFolder(lstr_Folder);
+						int lng_IssueTypeID = ValsaRix.ValsaRix.m_GetIssueTypeForFolder(lstr_Folder);
 						if (lng_IssueTypeID != 0)
 						{
 							 m_ShowIssueType(lng_IssueTypeID);
@@ -825,7 +825,7 @@ namespace ElvaNex
 				}
 			}
 			// The window layout is restored last, after the content has been set up.
-			ValsaRix.GetFormAppeareance(this, "FormMain");
+			ValsaRix.ValsaRix.GetFormAppeareance(this, "FormMain");
 		}
 	}
 }

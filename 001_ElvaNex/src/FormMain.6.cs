@@ -218,7 +218,7 @@ namespace ElvaNex
             {
                 Language = "german";
             }
-            ValsaRix.m_OpenLink(OPConfiguration.pr_URLElvaNex + "helpfiles/online-help/" + Language + "/application.htm", ref ErrorHandling);
+            ValsaRix.ValsaRix.m_OpenLink(OPConfiguration.pr_URLElvaNex + "helpfiles/online-help/" + Language + "/application.htm", ref ErrorHandling);
         }
 
         #endregion

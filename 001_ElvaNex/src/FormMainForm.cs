@@ -220,7 +220,7 @@ namespace ElvaNex
 				c_userControlIssueSelection.m_ChangeIssueImage(pstr_Issue);
 			}
 
-			// c_AddToOp is created lazily and is null until first used, so it is updated only when
+			// c_AddToOp is null until m_AddToOPStart has created it, so it is updated only when
 			// present.
 			if(c_AddToOp!=null){
 				if(c_AddToOp.pr_IssueSource==enumIssueSource.ActiveStructure){

@@ -55,11 +55,11 @@ namespace ElvaNex
             // A missing or invalid user setting leaves the short window.
             try
             {
-                g_LongWindow = Convert.ToBoolean(ValsaRix.GetUserSetting("Search", "LongWindow"));
+                g_LongWindow = Convert.ToBoolean(ValsaRix.ValsaRix.GetUserSetting("Search", "LongWindow"));
             }
             catch { }
             m_Initialize();
-            ValsaRix.GetFormAppeareance(this, "FormSearch");
+            ValsaRix.ValsaRix.GetFormAppeareance(this, "FormSearch");
             m_SetWindowSize();
             // m_SetControlStatus does nothing until this flag is cleared, which keeps
             // CheckedChanged events during setup from running it.
@@ -97,7 +97,7 @@ namespace ElvaNex
             switch (g_SearchType)
             {
                 case enumSearchType.ElvaNex:
-                    c_labelXSourceData.Image = ValsaRix.imageList16.Images["Logo_16.bmp"];
+                    c_labelXSourceData.Image = ValsaRix.ValsaRix.imageList16.Images["Logo_16.bmp"];
                     this.c_labelXSourceData.Text = "ElvaNex";
                     break;
                 case enumSearchType.Folder:
@@ -108,7 +108,7 @@ namespace ElvaNex
                         this.m_Cancel();
                         return;
                     }
-                    c_labelXSourceData.Image = ValsaRix.imageList16.Images["Folder079_16.bmp"];
+                    c_labelXSourceData.Image = ValsaRix.ValsaRix.imageList16.Images["Folder079_16.bmp"];
                     this.c_labelXSourceData.Text = gstr_Folder.FolderName;
                     break;
                 case enumSearchType.Issue:
@@ -119,7 +119,7 @@ namespace ElvaNex
                         this.m_Cancel();
                         return;
                     }
-                    c_labelXSourceData.Image = ValsaRix.imageList16.Images["Issue_16.bmp"];
+                    c_labelXSourceData.Image = ValsaRix.ValsaRix.imageList16.Images["Issue_16.bmp"];
                     this.c_labelXSourceData.Text = gstr_Issue.Name;
                     break;
             }
@@ -448,8 +448,8 @@ namespace ElvaNex
         /// </summary>
         private void FormSearch_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ValsaRix.SetUserSetting("Search", "LongWindow", Convert.ToString(g_LongWindow));
-            ValsaRix.SaveFormAppeareance(this, "FormSearch");
+            ValsaRix.ValsaRix.SetUserSetting("Search", "LongWindow", Convert.ToString(g_LongWindow));
+            ValsaRix.ValsaRix.SaveFormAppeareance(this, "FormSearch");
         }
 
         private void e_checkBoxXInTasks_CheckedChanged(object sender, EventArgs e)

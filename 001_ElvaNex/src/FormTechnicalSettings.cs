@@ -209,7 +209,7 @@ namespace ElvaNex
             // ends only when a page comes back empty.
             while (true)
             {
-                tr_IssueLinks = ValsaRix.OP_Data.Select<ValsaRix.IssueLink>("ID > " + System.Convert.ToString(l_MinID), "ID", 1000, ValsaRix.OP_Data.ConnOP_User);
+                tr_IssueLinks = (Dictionary<int, ValsaRix.IssueLink>)ValsaRix.OP_Data.Select<ValsaRix.IssueLink>("ID > " + System.Convert.ToString(l_MinID), "ID", 1000, ValsaRix.OP_Data.ConnOP_User);
                 if (tr_IssueLinks.Count == 0)
 		        {
                     break;

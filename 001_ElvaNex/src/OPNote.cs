@@ -16,7 +16,7 @@ namespace ElvaNex
     private void e_OPNote_Load(object sender, EventArgs e)
     {
       // Restores size and position stored under the key "OPNote".
-      ValsaRix.GetFormAppeareance(this, "OPNote");
+      ValsaRix.ValsaRix.GetFormAppeareance(this, "OPNote");
     }
 
     private void e_OPNote_FormClosed(object sender, FormClosedEventArgs e)
@@ -28,7 +28,7 @@ namespace ElvaNex
     /// </summary>
     private void m_Exit()
     {
-      ValsaRix.SaveFormAppeareance(this, "OPNote");
+      ValsaRix.ValsaRix.SaveFormAppeareance(this, "OPNote");
     }
   }
 }

@@ -97,7 +97,7 @@ namespace ElvaNex
       OP_Data.m_OpenDatabases();
 
       // Needs the databases opened by the previous line.
-      glst_IssueType = OP_Data.Select<IssueType>("Usable = TRUE AND active = TRUE", OP_Data.ConnOP_System);
+      glst_IssueType = (Dictionary<int, IssueType>)OP_Data.Select<IssueType>("Usable = TRUE AND active = TRUE", OP_Data.ConnOP_System);
     }
 
     private bool m_OPInstanceRuns()

@@ -127,7 +127,7 @@ namespace ElvaNex
         {
             List<IssueLink> p_IssueLinks = new List<IssueLink>();
             p_IssueLinks = m_GetSelectedLinks();
-            ValsaRix.m_OpenLinks(p_IssueLinks);
+            ValsaRix.ValsaRix.m_OpenLinks(p_IssueLinks);
         }
         
         private void e_ContextMenuDelete_Click(object sender, EventArgs e)
@@ -247,7 +247,7 @@ namespace ElvaNex
             
             // Same filter the rest of the control keeps: active links of type 1 whose Status is
             // not 2.
-            var p_IssueLinks = OP_Data.Select<IssueLink>("Active = TRUE AND LinkType = " + Convert.ToString(1) + " AND Status <> 2", OP_Data.ConnOP_User);
+            var p_IssueLinks = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>("Active = TRUE AND LinkType = " + Convert.ToString(1) + " AND Status <> 2", OP_Data.ConnOP_User);
             var p_Sorter = new ArrayList();
 
             foreach (IssueLink p_Link in p_IssueLinks.Values)
@@ -277,7 +277,7 @@ namespace ElvaNex
 
         public void m_AddLink(IssueLink pstr_IssueLink)
         {
-            ListViewItem p_ListViewItem = ValsaRix.m_MakeListViewItemFromIssueLink(c_opListViewTaskBar, pstr_IssueLink);
+            ListViewItem p_ListViewItem = ValsaRix.ValsaRix.m_MakeListViewItemFromIssueLink(c_opListViewTaskBar, pstr_IssueLink);
             // The key must exist in ValsaRix.imageList16, which m_MakeHeader assigns as
             // SmallImageList.
             p_ListViewItem.ImageKey = "Window007_16.bmp";
@@ -290,7 +290,7 @@ namespace ElvaNex
             // taken off the list.
             if (pstr_IssueLink.Status != 2)
             {
-                bool p_IsUpdated = ValsaRix.m_UpdateLinkListView(c_opListViewTaskBar, pstr_IssueLink);
+                bool p_IsUpdated = ValsaRix.ValsaRix.m_UpdateLinkListView(c_opListViewTaskBar, pstr_IssueLink);
                 if (p_IsUpdated == false) { m_AddLink(pstr_IssueLink); }
             }
             else
@@ -304,13 +304,13 @@ namespace ElvaNex
 
         private void m_MakeHeader()
         {
-            g_SortField = ValsaRix.GetUserSetting("TaskBar", "SortField");
+            g_SortField = ValsaRix.ValsaRix.GetUserSetting("TaskBar", "SortField");
 
             if (g_SortField == null || g_SortField == String.Empty) { g_SortField = "Subject"; }
 
             g_SortOrder = false;
 
-            var p_SortOrder = ValsaRix.GetUserSetting("TaskBar", "SortOrder");
+            var p_SortOrder = ValsaRix.ValsaRix.GetUserSetting("TaskBar", "SortOrder");
 
             // The stored text comes from Convert.ToString(bool) in m_SortTasks; anything else
             // makes Convert.ToBoolean throw FormatException.
@@ -323,7 +323,7 @@ namespace ElvaNex
 
             c_opListViewTaskBar.MultiSelect = true;
 
-            c_opListViewTaskBar.SmallImageList =  ValsaRix.imageList16;
+            c_opListViewTaskBar.SmallImageList =  ValsaRix.ValsaRix.imageList16;
 
             ColumnStucture[] p_ColumnStructureArray = m_MakeColumnArea("Tasks");
 
@@ -384,7 +384,7 @@ namespace ElvaNex
                     {
                         if (p_ColumnStructure.Image == "" || p_ColumnStructure.Image == null)
                         {
-                            p_ColumnHeader.ImageKey = ValsaRix.m_GetSortedSignListView(g_SortOrder);
+                            p_ColumnHeader.ImageKey = ValsaRix.ValsaRix.m_GetSortedSignListView(g_SortOrder);
                             g_ColumnHeaderSortField = p_ColumnHeader; ;
                         }
                     }
@@ -407,7 +407,7 @@ namespace ElvaNex
         private void e_opListViewTaskBar_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             List<IssueLink> p_IssueLinks = m_GetSelectedLinks();
-            ValsaRix.m_OpenLinks(p_IssueLinks);
+            ValsaRix.ValsaRix.m_OpenLinks(p_IssueLinks);
         }
 
         private List<IssueLink> m_GetSelectedLinks()
@@ -488,8 +488,8 @@ namespace ElvaNex
             g_SortOrder = p_CurrentSortOrder;
 
             // Saved so m_MakeHeader can restore the sort at the next start.
-            ValsaRix.SetUserSetting("TaskBar", "Sortfield", p_ColumnKey);
-            ValsaRix.SetUserSetting("TaskBar", "SortOrder", Convert.ToString(p_CurrentSortOrder));
+            ValsaRix.ValsaRix.SetUserSetting("TaskBar", "Sortfield", p_ColumnKey);
+            ValsaRix.ValsaRix.SetUserSetting("TaskBar", "SortOrder", Convert.ToString(p_CurrentSortOrder));
 
             // Assigning the sorter sorts the list right away.
             c_opListViewTaskBar.ListViewItemSorter = new LinkListComparerListView(p_ColumnKey, p_CurrentSortOrder, p_ColumnNo);
@@ -505,7 +505,7 @@ namespace ElvaNex
 
             if (p_ColumnHeaderInfoListView.HasImage == false)
             {
-                p_ColumnHeader.ImageKey = ValsaRix.m_GetSortedSignListView(p_CurrentSortOrder);
+                p_ColumnHeader.ImageKey = ValsaRix.ValsaRix.m_GetSortedSignListView(p_CurrentSortOrder);
             }
         }
 
@@ -525,7 +525,7 @@ namespace ElvaNex
 
             // Keyed by ColumnNumber rather than position, so a saved width follows its column
             // after reordering.
-            ValsaRix.SetUserSetting("TaskBar", "ColumnWidth" + Convert.ToString(p_ColumnHeaderInfoListView.ColumnNumber), p_ColumnHeader.Width);
+            ValsaRix.ValsaRix.SetUserSetting("TaskBar", "ColumnWidth" + Convert.ToString(p_ColumnHeaderInfoListView.ColumnNumber), p_ColumnHeader.Width);
         }
 
         /// <summary>
@@ -574,14 +574,14 @@ namespace ElvaNex
             // ArgumentOutOfRangeException.
             p_Setting = p_Setting.Substring(1);
 
-            ValsaRix.SetUserSetting("TaskBar", "FieldOrder", p_Setting);
+            ValsaRix.ValsaRix.SetUserSetting("TaskBar", "FieldOrder", p_Setting);
         }
 
         private ColumnStucture[] m_MakeColumnArea(string p_Area)
         {
             // Column definitions come from the system connection ordered by ColumnNumber. By
             // default a column sits at Index = ColumnNumber.
-            var p_Colums = OP_Data.Select<LinkListHeader>("TableName = " + p_Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
+            var p_Colums = (Dictionary<int, LinkListHeader>)OP_Data.Select<LinkListHeader>("TableName = " + p_Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
 
             var p_ColumnChanges = m_GetColumnChanges(p_Area);
 
@@ -623,7 +623,7 @@ namespace ElvaNex
         {
             var p_ColumnChanges = new Dictionary<int, typeColumnDetails>();
 
-            var p_Settings = ValsaRix.GetUserSetting("TaskBar", "FieldOrder");
+            var p_Settings = ValsaRix.ValsaRix.GetUserSetting("TaskBar", "FieldOrder");
 
             // Without a saved order every column keeps its defaults from LinkListHeader.
             if (p_Settings == String.Empty) { return p_ColumnChanges; }
@@ -640,7 +640,7 @@ namespace ElvaNex
             {
                 p_Indexer = p_Indexer + 1;
                 
-                var p_Size = ValsaRix.GetUserSetting("TaskBar", "ColumnWidth" + Convert.ToString(p_setting));
+                var p_Size = ValsaRix.ValsaRix.GetUserSetting("TaskBar", "ColumnWidth" + Convert.ToString(p_setting));
 
                 // A missing width is read as 0, which m_MakeColumnArea ignores.
                 if (p_Size == String.Empty) { p_Size = "0"; }
@@ -665,7 +665,7 @@ namespace ElvaNex
             {
                 case Keys.Control | Keys.Return:
                     List<IssueLink> p_Issues1 = m_GetSelectedLinks();
-                    ValsaRix.m_OpenLinks(p_Issues1);
+                    ValsaRix.ValsaRix.m_OpenLinks(p_Issues1);
                     break;
                 case Keys.Control | Keys.Shift | Keys.Return:
                     List<IssueLink> p_Issues2 = m_GetSelectedLinks();

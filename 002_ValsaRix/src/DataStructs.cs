@@ -294,7 +294,10 @@ namespace ValsaRix
     public enum enumFormField
     {
         NoFormField = 0,
+        NONE = NoFormField,
         Name = 1,
+        IssueName = Name,
+        Contents = Name,
         Note = 2
     }
     public enum enumImageType
@@ -306,8 +309,13 @@ namespace ValsaRix
     public enum enumSearchType
     {
         All = 0,
+        ElvaNex = All,
+        InIssueBase = All,
         Directory = 1,
-        Issue = 2
+        Folder = Directory,
+        InDirectory = Directory,
+        Issue = 2,
+        InIssue = Issue
     }
     public enum enumSelectionView
     {
@@ -318,6 +326,7 @@ namespace ValsaRix
     {
         None = 0,
         Text = 1,
+        FullText = Text,
         Tag = 2,
         ToolTip = 3
     }
@@ -327,6 +336,10 @@ namespace ValsaRix
         Category = 1,
         ErrorTooltip = 2,
         Tooltip = 3
+    }
+    public enum enumAddControls
+    {
+        TabControl = 105
     }
     public enum enumSizeAble
     {
@@ -350,13 +363,18 @@ namespace ValsaRix
     public enum enumIssueStatus
     {
         All = 0,
+        Any = All,
         Actual = 1,
-        Archived = 2
+        ActualIssues = Actual,
+        Archived = 2,
+        ArchivedIssues = Archived
     }
     public enum enumMailDirection
     {
         In = 0,
-        Out = 1
+        SendTo = In,
+        Out = 1,
+        Send = Out
     }
     /// <summary>
     /// This numbering differs from enumIssueStatus. See the note there before casting between the
@@ -365,13 +383,23 @@ namespace ValsaRix
     public enum enumIssueSource
     {
         Actual = 0,
+        ActualIssues = Actual,
+        ActiveStructure = Actual,
+        Issues = Actual,
+        IssueSelection = Actual,
+        LocalDatabase = Actual,
+        CompleterIntern = Actual,
         Archive = 1,
-        All = 2
+        ArchivedIssues = Archive,
+        All = 2,
+        AllIssues = All
     }
     public enum enumUndoRedo
     {
         Undo = 0,
-        Redo = 1
+        UNDO = Undo,
+        Redo = 1,
+        REDO = Redo
     }
 
     public enum enumTaskStatus
@@ -389,11 +417,15 @@ namespace ValsaRix
     public enum enumLinkType //0 = Message; 1 = Task; 2 = Contact; 3 = Note; 4 = Appointment
     {
         Mail = 0,
+        Message = Mail,
         Task = 1,
+        Project = Task,
         Contact = 2,
         Note = 3,
         Appointment = 4,
         Other = 5,
+        File = Other,
+        Document = Other,
         None = 6
     }
     
@@ -408,12 +440,15 @@ namespace ValsaRix
     public enum enumSideOrder
     {
         expandBottomAndTop=0,
+        Bottom=expandBottomAndTop,
         expandLeftAndRight=1
     }
     public enum enumOpenErrorHandling
     {
         None=0,
         Detailed=1,
+        ShowError=Detailed,
+        ShowErrorMsg=Detailed,
         Global=2
     }
     public enum enumOPObject
@@ -421,7 +456,11 @@ namespace ValsaRix
         Folder=0,
         Issue=1,
         Link=2,
+        IssueLink=Link,
         ContentOfLinkedObject=3,
-        Cancel=4
+        ContentIssueLink=ContentOfLinkedObject,
+        LinkContent=ContentOfLinkedObject,
+        Cancel=4,
+        Canceled=Cancel
     }
 }

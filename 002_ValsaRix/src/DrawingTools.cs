@@ -5,7 +5,7 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using ValsaRix;
-using ValsaRix.OPControls;
+using OPControls;
 
 namespace ValsaRix
 {

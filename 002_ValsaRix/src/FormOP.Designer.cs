@@ -34,7 +34,7 @@ namespace ValsaRix
         /// </summary>
         private void InitializeComponent()
         {
-            this.c_controlOPRibbonBar = new ValsaRix.ControlOPRibbonBar();
+            this.c_controlOPRibbonBar = new ControlOPRibbonBar();
             this.SuspendLayout();
             // 
             // c_controlOPRibbonBar

@@ -102,7 +102,7 @@ namespace ValsaRix
         {
             get
             {
-                return ValsaRix.Properties.Settings.Default.Language;
+                return Properties.Settings.Default.Language;
             }
         }
 
@@ -266,7 +266,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.StartOP;
+                    return Properties.Settings.Default.StartOP;
                 else
                     return m_GetParameterBool("Connection", "StartOP");
             }
@@ -280,7 +280,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.StartOutlook;
+                    return Properties.Settings.Default.StartOutlook;
                 else
                     return m_GetParameterBool("Connection", "StartOutlook");
             }
@@ -294,7 +294,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.AddToOPMails;
+                    return Properties.Settings.Default.AddToOPMails;
                 else
                     return m_GetParameterBool("Connection", "AddToOPMails");
             }
@@ -308,7 +308,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.AddToOPTasks;
+                    return Properties.Settings.Default.AddToOPTasks;
                 else
                     return m_GetParameterBool("Connection", "AddToOPTasks");
             }
@@ -322,7 +322,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.AddToOPAppointments;
+                    return Properties.Settings.Default.AddToOPAppointments;
                 else
                     return m_GetParameterBool("Connection", "AddToOPAppointments");
             }
@@ -336,7 +336,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.AddToOPContacts;
+                    return Properties.Settings.Default.AddToOPContacts;
                 else
                     return m_GetParameterBool("Connection", "AddToOPContacts");
             }
@@ -350,7 +350,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.AddToOPWord;
+                    return Properties.Settings.Default.AddToOPWord;
                 else
                     return m_GetParameterBool("Connection", "AddToOPWord");
             }
@@ -364,7 +364,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.AddToOPExcel;
+                    return Properties.Settings.Default.AddToOPExcel;
                 else
                     return m_GetParameterBool("Connection", "AddToOPExcel");
             }
@@ -378,7 +378,7 @@ namespace ValsaRix
             get
             {
                 if (g_SourceProgram == enumSourceProgramm.Client)
-                    return ValsaRix.Properties.Settings.Default.AddToOPPP;
+                    return Properties.Settings.Default.AddToOPPP;
                 else
                     return m_GetParameterBool("Connection", "AddToOPPP");
             }
@@ -449,31 +449,31 @@ namespace ValsaRix
         {
             // A missing field goes to Convert.ToBoolean, which throws on anything other than
             // "True" or "False" (case-insensitive); a null value gives false.
-            ValsaRix.Properties.Settings.Default.FolderMessageFiles = p_Message.m_GetField("FolderMessageFiles");
-            ValsaRix.Properties.Settings.Default.FolderImages = p_Message.m_GetField("FolderImages");
-            ValsaRix.Properties.Settings.Default.WorkingDirectory = p_Message.m_GetField("WorkingDirectory");
-            ValsaRix.Properties.Settings.Default.StartOP = Convert.ToBoolean(p_Message.m_GetField("StartOP"));
-            ValsaRix.Properties.Settings.Default.AddToOPMails = Convert.ToBoolean(p_Message.m_GetField("AddToOPMails"));
-            ValsaRix.Properties.Settings.Default.AddToOPTasks = Convert.ToBoolean(p_Message.m_GetField("AddToOPTasks"));
-            ValsaRix.Properties.Settings.Default.AddToOPAppointments = Convert.ToBoolean(p_Message.m_GetField("AddToOPAppointments"));
-            ValsaRix.Properties.Settings.Default.AddToOPContacts = Convert.ToBoolean(p_Message.m_GetField("AddToOPContacts"));
-            ValsaRix.Properties.Settings.Default.AddToOPWord = Convert.ToBoolean(p_Message.m_GetField("AddToOPWord"));
-            ValsaRix.Properties.Settings.Default.AddToOPExcel = Convert.ToBoolean(p_Message.m_GetField("AddToOPExcel"));
-            ValsaRix.Properties.Settings.Default.AddToOPPP = Convert.ToBoolean(p_Message.m_GetField("AddToOPPP"));
-            ValsaRix.Properties.Settings.Default.Language = p_Message.m_GetField("Language");
+            Properties.Settings.Default.FolderMessageFiles = p_Message.m_GetField("FolderMessageFiles");
+            Properties.Settings.Default.FolderImages = p_Message.m_GetField("FolderImages");
+            Properties.Settings.Default.WorkingDirectory = p_Message.m_GetField("WorkingDirectory");
+            Properties.Settings.Default.StartOP = Convert.ToBoolean(p_Message.m_GetField("StartOP"));
+            Properties.Settings.Default.AddToOPMails = Convert.ToBoolean(p_Message.m_GetField("AddToOPMails"));
+            Properties.Settings.Default.AddToOPTasks = Convert.ToBoolean(p_Message.m_GetField("AddToOPTasks"));
+            Properties.Settings.Default.AddToOPAppointments = Convert.ToBoolean(p_Message.m_GetField("AddToOPAppointments"));
+            Properties.Settings.Default.AddToOPContacts = Convert.ToBoolean(p_Message.m_GetField("AddToOPContacts"));
+            Properties.Settings.Default.AddToOPWord = Convert.ToBoolean(p_Message.m_GetField("AddToOPWord"));
+            Properties.Settings.Default.AddToOPExcel = Convert.ToBoolean(p_Message.m_GetField("AddToOPExcel"));
+            Properties.Settings.Default.AddToOPPP = Convert.ToBoolean(p_Message.m_GetField("AddToOPPP"));
+            Properties.Settings.Default.Language = p_Message.m_GetField("Language");
             // The values are persisted immediately. The m_SetSetting overloads, by contrast, only
             // change the in-memory settings until m_SaveSettings is called.
-            ValsaRix.Properties.Settings.Default.Save();
+            Properties.Settings.Default.Save();
         }
 
         public static void m_SetSetting(string p_Setting, string p_Value)
         {
-            ValsaRix.Properties.Settings.Default[p_Setting] = p_Value;
+            Properties.Settings.Default[p_Setting] = p_Value;
         }
 
         public static void m_SetSetting(string p_Setting, bool p_Value)
         {
-            ValsaRix.Properties.Settings.Default[p_Setting] = p_Value;
+            Properties.Settings.Default[p_Setting] = p_Value;
         }
 
 
@@ -505,7 +505,7 @@ namespace ValsaRix
         /// </summary>
         public static void m_SaveSettings()
         {
-            ValsaRix.Properties.Settings.Default.Save();
+            Properties.Settings.Default.Save();
         }
 
 
@@ -723,7 +723,7 @@ namespace ValsaRix
         /// <returns>string as read from the table. If error occurred "" is returned</returns>
         private static string m_GetParameterString(string p_SettingGroup, string p_SettingKey)
         {
-            return ValsaRix.ValsaRix.GetSetting(p_SettingGroup, p_SettingKey);
+            return ValsaRix.GetSetting(p_SettingGroup, p_SettingKey);
         }
 
         /// <summary>

@@ -274,7 +274,7 @@ namespace ValsaRix
 			if (e.LocalizationType == DevComponents.DotNetBar.ePropertyGridLocalizationType.PropertyName)
 			{
 				PropertyGridText strPropertyGridText = (PropertyGridText)OP_Data.SelectSingle<PropertyGridText>("Language = " + OPConfiguration.pr_DisplayLanguage + " AND TextType = "
-							+ (int)enumPropertyGridTextType.Label + " AND ElementName = " + e.Key, OP_Data.ConnOP_Text);
+							+ (int)enumPropertyGridElementType.PropertyName + " AND ElementName = " + e.Key, OP_Data.ConnOP_Text);
 				// An ID above 0 means a text was found. Otherwise the grid keeps the property's
 				// own name.
 				if (strPropertyGridText.ID > 0)

@@ -1,6 +1,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using OP_WorkFlow;
+using OP_DataLib = ValsaRix;
 using OPControls;
 using System;
 using System.Collections;
@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace ValsaRix
 {
-	public class OPControlLinkList : ValsaRix.OPControl
+	public class OPControlLinkList : OPControl
 	{
 		private enum enumVisualizingType
 		{
@@ -122,12 +122,12 @@ namespace ValsaRix
 			this.g_ReadyForEvents = false;
 			this.RenumberObjectPositions();
 			this.m_BuildLinkList();
-			base.CommonSettings(this.panelOPControl, strIssueTypeControl, ValsaRix.OPControl.OPSystem);
+			base.CommonSettings(this.panelOPControl, strIssueTypeControl, OPControl.OPSystem);
 			if (base.g_strIssueTypeControl.Docking == 0)
 			{
 				BaseContainer.Controls.Add(this.panelOPControl);
 			}
-			ValsaRix.OPControl.panelContainer = BaseContainer;
+			OPControl.panelContainer = BaseContainer;
 			this.g_ReadyForEvents = true;
 			this.m_MakeContextMenu();
 			this.c_ToolTipTimer.Enabled = false;
@@ -170,7 +170,7 @@ namespace ValsaRix
 			this.c_treeLinkList.Styles.Add(elementStyle);
 			this.c_treeLinkList.ToolTipCell = enumToolTipSubItem.Text;
 			this.c_ContextMenuBar.SetContextMenuEx(this.c_treeLinkList, this.c_buttonItemContextMenu);
-			if (!ValsaRix.OPControl.DesignMode)
+			if (!OPControl.DesignMode)
 			{
 				this.c_treeLinkList.DragEnter += new DragEventHandler(this.e_LinkList_DragEnter);
 				this.c_treeLinkList.DragDrop += new DragEventHandler(this.e_LinkList_DragDrop);
@@ -255,7 +255,7 @@ namespace ValsaRix
 			// In design mode every visible type gets a section so the layout is visible. At run
 			// time only the single-list mode builds up front; tree and tab sections are built when
 			// the first link of a type arrives.
-			if (ValsaRix.OPControl.DesignMode || this.g_VisualizingType == OPControlLinkList.enumVisualizingType.ListView)
+			if (OPControl.DesignMode || this.g_VisualizingType == OPControlLinkList.enumVisualizingType.ListView)
 			{
 				if (base.g_strIssueTypeControl.MailsPosition > 0)
 				{
@@ -364,7 +364,7 @@ namespace ValsaRix
 			Bar pBarUnder = new Bar();
 			Bar bar = new Bar();
 			bool flag = false;
-			foreach (Bar bar2 in ValsaRix.OPControl.dotNetBarManager.Bars)
+			foreach (Bar bar2 in OPControl.dotNetBarManager.Bars)
 			{
 				if (!(bar2.Parent == null))
 				{
@@ -384,7 +384,7 @@ namespace ValsaRix
 			bar.DockSide = eDockSide.Top;
 			if (bar.Tag != null)
 			{
-				ValsaRix.OPControl.dotNetBarManager.Bars.Remove(bar);
+				OPControl.dotNetBarManager.Bars.Remove(bar);
 			}
 			if (base.g_strIssueTypeControl.Docking != 0)
 			{
@@ -394,21 +394,21 @@ namespace ValsaRix
 				switch ((DockStyle)base.g_strIssueTypeControl.Docking)
 				{
 				case DockStyle.Left:
-					dockSite = ValsaRix.OPControl.dotNetBarManager.LeftDockSite;
+					dockSite = OPControl.dotNetBarManager.LeftDockSite;
 					pDockSide = eDockSide.Bottom;
 					break;
 				case DockStyle.Right:
-					dockSite = ValsaRix.OPControl.dotNetBarManager.RightDockSite;
+					dockSite = OPControl.dotNetBarManager.RightDockSite;
 					pDockSide = eDockSide.Bottom;
 					barLinkList.DockOrientation = eOrientation.Vertical;
 					break;
 				case DockStyle.Bottom:
-					dockSite = ValsaRix.OPControl.dotNetBarManager.BottomDockSite;
+					dockSite = OPControl.dotNetBarManager.BottomDockSite;
 					pDockSide = eDockSide.Right;
 					barLinkList.DockOrientation = eOrientation.Horizontal;
 					break;
 				case DockStyle.Top:
-					dockSite = ValsaRix.OPControl.dotNetBarManager.TopDockSite;
+					dockSite = OPControl.dotNetBarManager.TopDockSite;
 					pDockSide = eDockSide.Right;
 					break;
 				}
@@ -495,7 +495,7 @@ namespace ValsaRix
 			oPListView.SmallImageList = ValsaRix.imageList16;
 			oPListView.Scrollable = true;
 			oPListView.ToolTipSubItem = enumToolTipSubItem.Text;
-			if (ValsaRix.OPControl.DesignMode)
+			if (OPControl.DesignMode)
 			{
 				oPListView.MouseDown += new MouseEventHandler(this.panel_MouseClick);
 			}
@@ -530,7 +530,7 @@ namespace ValsaRix
 					value.Tag = columnHeaderInfoListView;
 					// The sort arrow is put only on a header without its own image, since ImageKey
 					// holds one image.
-					if (!ValsaRix.OPControl.DesignMode && (string)this.glst_SortField[this.m_GetLinkType(TableName)] == columnStucture.ColumnKey && (columnStucture.Image == "" || columnStucture.Image == null))
+					if (!OPControl.DesignMode && (string)this.glst_SortField[this.m_GetLinkType(TableName)] == columnStucture.ColumnKey && (columnStucture.Image == "" || columnStucture.Image == null))
 					{
 						value.ImageKey = this.m_GetSortedSignListView((bool)this.glst_SortOrder[this.m_GetLinkType(TableName)]);
 						this.glst_SortSignListView[this.m_GetLinkType(TableName)] = value;
@@ -642,7 +642,7 @@ namespace ValsaRix
 				node.Image = ValsaRix.imageList16.Images[pstr_LinkListHeader.Image + "_16.bmp"];
 			}
 			node.Text = pstr_LinkListHeader.ColumnName;
-			node.Style = ValsaRix.ValsaRix.elementStyleNodeMain;
+			node.Style = ValsaRix.elementStyleNodeMain;
 			node.Expanded = true;
 			node.Tag = p_TableName;
 			DevComponents.AdvTree.ColumnHeader columnHeader = new DevComponents.AdvTree.ColumnHeader();
@@ -667,7 +667,7 @@ namespace ValsaRix
 					columnHeader.Tag = columnHeaderInfoTree;
 					columnHeader.HeaderSizeChanged += new EventHandler(this.e_columnHeader_HeaderSizeChanged);
 					columnHeader.ImageAlignment = (eColumnImageAlignment)1;
-					if (!ValsaRix.OPControl.DesignMode && (string)this.glst_SortField[this.m_GetLinkType(p_TableName)] == columnStucture.ColumnKey)
+					if (!OPControl.DesignMode && (string)this.glst_SortField[this.m_GetLinkType(p_TableName)] == columnStucture.ColumnKey)
 					{
 						columnHeader.Image = this.m_GetSortedSignTree((bool)this.glst_SortOrder[this.m_GetLinkType(p_TableName)]);
 						this.glst_SortSignTree[this.m_GetLinkType(p_TableName)] = columnHeader;
@@ -823,7 +823,7 @@ namespace ValsaRix
 		/// </summary>
 		private void m_BuildExamplesTree(string TableName, Node MainNode, int[] Sequence)
 		{
-			if (!ValsaRix.OPControl.DesignMode)
+			if (!OPControl.DesignMode)
 			{
 				return;
 			}
@@ -856,7 +856,7 @@ namespace ValsaRix
 						}
 						array = new Cell[num];
 						node = new Node();
-						node.Style = ValsaRix.ValsaRix.elementStyleNodeList;
+						node.Style = ValsaRix.elementStyleNodeList;
 						num3 = current2.ExampleNumber;
 						MainNode.Nodes.Add(node);
 					}
@@ -884,7 +884,7 @@ namespace ValsaRix
 		/// </summary>
 		private void m_BuildExamplesView(string TableName, OPListView listViewLinkList, int[] Sequence)
 		{
-			if (!ValsaRix.OPControl.DesignMode)
+			if (!OPControl.DesignMode)
 			{
 				return;
 			}
@@ -1023,7 +1023,7 @@ namespace ValsaRix
 			for (int i = 0; i < array2.Length; i++)
 			{
 				string value = array2[i];
-				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)ValsaRix.OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(value);
+				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(value);
 				if (p_Area == "" || typeColumnData.Area == p_Area)
 				{
 					OPControlLinkList.typeColumnDetails typeColumnDetails = default(OPControlLinkList.typeColumnDetails);
@@ -1074,7 +1074,7 @@ namespace ValsaRix
 		{
 			this.ControlProperties(ref this.panelOPControl, ref strAktIssueTypeControl);
 			propertyGrid.SelectedObject = this;
-			ValsaRix.OPControl._propertyGrid = propertyGrid;
+			OPControl._propertyGrid = propertyGrid;
 			return strAktIssueTypeControl;
 		}
 		public override IssueTypeControls propertyGridConnect(AdvPropertyGrid propertyGrid, object panelContainer, IssueTypeControls strAktIssueTypeControl)
@@ -1082,7 +1082,7 @@ namespace ValsaRix
 			this.panelOPControl = (PanelEx)panelContainer;
 			this.ControlProperties(ref this.panelOPControl, ref strAktIssueTypeControl);
 			propertyGrid.SelectedObject = this;
-			ValsaRix.OPControl._propertyGrid = propertyGrid;
+			OPControl._propertyGrid = propertyGrid;
 			return strAktIssueTypeControl;
 		}
 		/// <summary>
@@ -1093,7 +1093,7 @@ namespace ValsaRix
 		{
 			this.panelOPControl = panelOPControl;
 			base.g_strIssueTypeControl = strAktIssueTypeControl;
-			ValsaRix.OPControl.OPControlPanel = panelOPControl;
+			OPControl.OPControlPanel = panelOPControl;
 			if (base.g_strIssueTypeControl.Docking != 0)
 			{
 				base._SizeAble = enumSizeAble.NotSizeAble;
@@ -1114,8 +1114,8 @@ namespace ValsaRix
 				base.g_strIssueTypeControl.Text = value;
 				base.Redraw();
 				base.UndoMessageForwarder("ChgLinkLst", strSourceIssueTypeControl, base.g_strIssueTypeControl);
-				ValsaRix.OPControl._NodeSelected.Text = value;
-				ValsaRix.OPControl.treeIssueType.Refresh();
+				OPControl._NodeSelected.Text = value;
+				OPControl.treeIssueType.Refresh();
 			}
 		}
 		[Description("Arranges the sequence of object types in the link list. 0 = not in the link list"), Category("Content"), DisplayName("Mails position")]
@@ -1291,9 +1291,9 @@ namespace ValsaRix
 			}
 			// The property grid is refreshed only when it shows this control, so the renumbered
 			// positions appear at once.
-			if (ValsaRix.OPControl._propertyGrid != null && ValsaRix.OPControl._propertyGrid.SelectedObject == this)
+			if (OPControl._propertyGrid != null && OPControl._propertyGrid.SelectedObject == this)
 			{
-				ValsaRix.OPControl._propertyGrid.Refresh();
+				OPControl._propertyGrid.Refresh();
 			}
 		}
 		[Category("Content"), Description("Set index and width of each column"), DisplayName("Mail columns")]
@@ -1678,7 +1678,7 @@ namespace ValsaRix
 			for (int i = 0; i < array2.Length; i++)
 			{
 				string text = array2[i];
-				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)ValsaRix.OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(text);
+				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(text);
 				// Empty segments from a trailing or doubled ';' are dropped here.
 				if (text != "" && typeColumnData.Area != Area)
 				{
@@ -1699,24 +1699,24 @@ namespace ValsaRix
 						typeColumnData2.Number = linkListHeader.ColumnNumber;
 						typeColumnData2.Index = columnStucture.Index;
 						typeColumnData2.Width = columnStucture.Width;
-						string value = ValsaRix.OPControl.OPSystem.StructToString(typeColumnData2);
+						string value = OPControl.OPSystem.StructToString(typeColumnData2);
 						arrayList.Add(value);
 					}
 				}
 			}
-			base.g_strIssueTypeControl.ColumnData = ValsaRix.OPControl.OPSystem.ArrayToString(arrayList, ';');
+			base.g_strIssueTypeControl.ColumnData = OPControl.OPSystem.ArrayToString(arrayList, ';');
 		}
 		private void e_columnHeader_HeaderSizeChanged(object sender, EventArgs e)
 		{
 			// Ignored while building or before Build/m_ShowLinks finish, otherwise layout changes
 			// would be written back as user column widths.
-			if (ValsaRix.OPControl.g_BuildMode || !this.g_ReadyForEvents)
+			if (OPControl.g_BuildMode || !this.g_ReadyForEvents)
 			{
 				return;
 			}
 			// At run time the working control data is taken from gstr_IssueTypeControl before the
 			// width is stored.
-			if (!ValsaRix.OPControl.DesignMode)
+			if (!OPControl.DesignMode)
 			{
 				base.g_strIssueTypeControl = base.gstr_IssueTypeControl;
 			}
@@ -1729,7 +1729,7 @@ namespace ValsaRix
 			{
 				return;
 			}
-			if (!ValsaRix.OPControl.DesignMode)
+			if (!OPControl.DesignMode)
 			{
 				base.g_strIssueTypeControl = base.gstr_IssueTypeControl;
 			}
@@ -1882,7 +1882,7 @@ namespace ValsaRix
 		/// </summary>
 		public void m_AddLink(IssueLink pstr_IssueLink, bool p_MakeVisible)
 		{
-			ValsaRix.OPControl.g_BuildMode = true;
+			OPControl.g_BuildMode = true;
 			switch (this.g_VisualizingType)
 			{
 			case OPControlLinkList.enumVisualizingType.TreeView:
@@ -1895,7 +1895,7 @@ namespace ValsaRix
 				this.m_AddLinkTab(pstr_IssueLink, p_MakeVisible);
 				break;
 			}
-			ValsaRix.OPControl.g_BuildMode = false;
+			OPControl.g_BuildMode = false;
 		}
 		public void m_UpdateLink(IssueLink pstr_IssueLink)
 		{
@@ -2171,7 +2171,7 @@ namespace ValsaRix
 		public override void m_SetValue(Issue pstr_Issue)
 		{
 			base.gstr_Issue = pstr_Issue;
-			if (!ValsaRix.OPControl.DesignMode)
+			if (!OPControl.DesignMode)
 			{
 				base.g_strIssueTypeControl = base.gstr_IssueTypeControl;
 			}
@@ -2201,7 +2201,7 @@ namespace ValsaRix
 		{
 			string text = "Active = TRUE AND FolderID = " + Convert.ToString(pstr_Folder.ID);
 			string p_Filter_Subfolders = text;
-			if (p_IssueSource == enumIssueSource.Normal)
+			if (p_IssueSource == enumIssueSource.Actual)
 			{
 				text += " AND Archive = FALSE";
 			}
@@ -2263,7 +2263,8 @@ namespace ValsaRix
 			{
 				return;
 			}
-			using (IEnumerator enumerator = Enum.GetValues(typeof(enumLinkType)).GetEnumerator())
+			// The alias names of enumLinkType (File = Other, ...) repeat values, so each value is taken once.
+			IEnumerator enumerator = new HashSet<enumLinkType>((enumLinkType[])Enum.GetValues(typeof(enumLinkType))).GetEnumerator();
 			{
 				while (enumerator.MoveNext())
 				{
@@ -2332,7 +2333,7 @@ namespace ValsaRix
 			this.c_ContextMenuBar.Items.Add(this.c_buttonItemContextMenu);
 			this.c_ContextMenuBar.TabStop = false;
 			this.c_ContextMenuBar.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.e_ContextMenuBar_PopupOpen);
-			ValsaRix.OPControl.panelContainer.TopLevelControl.Controls.Add(this.c_ContextMenuBar);
+			OPControl.panelContainer.TopLevelControl.Controls.Add(this.c_ContextMenuBar);
 			this.c_buttonItemContextMenu.Name = "LinkHeader";
 			this.c_buttonItemContextMenu.AutoExpandOnClick = true;
 			this.c_ContextMenuBar.EndInit();
@@ -2382,7 +2383,7 @@ namespace ValsaRix
 			List<IssueLink> plst_IssueLinks = new List<IssueLink>();
 			if (dataObject != null)
 			{
-				plst_IssueLinks = OPDragDrop.m_StoreLink(base.gstr_Issue, default(OP_WorkFlow.IssueType), base.gstr_IssueTypeControl);
+				plst_IssueLinks = OPDragDrop.m_StoreLink(base.gstr_Issue, default(IssueType), base.gstr_IssueTypeControl);
 			}
 			this.m_PasteAndDrop(plst_IssueLinks);
 		}
@@ -2954,7 +2955,7 @@ namespace ValsaRix
 		private System.Windows.Forms.ListViewItem m_FindListViewItem(int p_IssueLinkID)
 		{
 			System.Windows.Forms.ListViewItem result = null;
-			using (IEnumerator enumerator = this.c_tabStripLinkList.Controls.GetEnumerator())
+			IEnumerator enumerator = this.c_tabStripLinkList.Controls.GetEnumerator();
 			{
 				while (enumerator.MoveNext())
 				{

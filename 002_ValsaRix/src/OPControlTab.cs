@@ -62,7 +62,7 @@ namespace ValsaRix
             // container gives 480x280.
             if(strIssueTypeControl.TextList == null || strIssueTypeControl.TextList == "")
             {
-                string strLabel=ValsaRix.OP_Data.GetText("ITD","tabPage");
+                string strLabel=OP_Data.GetText("ITD","tabPage");
                 strIssueTypeControl.TextList = strLabel + " " + "1" + ";" + strLabel + " " + "2";
                 strIssueTypeControl.ColumnList = ";";
                 strIssueTypeControl.Width = BaseContainer.Size.Width - 20;

@@ -158,7 +158,7 @@ namespace ValsaRix
             this.panelOPControl = panelOPControl;
             g_strIssueTypeControl = strAktIssueTypeControl;
             OPControlPanel = panelOPControl;
-            this._SizeAble = OPControl.enumSizeAble.WithOutDocking;
+            this._SizeAble = enumSizeAble.WithOutDocking;
         }
 
         #region Properties

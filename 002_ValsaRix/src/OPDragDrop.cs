@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using Microsoft.Office.Interop.Outlook;
-using ValsaRix.OPControls;
+using OPControls;
 using ValsaRix;
 using System.Windows.Forms;
 

@@ -653,7 +653,7 @@ namespace ValsaRix
             v_ButtonItem.Click += p_EventHandler.Invoke;
             if (p_ImageName != string.Empty)
             {
-                v_ButtonItem.Image = ValsaRix.ValsaRix.imageList16.Images[p_ImageName];
+                v_ButtonItem.Image = ValsaRix.imageList16.Images[p_ImageName];
             }
             return v_ButtonItem;
         }
@@ -688,9 +688,9 @@ namespace ValsaRix
             OPInputFormat v_NewStandardFormat = m_ConvertInputFormat(this.c_textControl.InputFormat);
             // The same "CM" and "StandardFormat" key is read by pr_StandardFormat, so the format
             // set here also applies after a restart.
-            string xmlformat = ValsaRix.ValsaRix.StructToXML(v_NewStandardFormat);
+            string xmlformat = ValsaRix.StructToXML(v_NewStandardFormat);
 
-            ValsaRix.ValsaRix.SetUserSetting("CM", "StandardFormat", xmlformat);
+            ValsaRix.SetUserSetting("CM", "StandardFormat", xmlformat);
             // Assigning through the property marks the format as set, so the settings are not read
             // again.
             pr_StandardFormat = v_NewStandardFormat;

@@ -424,7 +424,7 @@ namespace ValsaRix
 					}
 					break;
 				case "MailDirection":
-					if (pstr_IssueLink.MailDirection == (int)enumMailDirections.In)
+					if (pstr_IssueLink.MailDirection == (int)enumMailDirection.In)
 					{
 						return "MailIn_16.bmp";
 					}
@@ -438,7 +438,7 @@ namespace ValsaRix
 			switch (p_ColumnKey)
 			{
 				case "MailDirection":
-					if (pstr_IssueLink.MailDirection == (int)enumMailDirections.In)
+					if (pstr_IssueLink.MailDirection == (int)enumMailDirection.In)
 					{
 						return OP_Data.GetText("General", "MailIn");
 					}

@@ -211,9 +211,9 @@ namespace OPControls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (this.ToolTipSubItem == enumToolTipSubItem.enumNONE)
+            if (this.ToolTipSubItem == enumToolTipSubItem.None)
                 return;
-            // Tooltips are off when ToolTipSubItem is enumNONE.
+            // Tooltips are off when ToolTipSubItem is None.
             ListViewItem l_Item = base.GetItemAt(e.X, e.Y);
             ListViewItem.ListViewSubItem l_SubItem = null;
             if (l_Item != null)
@@ -339,7 +339,7 @@ namespace OPControls
         {
             // The text is passed through ValsaRix.m_ProvideToolTipText just before showing, after
             // the delay.
-            c_toolTip.Text = ValsaRix.m_ProvideToolTipText(c_toolTip.Text);
+            c_toolTip.Text = ValsaRix.ValsaRix.m_ProvideToolTipText(c_toolTip.Text);
             c_toolTip.ShowToolTip();
             c_ToolTipTimer.Stop();
         }

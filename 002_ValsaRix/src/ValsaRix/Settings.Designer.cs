@@ -1,4 +1,4 @@
-namespace ValsaRix.ValsaRix {
+namespace ValsaRix.Properties {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
@@ -283,6 +283,42 @@ namespace ValsaRix.ValsaRix {
             }
             set {
                 this["txtDENoConnectionBody"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string Language {
+            get {
+                return ((string)(this["Language"]));
+            }
+            set {
+                this["Language"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HoldOnForeground {
+            get {
+                return ((bool)(this["HoldOnForeground"]));
+            }
+            set {
+                this["HoldOnForeground"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ChangeFormOnNew {
+            get {
+                return ((bool)(this["ChangeFormOnNew"]));
+            }
+            set {
+                this["ChangeFormOnNew"] = value;
             }
         }
     }
