@@ -13,32 +13,31 @@ namespace DevComponents.DotNetBar
     public enum eDotNetBarStyle { Office2007 = 4, Office2010, StyleManagerControlled }
     public enum eStyle { Office2007Blue = 0, Office2007Silver = 1, Office2007Black = 2, Office2007VistaGlass = 3, Office2010Silver = 4, Windows7Blue = 5 }
     public enum eColorSchemePart { BarBackground = 0, BarBackground2 = 1, BarDockedBorder = 2, ItemPressedBackground = 3, ItemPressedBackground2 = 4, ItemPressedBorder = 8, ItemText = 40, PanelBackground = 51, PanelBackground2 = 52, PanelBorder = 53, PanelText = 54 }
-    public enum eBorderType { None = 0, SingleLine = 1 }
+    public enum eBorderType { SingleLine = 1 }
     public enum eStyleBorderType { None, Solid }
-    public enum eCornerType { Square, Rounded }
-    public enum eStyleTextAlignment { Near, Center, Far }
+    public enum eCornerType { Rounded = 1 }
+    public enum eStyleTextAlignment { Near, Center }
     public enum eButtonColor { Flat, BlueOrb, BlueWithBackground, OrangeWithBackground, Office2007WithBackground }
-    public enum eButtonStyle { Default, ImageAndText, TextOnlyAlways }
-    public enum eImagePosition { Left, Top, Right, Bottom }
+    public enum eButtonStyle { ImageAndText = 1, TextOnlyAlways }
+    public enum eImagePosition { Left, Top, Right }
     public enum eItemAlignment { Near, Far }
-    public enum eHorizontalItemsAlignment { Left, Right }
-    public enum eHotTrackingStyle { Default, Image }
+    public enum eHorizontalItemsAlignment { Right = 1 }
+    public enum eHotTrackingStyle { Image = 1 }
     public enum eOrientation { Horizontal, Vertical }
     public enum eMenuVisibility { VisibleAlways }
     public enum ePopupType { Menu }
     public enum eDockSide { None, Left, Right, Top, Bottom, Document }
-    public enum eLayoutType { Toolbar = 0, DockContainer = 2 }
-    public enum eGrabHandleStyle { None = 0, Caption = 8 }
+    public enum eLayoutType { DockContainer = 2 }
+    public enum eGrabHandleStyle { Caption = 8 }
     public enum eTabStripAlignment { Top, Bottom }
     public enum eTabStripStyle { SimulatedTheme = 9 }
     public enum eTabLayoutType { FixedWithNavigationBox = 1 }
     public enum eTooltipColor { System, Yellow }
     public enum eProgressItemType { Standard, Marquee }
-    public enum ePropertyGridLocalizationType { PropertyName, Other }
+    public enum ePropertyGridLocalizationType { PropertyName }
     public enum eShortcut { None, F1, CtrlA, CtrlC, CtrlV, CtrlX, CtrlY, CtrlZ, Del, Ins, AltDown }
 
-    /// <summary>Style bag of elements (panels, group panels, labels, tree nodes): kept values; TextColor,
-    /// BackColor and Font are read by the controls that draw with a style.</summary>
+    /// <summary>Style of an element (panels, group panels, labels, tree nodes, tree background): kept values.</summary>
     public class ElementStyle : Component
     {
         public string Name { get; set; }
@@ -105,10 +104,7 @@ namespace DevComponents.DotNetBar
         public bool Handled { get; set; }
     }
 
-    public class PopupOpenEventArgs : EventArgs
-    {
-        public bool Cancel { get; set; }
-    }
+    public class PopupOpenEventArgs : EventArgs { }
 
     /// <summary>Keeps the style the code chooses.</summary>
     public class StyleManager : Component
@@ -161,15 +157,13 @@ namespace DevComponents.DotNetBar
     {
         public SuperTooltipInfo(string p_Header, string p_Footer, string p_Body, Image p_FooterImage, Image p_BodyImage, eTooltipColor p_Color)
         {
-            HeaderText = p_Header; FooterText = p_Footer; BodyText = p_Body;
+            g_Parts = new string[] { p_Header, p_Body, p_Footer };
         }
-        public string HeaderText { get; set; }
-        public string BodyText { get; set; }
-        public string FooterText { get; set; }
+        private string[] g_Parts;
         internal string m_Text()
         {
             List<string> l_Parts = new List<string>();
-            foreach (string l_Part in new string[] { HeaderText, BodyText, FooterText })
+            foreach (string l_Part in g_Parts)
             {
                 if (!string.IsNullOrEmpty(l_Part)) l_Parts.Add(l_Part);
             }

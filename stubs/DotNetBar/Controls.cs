@@ -120,7 +120,6 @@ namespace DevComponents.DotNetBar
     public class TabStripTabChangedEventArgs : EventArgs
     {
         public TabItem OldTab { get; set; }
-        public TabItem NewTab { get; set; }
     }
 
     public class TabsCollection : Collection<TabItem>
@@ -165,7 +164,7 @@ namespace DevComponents.DotNetBar
                 g_Selected = value;
                 m_ShowSelected();
                 Invalidate();
-                SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs { OldTab = l_Old, NewTab = value });
+                SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs { OldTab = l_Old });
             }
         }
 
@@ -332,7 +331,6 @@ namespace DevComponents.DotNetBar.Controls
             e.Graphics.DrawLine(SystemPens.ControlDark, 0, l_Caption.Bottom, Width, l_Caption.Bottom);
             TextFormatFlags l_Flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine;
             if (Style.TextAlignment == eStyleTextAlignment.Center) l_Flags |= TextFormatFlags.HorizontalCenter;
-            if (Style.TextAlignment == eStyleTextAlignment.Far) l_Flags |= TextFormatFlags.Right;
             TextRenderer.DrawText(e.Graphics, Text, Font, l_Caption, ForeColor, l_Flags);
         }
     }

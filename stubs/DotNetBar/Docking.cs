@@ -35,11 +35,10 @@ namespace DevComponents.DotNetBar
         public eDotNetBarStyle Style { get; set; }
         public string LicenseKey { get; set; }
 
-        private DockSite m_SetSite(int p_Index, DockSite p_Site)
+        private void m_SetSite(int p_Index, DockSite p_Site)
         {
             g_Sites[p_Index] = p_Site;
             if (p_Site != null) p_Site.g_Manager = this;
-            return p_Site;
         }
         public DockSite LeftDockSite { get { return g_Sites[0]; } set { m_SetSite(0, value); } }
         public DockSite RightDockSite { get { return g_Sites[1]; } set { m_SetSite(1, value); } }
@@ -114,8 +113,6 @@ namespace DevComponents.DotNetBar
                 }
             }
         }
-        public int Count { get { return glst_Bars.Count; } }
-        public Bar this[int p_Index] { get { return glst_Bars[p_Index]; } }
         public IEnumerator GetEnumerator() { return glst_Bars.GetEnumerator(); }
         /// <summary>Takes the bar out of its site.</summary>
         public void Remove(Bar p_Bar)
@@ -131,9 +128,9 @@ namespace DevComponents.DotNetBar
     public class DocumentBarContainer : DocumentBaseContainer
     {
         public DocumentBarContainer(Bar p_Bar, int p_Width, int p_Height) { Bar = p_Bar; Width = p_Width; Height = p_Height; }
-        public Bar Bar { get; private set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
+        internal Bar Bar { get; private set; }
+        internal int Width { get; set; }
+        internal int Height { get; set; }
     }
 
     /// <summary>The bars of a site and whether they stand side by side (Horizontal) or one above the other.</summary>
@@ -148,8 +145,8 @@ namespace DevComponents.DotNetBar
             }
             Orientation = p_Orientation;
         }
-        public List<DocumentBarContainer> Documents { get; } = new List<DocumentBarContainer>();
-        public eOrientation Orientation { get; set; }
+        internal List<DocumentBarContainer> Documents { get; } = new List<DocumentBarContainer>();
+        internal eOrientation Orientation { get; set; }
         internal DocumentBarContainer m_Find(Bar p_Bar) { return Documents.Find(l_Doc => l_Doc.Bar == p_Bar); }
     }
 
@@ -392,21 +389,14 @@ namespace DevComponents.DotNetBar
             get { return g_Control; }
             set { g_Control = value; m_Changed(); }
         }
-        public Image Image { get; set; }
+        private Image g_Image;
+        public Image Image { get { return g_Image; } set { g_Image = value; m_Changed(); } }
         public bool Expanded { get; set; }
-        /// <summary>The bar's caption follows the text of its selected item.</summary>
+        public Size Size { get; set; }
+        /// <summary>The bar's caption and tab follow the text of the item.</summary>
         internal override void m_Refresh()
         {
-            base.m_Refresh();
             if (g_Bar != null) g_Bar.m_ShowSelected();
-        }
-        public Size Size { get; set; }
-        internal override ToolStripItem m_CreateStripItem(bool p_InMenu)
-        {
-            ToolStripButton l_Button = new ToolStripButton();
-            l_Button.Image = Image;
-            l_Button.Click += delegate { if (g_Bar != null) g_Bar.SelectedDockContainerItem = this; m_RaiseClick(); };
-            return l_Button;
         }
     }
 
@@ -415,7 +405,7 @@ namespace DevComponents.DotNetBar
     public class Bar : Control, ISupportInitialize
     {
         private Label c_Caption = new Label();
-        private ToolStrip c_Tabs = new ToolStrip();
+        private FlowLayoutPanel c_Tabs = new FlowLayoutPanel();
         private ToolStrip c_Tools = new ToolStrip();
         private int g_SelectedTab;
         private eDockSide g_DockSide;
@@ -432,8 +422,9 @@ namespace DevComponents.DotNetBar
             c_Caption.BackColor = SystemColors.ActiveCaption;
             c_Caption.ForeColor = SystemColors.ActiveCaptionText;
             c_Caption.Visible = false;
-            c_Tabs.GripStyle = ToolStripGripStyle.Hidden;
-            c_Tabs.LayoutStyle = ToolStripLayoutStyle.Flow;
+            // Tabs that do not fit wrap to a further row; the row is as high as its tabs need.
+            c_Tabs.AutoSize = true;
+            c_Tabs.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             c_Tabs.Dock = DockStyle.Bottom;
             c_Tabs.Visible = false;
             c_Tools.GripStyle = ToolStripGripStyle.Hidden;
@@ -536,7 +527,18 @@ namespace DevComponents.DotNetBar
             }
             BaseItem.m_Fill(c_Tools.Items, l_Others, false);
             c_Tools.Visible = l_Others.Count > 0;
-            BaseItem.m_Fill(c_Tabs.Items, l_Docks, false);
+            while (c_Tabs.Controls.Count > 0) c_Tabs.Controls[0].Dispose();
+            foreach (DockContainerItem l_Dock in l_Docks)
+            {
+                RadioButton l_Tab = new RadioButton();
+                l_Tab.Appearance = Appearance.Button;
+                l_Tab.AutoSize = true;
+                l_Tab.Image = l_Dock.Image;
+                l_Tab.TextImageRelation = TextImageRelation.ImageBeforeText;
+                l_Tab.Tag = l_Dock;
+                l_Tab.Click += delegate { SelectedDockContainerItem = (DockContainerItem)l_Tab.Tag; };
+                c_Tabs.Controls.Add(l_Tab);
+            }
             c_Tabs.Dock = g_DockTabAlignment == eTabStripAlignment.Top ? DockStyle.Top : DockStyle.Bottom;
             c_Tabs.Visible = l_Docks.Count > 1 || (AlwaysDisplayDockTab && l_Docks.Count > 0);
             m_ShowSelected();
@@ -549,8 +551,11 @@ namespace DevComponents.DotNetBar
             foreach (DockContainerItem l_Dock in m_DockItems())
             {
                 if (l_Dock.Control != null) l_Dock.Control.Visible = l_Dock == l_Selected;
-                ToolStripButton l_Button = l_Dock.g_StripItem as ToolStripButton;
-                if (l_Button != null) l_Button.Checked = l_Dock == l_Selected;
+            }
+            foreach (RadioButton l_Tab in c_Tabs.Controls)
+            {
+                l_Tab.Text = ((DockContainerItem)l_Tab.Tag).Text;
+                l_Tab.Checked = l_Tab.Tag == l_Selected;
             }
             c_Caption.Visible = g_GrabHandleStyle == eGrabHandleStyle.Caption;
             c_Caption.Text = AutoSyncBarCaption && l_Selected != null ? l_Selected.Text : Text;

@@ -78,14 +78,26 @@ namespace DevComponents.DotNetBar
         /// <summary>The text without its formatting tags ("Office 2007 &lt;b&gt;Blue&lt;/b&gt;").</summary>
         internal static string m_PlainText(string p_Text) { return Regex.Replace(p_Text ?? "", "<[^>]*>", ""); }
 
-        /// <summary>Shows the items in a strip or menu, in order; a separator before an item that begins a group.</summary>
+        /// <summary>Shows the items in a strip or menu, in order; a separator before an item that begins a group.
+        /// Strip items that stay (text boxes, combo boxes, hosted controls) are left in place, not taken out and put
+        /// back.</summary>
         internal static void m_Fill(ToolStripItemCollection p_Target, IEnumerable<BaseItem> p_Items, bool p_InMenu)
         {
-            p_Target.Clear();
-            foreach (BaseItem l_Item in p_Items) m_Add(p_Target, l_Item, p_InMenu);
+            List<ToolStripItem> l_New = new List<ToolStripItem>();
+            foreach (BaseItem l_Item in p_Items) m_Add(l_New, l_Item, p_InMenu);
+            for (int i = p_Target.Count - 1; i >= 0; i--)
+            {
+                if (!l_New.Contains(p_Target[i])) p_Target.RemoveAt(i);
+            }
+            for (int i = 0; i < l_New.Count; i++)
+            {
+                if (i < p_Target.Count && p_Target[i] == l_New[i]) continue;
+                if (p_Target.Contains(l_New[i])) p_Target.Remove(l_New[i]);
+                p_Target.Insert(i, l_New[i]);
+            }
         }
 
-        private static void m_Add(ToolStripItemCollection p_Target, BaseItem p_Item, bool p_InMenu)
+        private static void m_Add(List<ToolStripItem> p_Target, BaseItem p_Item, bool p_InMenu)
         {
             if (p_Item.BeginGroup && p_Target.Count > 0) p_Target.Add(new ToolStripSeparator());
             ToolStripItem l_Strip = p_Item.m_CreateStripItem(p_InMenu);
@@ -200,11 +212,12 @@ namespace DevComponents.DotNetBar
             };
         }
 
-        /// <summary>Raises PopupOpen and shows the current sub items; true when nothing is to be shown.</summary>
+        /// <summary>Raises PopupOpen of the context menu bar and shows the current sub items; true when there are
+        /// none to show.</summary>
         private bool m_Opening(ToolStripItemCollection p_Target)
         {
             ContextMenuBar l_Bar = m_FindContextMenuBar();
-            if (l_Bar != null && l_Bar.m_RaisePopupOpen(this)) return true;
+            if (l_Bar != null) l_Bar.m_RaisePopupOpen(this);
             m_Fill(p_Target, SubItems, true);
             return p_Target.Count == 0;
         }
@@ -257,12 +270,16 @@ namespace DevComponents.DotNetBar
         internal override ToolStripItem m_CreateStripItem(bool p_InMenu) { return new ToolStripLabel(); }
     }
 
+    // Mono's strip hosts dispose their control when finalized, off the window thread, which fails; the hosts made here
+    // are therefore not finalized (their controls are disposed with the window that holds them).
+
     /// <summary>A text box in a bar; its text and keys are those of the shown box.</summary>
     public class TextBoxItem : BaseItem
     {
         private ToolStripTextBox c_TextBox = new ToolStripTextBox();
         public TextBoxItem()
         {
+            GC.SuppressFinalize(c_TextBox);
             c_TextBox.KeyDown += delegate (object p_Sender, KeyEventArgs p_E) { KeyDown?.Invoke(this, p_E); };
         }
         public override string Text { get { return c_TextBox.Text; } set { c_TextBox.Text = value; } }
@@ -284,6 +301,7 @@ namespace DevComponents.DotNetBar
         private ToolStripComboBox c_Combo = new ToolStripComboBox();
         public ComboBoxItem()
         {
+            GC.SuppressFinalize(c_Combo);
             c_Combo.DropDownStyle = ComboBoxStyle.DropDownList;
             c_Combo.SelectedIndexChanged += delegate { SelectedIndexChanged?.Invoke(this, EventArgs.Empty); };
             c_Combo.Click += delegate { m_RaiseClick(); };
@@ -307,15 +325,21 @@ namespace DevComponents.DotNetBar
     public class ControlContainerItem : BaseItem
     {
         private Control g_Control;
-        public Control Control { get { return g_Control; } set { g_Control = value; m_Changed(); } }
+        private ToolStripControlHost c_Host;
+        public Control Control
+        {
+            get { return g_Control; }
+            set
+            {
+                g_Control = value;
+                c_Host = value == null ? null : new ToolStripControlHost(value);
+                if (c_Host != null) GC.SuppressFinalize(c_Host);
+                m_Changed();
+            }
+        }
         public bool AllowItemResize { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
-        internal override ToolStripItem m_CreateStripItem(bool p_InMenu)
-        {
-            if (Control == null) return null;
-            ToolStripControlHost l_Host = new ToolStripControlHost(Control);
-            return l_Host;
-        }
+        internal override ToolStripItem m_CreateStripItem(bool p_InMenu) { return c_Host; }
     }
 
     /// <summary>Groups items; they are shown in its place.</summary>
@@ -360,13 +384,7 @@ namespace DevComponents.DotNetBar
             foreach (BaseItem l_Item in Items) l_Item.g_ContextMenuBar = this;
         }
 
-        /// <summary>true when a handler cancels the popup.</summary>
-        internal bool m_RaisePopupOpen(BaseItem p_Item)
-        {
-            PopupOpenEventArgs l_Args = new PopupOpenEventArgs();
-            PopupOpen?.Invoke(p_Item, l_Args);
-            return l_Args.Cancel;
-        }
+        internal void m_RaisePopupOpen(BaseItem p_Item) { PopupOpen?.Invoke(p_Item, new PopupOpenEventArgs()); }
 
         public void SetContextMenuEx(Control p_Control, BaseItem p_Item)
         {
@@ -374,7 +392,7 @@ namespace DevComponents.DotNetBar
             ContextMenuStrip l_Menu = new ContextMenuStrip();
             l_Menu.Opening += delegate (object p_Sender, CancelEventArgs p_E)
             {
-                if (m_RaisePopupOpen(p_Item)) { p_E.Cancel = true; return; }
+                m_RaisePopupOpen(p_Item);
                 BaseItem.m_Fill(l_Menu.Items, p_Item.SubItems, true);
                 p_E.Cancel = l_Menu.Items.Count == 0;
             };

@@ -88,13 +88,12 @@ namespace DevComponents.DotNetBar
                 l_Items.Add(l_Item);
             }
             BaseItem.m_Fill(c_Strip.Items, l_Items, false);
-            if (g_Selected == null)
+            RibbonTabItem l_Selected = g_Selected;
+            foreach (BaseItem l_Item in Items)
             {
-                foreach (BaseItem l_Item in Items)
-                {
-                    if (l_Item is RibbonTabItem) { SelectedRibbonTabItem = (RibbonTabItem)l_Item; break; }
-                }
+                if (l_Selected == null) l_Selected = l_Item as RibbonTabItem;
             }
+            SelectedRibbonTabItem = l_Selected;
         }
     }
 
@@ -102,8 +101,9 @@ namespace DevComponents.DotNetBar
     public class RibbonTabItem : BaseItem
     {
         private bool g_Checked;
+        private RibbonPanel g_Panel;
         internal RibbonControl g_Ribbon;
-        public RibbonPanel Panel { get; set; }
+        public RibbonPanel Panel { get { return g_Panel; } set { g_Panel = value; m_Changed(); } }
         public bool Checked
         {
             get { return g_Checked; }

@@ -83,6 +83,7 @@ namespace TXTextControl
     {
         private ButtonBar g_ButtonBar;
         private bool g_AllowUndo = true;
+        private static bool? g_ParAddsBreak;
 
         public TextControl()
         {
@@ -121,7 +122,25 @@ namespace TXTextControl
         public event EventHandler CharFormatChanged { add { SelectionChanged += value; } remove { SelectionChanged -= value; } }
 
         public void Save(out string p_Data, StringStreamType p_StreamType, SaveSettings p_Settings) { p_Data = Rtf; }
-        public void Load(string p_Data, StringStreamType p_StreamType) { Rtf = p_Data; }
+        public void Load(string p_Data, StringStreamType p_StreamType)
+        {
+            Rtf = p_Data;
+            // Some RichTextBox readers (Mono's) make a line break of the closing \par, so every load would add an
+            // empty line: it is taken off again.
+            if (g_ParAddsBreak == null)
+            {
+                using (RichTextBox l_Probe = new RichTextBox { Rtf = @"{\rtf1 a\par}" })
+                {
+                    g_ParAddsBreak = l_Probe.Text == "a\n";
+                }
+            }
+            if (g_ParAddsBreak == true && Text.EndsWith("\n"))
+            {
+                Select(TextLength - 1, 1);
+                SelectedText = "";
+                Select(0, 0);
+            }
+        }
 
         // Appends an RTF or a plain text file at the end; other formats can't be read here.
         public void Append(string p_FileName, StreamType p_StreamType, AppendSettings p_Settings)
