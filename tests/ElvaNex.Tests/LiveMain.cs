@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ValsaRix;
+
+namespace ElvaNex.Tests
+{
+    /// <summary>
+    /// The program as its user starts it: OP_ApplicationContext on the test's own databases, on an STA thread of
+    /// its own. Its constructor stays in the activation dialog, which is never answered (no licence server), while the
+    /// main window it built is live; the test drives that window on its thread through Invoke.
+    /// </summary>
+    public sealed class LiveMain : IDisposable
+    {
+        public FormMain Form;
+        public string Home;
+        private Thread g_Thread;
+
+        public static LiveMain Start()
+        {
+            LiveMain l_Live = new LiveMain();
+            l_Live.Home = TestStart.Databases();
+            OP_Data.m_CloseDatabases();
+            // A main window of an earlier test stays in its dialog; pipe messages are for the new one only.
+            typeof(OPStaticPipeServer).GetField("MessageReceived", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Exception l_Error = null;
+            Thread l_Thread = new Thread(() =>
+            {
+                try
+                {
+                    new OP_ApplicationContext(new[] { TestStart.ProgramFolder, OPConfiguration.pr_UserName });
+                    if (l_Live.Form != null) l_Live.Form.Close();
+                }
+                catch (Exception ex) { l_Error = ex; }
+            });
+            l_Live.g_Thread = l_Thread;
+            l_Thread.SetApartmentState(ApartmentState.STA);
+            l_Thread.IsBackground = true;
+            l_Thread.Start();
+            for (int i = 0; i < 1200 && l_Error == null && l_Live.Form == null; i++)
+            {
+                Thread.Sleep(50);
+                bool l_InDialog = false;
+                FormMain l_Main = null;
+                foreach (Form l_Form in Application.OpenForms)
+                {
+                    if (l_Form is FormActivate && l_Form.Visible) l_InDialog = true;
+                    if (l_Form is FormMain) l_Main = (FormMain)l_Form;
+                }
+                if (l_InDialog) l_Live.Form = l_Main;
+            }
+            if (l_Error != null) throw new Exception("start failed", l_Error);
+            if (l_Live.Form == null) throw new TimeoutException("the main window did not reach the activation check");
+            return l_Live;
+        }
+
+        /// <summary>
+        /// Leaves the program as a restart does (g_Restart: the window saves and closes, the process stays): every
+        /// window the test left open is closed, then the activation dialog, which ends the start.
+        /// </summary>
+        public void Dispose()
+        {
+            Do(f =>
+            {
+                typeof(FormMain).GetField("g_Restart", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, true);
+                for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                {
+                    Form l_Open = Application.OpenForms[i];
+                    if (!(l_Open is FormMain)) l_Open.BeginInvoke((Action)l_Open.Close);
+                }
+            });
+            g_Thread.Join(30000);
+        }
+
+        /// <summary>Runs on the window's thread and returns what the action returns.</summary>
+        public T Do<T>(Func<FormMain, T> p_Action) { return (T)Form.Invoke(p_Action, Form); }
+        public void Do(Action<FormMain> p_Action) { Form.Invoke(p_Action, Form); }
+
+        /// <summary>
+        /// Starts an action on the window's thread that opens another window (a dialog, a message box) and returns
+        /// that window once it shows; the action goes on when the test closes the window.
+        /// </summary>
+        public Form Opens(Action<FormMain> p_Action)
+        {
+            List<Form> l_Before = Do(f => new List<Form>(Application.OpenForms.Cast<Form>()));
+            Form.BeginInvoke(p_Action, Form);
+            for (int i = 0; i < 400; i++)
+            {
+                Thread.Sleep(50);
+                Form l_New = Do(f => Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Visible && !l_Before.Contains(o)));
+                if (l_New != null) return l_New;
+            }
+            throw new TimeoutException("no window opened");
+        }
+
+        /// <summary>A field of the main window (its controls and state), read on its thread.</summary>
+        public T Field<T>(string p_Name) { return Do(f => (T)Field(f, p_Name)); }
+
+        public static object Field(object p_Object, string p_Name)
+        {
+            for (Type t = p_Object.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo l_Field = t.GetField(p_Name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (l_Field != null) return l_Field.GetValue(p_Object);
+            }
+            throw new MissingFieldException(p_Object.GetType().Name, p_Name);
+        }
+
+        /// <summary>Calls a method of the main window on its thread, as the handler wired to it would be.</summary>
+        public object Call(string p_Name, params object[] p_Args) { return Do(f => Call(f, p_Name, p_Args)); }
+
+        public static object Call(object p_Object, string p_Name, params object[] p_Args)
+        {
+            foreach (MethodInfo l_Method in p_Object.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (l_Method.Name != p_Name || l_Method.GetParameters().Length != p_Args.Length) continue;
+                try { return l_Method.Invoke(p_Object, p_Args); }
+                catch (ArgumentException) { continue; }
+                catch (TargetInvocationException ex) { throw ex.InnerException; }
+            }
+            throw new MissingMethodException(p_Object.GetType().Name, p_Name);
+        }
+
+        /// <summary>Clicks a ribbon or menu item of the main window as its user does: through the item its host shows.</summary>
+        public void Click(string p_ItemField)
+        {
+            Do(f =>
+            {
+                DevComponents.DotNetBar.BaseItem l_Item = (DevComponents.DotNetBar.BaseItem)Field(f, p_ItemField);
+                ToolStripItem l_Shown = (ToolStripItem)Field(l_Item, "g_StripItem");
+                if (l_Shown is ToolStripSplitButton) ((ToolStripSplitButton)l_Shown).PerformButtonClick();
+                else l_Shown.PerformClick();
+            });
+        }
+
+        /// <summary>A key pressed in the main window (KeyPreview passes every key to its KeyDown first).</summary>
+        public void Key(Keys p_Keys) { Do(f => Call(f, "OnKeyDown", new KeyEventArgs(p_Keys))); }
+    }
+}
