@@ -61,6 +61,9 @@ namespace DevComponents.DotNetBar
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            // Mono draws no text when the text area (the button less 4 pixels a side) is not higher than a line.
+            if (Height - 8 <= Font.Height)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             if (SubItems.Count == 0) return;
             int l_X = Width - g_ArrowWidth / 2 - 4, l_Y = Height / 2 - 2;
             using (SolidBrush l_Brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
@@ -375,7 +378,7 @@ namespace DevComponents.Editors.DateTimeAdv
 
     /// <summary>A date picker that can be empty: an empty box (its check box cleared) has the value
     /// DateTime.MinValue.</summary>
-    public class DateTimeInput : DateTimePicker
+    public class DateTimeInput : DateTimePicker, ISupportInitialize
     {
         public DateTimeInput()
         {
@@ -397,6 +400,8 @@ namespace DevComponents.Editors.DateTimeAdv
         public MonthCalendarSettings MonthCalendar { get; } = new MonthCalendarSettings();
         public eDotNetBarStyle Style { get; set; }
         public event DotNetBarManager.LocalizeStringEventHandler LocalizeString;
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
 
