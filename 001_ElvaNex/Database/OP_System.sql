@@ -46,7 +46,8 @@ INSERT INTO IssueType (ID, Name, Usable, Active, NoteField, IconType, SelectionS
     (23, 'Note', 1, 1, 1, 0, 0, '*.*;', 1, 1, 1, 1, 1, 1, '2024-01-01 00:00:00.000', '2024-01-01 00:00:00.000', 0);
 
 -- Page 0 is the main panel, page n the n-th tab of the Tab control. Docking 2 docks the link list at the bottom.
--- Priority and urgency defaults begin with the level's digit.
+-- Priority and urgency defaults begin with the level's digit. The option group is 30 pixels high per button plus 30,
+-- so the tabs begin below it.
 INSERT INTO IssueTypeControls (ID, IssueTypeID, OP_ControlID, Active, Name, Text, Page, PosH, PosV, Width, Height, TabIndex,
     Docking, DefaultValue, RowList, ColumnList, TextList, ColumnData, LabelLength, MultiLine, MailsPosition, TasksPosition,
     NotesPosition, ContactsPosition, AppointmentsPosition, OthersPosition) VALUES
@@ -55,7 +56,7 @@ INSERT INTO IssueTypeControls (ID, IssueTypeID, OP_ControlID, Active, Name, Text
     (2202, 22, 103, 1, 'Urgency', 'Urgency', 0, 260, 80, 231, 27, 3, 0, '3', '', '', '', '', 0, 0, 0, 0, 0, 0, 0, 0),
     (2203, 22, 104, 1, 'State', 'State', 0, 10, 115, 480, 50, 4, 0, '', 'rbOpen;rbWaiting;rbDone', 'Open;Waiting;Done', '', '',
         0, 0, 0, 0, 0, 0, 0, 0),
-    (2204, 22, 105, 1, 'Details', 'Details', 0, 10, 175, 480, 160, 5, 0, '0', '', ';', 'General;More', '', 0, 0, 0, 0, 0, 0, 0, 0),
+    (2204, 22, 105, 1, 'Details', 'Details', 0, 10, 245, 480, 160, 5, 0, '0', '', ';', 'General;More', '', 0, 0, 0, 0, 0, 0, 0, 0),
     (2205, 22, 101, 1, 'Remark', 'Remark', 1, 10, 10, 440, 60, 6, 0, '', '', '', '', '', 100, 1, 0, 0, 0, 0, 0, 0),
     (2206, 22, 109, 1, 'Links', 'Links', 0, 0, 0, 700, 220, 7, 2, '', '*.*;', '', '', '', 0, 0, 1, 2, 3, 4, 5, 6),
     (2301, 23, 109, 1, 'Links', 'Links', 0, 0, 0, 700, 220, 1, 2, '', '*.*;', '', '', '', 0, 0, 1, 2, 3, 4, 5, 6);

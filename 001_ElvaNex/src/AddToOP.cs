@@ -97,12 +97,6 @@ namespace ElvaNex
         #region Privates
 
         // the native API imports
-        [DllImport("user32.dll", SetLastError = true)]
-        static extern void SwitchToThisWindow(IntPtr hWnd, bool fAltTab);
-
-        [DllImport("user32.dll")]
-        static extern int GetForegroundWindow();
-
         [DllImport("user32.dll")]
         static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
 
@@ -196,7 +190,7 @@ namespace ElvaNex
         /// </summary>
         private void m_ActivateMyself()
         {
-            SwitchToThisWindow(Handle, true);
+            FormMain.SwitchToThisWindow(Handle, true);
 
             g_TimerActivation = new System.Windows.Forms.Timer();
             g_TimerActivation.Interval = 100; // milliseconds
@@ -211,7 +205,7 @@ namespace ElvaNex
         /// </summary>
         private void e_TimerActivation_Tick(object sender, EventArgs e)
         {
-            IntPtr l_WindowUnderSolutionsExplorer = new IntPtr(GetForegroundWindow());
+            IntPtr l_WindowUnderSolutionsExplorer = new IntPtr(FormMain.GetForegroundWindow());
 
             if (l_WindowUnderSolutionsExplorer != Handle && g_TimerActivation.Interval < 110)
             {
@@ -573,8 +567,9 @@ namespace ElvaNex
             }
             else
             {
-                Hide();
+                // Taken out of the task bar first: that makes a new window, which Mono would show again after Hide.
                 ShowInTaskbar = false;
+                Hide();
             }
         }
 

@@ -62,9 +62,11 @@ namespace ElvaNex
 
         private void e_WebClient_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            // A failed or cancelled download closes the form without raising DownloadDone.
+            // A failed or cancelled download closes the form without raising DownloadDone, and
+            // leaves no partial file that the next help call would take for the help.
             if (e.Error != null || e.Cancelled)
             {
+                System.IO.File.Delete(OPConfiguration.pr_WorkingDirectory + "ElvaNex_" + OPConfiguration.pr_DisplayLanguage + ".chm");
                 System.Windows.Forms.MessageBox.Show(OP_Data.GetText("HelpDownload", "DownloadError"), OP_Data.GetText("Error", "Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error); // [PNR] DATA
                 this.Close();
                 return;

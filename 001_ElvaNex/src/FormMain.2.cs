@@ -470,6 +470,7 @@ namespace ElvaNex {
 			this.c_controlContainerItemAddLink.MenuVisibility = DevComponents.DotNetBar.eMenuVisibility.VisibleAlways;
 			this.c_controlContainerItemAddLink.Name = "c_controlContainerItemAddLink";
 			// c_ribbonBarIssue
+			this.c_ribbonBarIssue.AllowDrop = true;
 			this.c_ribbonBarIssue.AutoOverflowEnabled = true;
 			this.c_ribbonBarIssue.BackgroundMouseOverStyle.Class = "";
 			this.c_ribbonBarIssue.BackgroundStyle.Class = "";
@@ -500,6 +501,8 @@ namespace ElvaNex {
 			this.c_buttonItemIssueNew.SubItemsExpandWidth = 14;
 			this.c_buttonItemIssueNew.Text = "New";
 			this.c_buttonItemIssueNew.Click += new System.EventHandler(this.e_buttonItemIssueNew_Click);
+			this.c_buttonItemIssueNew.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.e_buttonItemIssueNew_PopupOpen);
+			this.c_buttonItemIssueNew.PopupClose += new System.EventHandler(this.e_buttonItemIssueNew_PopupClose);
 			// c_controlContainerItemIssueTypeSelection
 			this.c_controlContainerItemIssueTypeSelection.AllowItemResize = true;
 			this.c_controlContainerItemIssueTypeSelection.Control = this.c_userControlIssueTypeSelect;
@@ -1340,7 +1343,7 @@ namespace ElvaNex {
 			this.Deactivate += new System.EventHandler(this.e_FormMain_Deactivate);
 			this.Shown += new System.EventHandler(this.e_FormMain_Shown);
 			this.Activated += new System.EventHandler(this.e_FormMain_Activated);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.e_FormMain_FormClosed);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.e_FormMain_FormClosing);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.e_FormMain_KeyDown);
 			this.Controls.SetChildIndex(this.c_dockSiteToolbarBottom, 0);
 			this.Controls.SetChildIndex(this.c_dockSiteToolbarTop, 0);

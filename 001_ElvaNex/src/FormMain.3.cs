@@ -446,6 +446,11 @@ namespace ElvaNex
         {
             c_userControlUndo.m_StoreUndo("IssueMoved", pstr_Issue.Name, 0, pstr_Issue,
                                           Convert.ToString(p_OldFolder), Convert.ToString(pstr_Issue.FolderID));
+            // The shown issue keeps its own copy of the row, which later saves write back whole.
+            if (pstr_Issue.ID == gstr_Issue.ID)
+            {
+                gstr_Issue.FolderID = pstr_Issue.FolderID;
+            }
             if (c_AddToOp != null)
             {
                 // The item is removed and re-added so that it appears under its new folder.

@@ -67,9 +67,12 @@ namespace ElvaNex
 				c_Note.pr_Issue = lstr_Issue;
 			}
 
+            // Links dropped on the New button are stored for the new issue's type, then handed on
+            // like pending links; the drop is used once.
             if (OPDragDrop.g_DraggedInNewButton != null)
 			{
-                OPDragDrop.m_StoreLink(lstr_Issue,glst_IssueType[g_IssueTypeID],new IssueTypeControls());
+                glst_IssueLinksToAdd = OPDragDrop.m_StoreLink(lstr_Issue,glst_IssueType[p_IssueTypeID],new IssueTypeControls());
+                OPDragDrop.g_DraggedInNewButton = null;
 			}
 
             // The undo entry is stored before the links are distributed, so the creation comes
@@ -223,7 +226,9 @@ namespace ElvaNex
         private void e_FormTechnicalSettings_Restart()
         {
             g_Restart = true;
-            Application.Restart();
+            // Restarted once the settings dialog has closed: under Mono, Application.Exit inside the
+            // dialog's modal loop ends that loop only, and the program would stay without windows.
+            BeginInvoke(new MethodInvoker(Application.Restart));
         }
 
         private void e_buttonItemIssueNew_Click(object sender, EventArgs e)
@@ -465,11 +470,13 @@ namespace ElvaNex
 			OP_Control lstr_Control = glst_OP_Control[lstr_IssueTypeControl.OP_ControlID];
 			
             OPControl lobj_OPControl = IssueTypeTools.MakeControlInstance(lstr_Control.ClassName);
-			lobj_OPControl.gstr_IssueType = glst_IssueType[g_IssueTypeID];
+			// A control without a class is reported and left out of the form.
 			if (lobj_OPControl == null)
 			{
 				MessageBox.Show("Control mit der ID " + lstr_IssueTypeControl.OP_ControlID, "IssueTypeControl nicht Codiert",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				return lstr_Control;
 			}
+			lobj_OPControl.gstr_IssueType = glst_IssueType[g_IssueTypeID];
             
             // Controls are keyed by IssueTypeControl ID, while unique controls are also keyed by
             // OP_ControlID. Both collections are cleared in m_ShowIssueType before a rebuild, so
@@ -596,7 +603,8 @@ namespace ElvaNex
 			else
 			{
 				lstr_Issue = (IssueContent)OP_Data.SelectSingle<IssueContent>("IssueID = " + gstr_Issue.ID + " AND IssueTypeControlID = " + p_IssueTypeControlID, OP_Data.ConnOP_User);
-				lstr_OldValue = lstr_Issue.Content;
+				// No row yet reads as empty text, which undo can write back.
+				lstr_OldValue = lstr_Issue.Content ?? String.Empty;
 				lstr_Issue.IssueID = gstr_Issue.ID;
 				lstr_Issue.IssueTypeControlID = p_IssueTypeControlID;
 				lstr_Issue.Content = p_NewValue;

@@ -429,7 +429,15 @@ namespace ElvaNex
 			ValsaRix.IssueLink lstr_link = (ValsaRix.IssueLink)OP_Data.SelectSingle<ValsaRix.IssueLink>("ID = " + Convert.ToString(pstr_UndoLog.IssueLinkID), ValsaRix.OP_Data.ConnOP_User);
 			if (lstr_link.ID > 0)
 			{
-				lstr_link.Subject = lstr_Name;
+				// LinkType 5 keeps its display text in Name, as the link list's rename does.
+				if (lstr_link.LinkType == 5)
+				{
+					lstr_link.Name = lstr_Name;
+				}
+				else
+				{
+					lstr_link.Subject = lstr_Name;
+				}
 				OP_Data.Update("IssueLink", lstr_link, ValsaRix.OP_Data.ConnOP_User);
 				if (gstr_Issue.ID == pstr_UndoLog.IssueID)
 				{
@@ -623,7 +631,7 @@ namespace ElvaNex
 					}
 					if (lstr_IssueLink.IssueID != lstr_Issue.ID)
 					{
-						lstr_Issue = (Issue)OP_Data.SelectSingle<ValsaRix.Issue>("ID = " + Convert.ToString(lstr_Issue.IssueTypeID), ValsaRix.OP_Data.ConnOP_User);
+						lstr_Issue = (Issue)OP_Data.SelectSingle<ValsaRix.Issue>("ID = " + Convert.ToString(lstr_IssueLink.IssueID), ValsaRix.OP_Data.ConnOP_User);
 					}
 					// Links of the issue on screen are removed from their link list control, keyed
 					// by the control the link belongs to.
@@ -748,7 +756,7 @@ namespace ElvaNex
 			}
 		}
 
-		private void e_FormMain_FormClosed(object sender, FormClosedEventArgs e)
+		private void e_FormMain_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			m_Exit();
 		}

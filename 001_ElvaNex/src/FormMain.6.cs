@@ -302,13 +302,16 @@ namespace ElvaNex
             if (c_FormSearch != null)
             {
                 c_FormSearch.m_Initialize(p_SearchType, p_ID);
-                c_FormSearch.Activate();
+                // m_Initialize closes the window when the folder or issue is missing.
+                if (c_FormSearch != null) c_FormSearch.Activate();
             }
             else
             {
                 c_FormSearch = new FormSearch(p_SearchType, p_ID, c_UserControlSearchResult);
                 c_FormSearch.FormClosed += new FormClosedEventHandler(e_FormSearch_FormClosed);
-                c_FormSearch.Show();
+                // Closed (disposed) by its constructor when the folder or issue is missing.
+                if (c_FormSearch.IsDisposed) c_FormSearch = null;
+                else c_FormSearch.Show();
             }
         }
 

@@ -292,9 +292,9 @@ namespace ElvaNex
 
 		/// <summary>
 		/// Managed form of the user32 call m_ActivateMyself uses (there is no user32 under Mono):
-		/// restores and activates the form with this handle.
+		/// restores and activates the form with this handle. AddToOP uses it too.
 		/// </summary>
-		private static void SwitchToThisWindow(IntPtr p_Handle, bool p_AltTab)
+		internal static void SwitchToThisWindow(IntPtr p_Handle, bool p_AltTab)
 		{
 			Form l_Form = Control.FromHandle(p_Handle) as Form;
 			if (l_Form == null)
@@ -311,7 +311,7 @@ namespace ElvaNex
 		/// <summary>
 		/// Managed form of the user32 call: the handle of this program's active form, 0 if none.
 		/// </summary>
-		private static int GetForegroundWindow()
+		internal static int GetForegroundWindow()
 		{
 			Form l_Form = Form.ActiveForm;
 			if (l_Form == null)

@@ -201,6 +201,11 @@ namespace ElvaNex
 			pstr_Issue.Archive=true;
 			pstr_Issue.ArchiveTime = System.DateTime.Now;
 			OP_Data.Update("Issue", pstr_Issue, OP_Data.ConnOP_User);
+			// The shown issue keeps its own copy of the row, which later saves write back whole.
+			if(pstr_Issue.ID==gstr_Issue.ID){
+				gstr_Issue.Archive=pstr_Issue.Archive;
+				gstr_Issue.ArchiveTime=pstr_Issue.ArchiveTime;
+			}
 
 			// Each list reacts by its source: the active structure drops the issue, the archive
 			// list gains it, the all-issues list only changes its image. The shown issue is
@@ -332,6 +337,11 @@ namespace ElvaNex
 			// MinValue marks the issue as having no archive time.
 			pstr_Issue.ArchiveTime = System.DateTime.MinValue;
 			OP_Data.Update("Issue", pstr_Issue, OP_Data.ConnOP_User);
+			// The shown issue keeps its own copy of the row, which later saves write back whole.
+			if(pstr_Issue.ID==gstr_Issue.ID){
+				gstr_Issue.Archive=pstr_Issue.Archive;
+				gstr_Issue.ArchiveTime=pstr_Issue.ArchiveTime;
+			}
 
 			if(c_userControlIssueSelection.pr_IssueSource==enumIssueSource.ArchivedIssues){
 				c_userControlIssueSelection.m_SelectFolder(pstr_Issue.FolderID);
@@ -438,8 +448,8 @@ namespace ElvaNex
 		{
 			OPDragDrop.g_DragExternal=false;
 			// Only drops over the New button's width at the left of the ribbon bar count;
-			// elsewhere the drag is rejected.
-			if(c_buttonItemIssueNew.Size.Width>e.X){
+			// elsewhere the drag is rejected. e.X is a screen position.
+			if(c_buttonItemIssueNew.Size.Width>c_ribbonBarIssue.PointToClient(new Point(e.X,e.Y)).X){
 				OPDragDrop.m_CheckExternalDragData(e.Data);
 			}
 
@@ -859,7 +869,8 @@ namespace ElvaNex
 		private void e_FormImportFromDirectory_Canceled()
 		{
 			// The import form is disposed in both end paths; it is created anew on each import.
-			c_FormImportFromDirectory.Hide();
+			// Closed, not hidden: under Mono a hidden dialog leaves the main window disabled.
+			c_FormImportFromDirectory.Close();
 			c_FormImportFromDirectory.Dispose();
 		}
 
@@ -890,7 +901,7 @@ namespace ElvaNex
 				}
 			}
 
-			c_FormImportFromDirectory.Hide();
+			c_FormImportFromDirectory.Close();
 			c_FormImportFromDirectory.Dispose();
 
 			// store in undo buffer

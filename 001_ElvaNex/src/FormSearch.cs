@@ -534,36 +534,45 @@ namespace ElvaNex
                 pstr_SearchCriteria1.SearchInDocuments == pstr_SearchCriteria2.SearchInDocuments &&
                 pstr_SearchCriteria1.Suffix == pstr_SearchCriteria2.Suffix &&
                 pstr_SearchCriteria1.SearchInContent == pstr_SearchCriteria2.SearchInContent &&
-                pstr_SearchCriteria1.FolderCreatedFrom == pstr_SearchCriteria2.FolderCreatedFrom &&
+                m_IsSameFromDate(pstr_SearchCriteria1.FolderCreatedFrom, pstr_SearchCriteria2.FolderCreatedFrom) &&
                 (
                 (
                 pstr_SearchCriteria1.FolderCreatedTo == pstr_SearchCriteria2.FolderCreatedTo ||
                 (pstr_SearchCriteria1.IssueCreatedTo.Date == pstr_SearchCriteria1.LastUsedDate.Date && pstr_SearchCriteria2.IssueCreatedTo.Date == pstr_SearchCriteria2.LastUsedDate.Date)
                 ) && (
-                pstr_SearchCriteria1.IssueChangedFrom == pstr_SearchCriteria2.IssueChangedFrom &&
+                m_IsSameFromDate(pstr_SearchCriteria1.IssueChangedFrom, pstr_SearchCriteria2.IssueChangedFrom) &&
                 ((pstr_SearchCriteria1.IssueCangedTo == pstr_SearchCriteria2.IssueCangedTo ||
-                (pstr_SearchCriteria1.IssueCangedTo.Date == pstr_SearchCriteria1.LastUsedDate &&
-                pstr_SearchCriteria2.IssueCangedTo.Date == pstr_SearchCriteria2.LastUsedDate)) && (
-                pstr_SearchCriteria1.IssueAccessedFrom == pstr_SearchCriteria2.IssueAccessedFrom &&
+                (pstr_SearchCriteria1.IssueCangedTo.Date == pstr_SearchCriteria1.LastUsedDate.Date &&
+                pstr_SearchCriteria2.IssueCangedTo.Date == pstr_SearchCriteria2.LastUsedDate.Date)) && (
+                m_IsSameFromDate(pstr_SearchCriteria1.IssueAccessedFrom, pstr_SearchCriteria2.IssueAccessedFrom) &&
                 ((pstr_SearchCriteria1.IssueAccessedTo == pstr_SearchCriteria2.IssueAccessedTo ||
                 (pstr_SearchCriteria1.IssueAccessedTo.Date == pstr_SearchCriteria1.LastUsedDate.Date &&
                 pstr_SearchCriteria2.IssueAccessedTo.Date == pstr_SearchCriteria2.LastUsedDate.Date))  && (
-                pstr_SearchCriteria1.LinkedFrom == pstr_SearchCriteria2.LinkedFrom &&
+                m_IsSameFromDate(pstr_SearchCriteria1.LinkedFrom, pstr_SearchCriteria2.LinkedFrom) &&
                 ((pstr_SearchCriteria1.LinkedTo == pstr_SearchCriteria2.LinkedTo ||
                 (pstr_SearchCriteria1.LinkedTo.Date == pstr_SearchCriteria1.LastUsedDate.Date &&
                 pstr_SearchCriteria2.LinkedTo.Date == pstr_SearchCriteria2.LastUsedDate.Date))  && (
-                pstr_SearchCriteria1.MessageSentFrom == pstr_SearchCriteria2.MessageSentFrom &&
-                pstr_SearchCriteria1.MessageSentTo == pstr_SearchCriteria2.MessageSentTo))
-                )))))) ||
+                m_IsSameFromDate(pstr_SearchCriteria1.MessageSentFrom, pstr_SearchCriteria2.MessageSentFrom) &&
+                (pstr_SearchCriteria1.MessageSentTo == pstr_SearchCriteria2.MessageSentTo ||
                 (
                 pstr_SearchCriteria1.MessageSentTo.Date == pstr_SearchCriteria1.LastUsedDate.Date &&
                 pstr_SearchCriteria2.MessageSentTo.Date == pstr_SearchCriteria2.LastUsedDate.Date
-                )
+                ))))
+                ))))))
                 )
             {
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// A "From" date before 1901 means no lower limit: held as DateTime.MinValue, it is stored
+        /// as 1900-01-01, so both count as the same.
+        /// </summary>
+        private bool m_IsSameFromDate(DateTime p_From1, DateTime p_From2)
+        {
+            return p_From1 == p_From2 || (p_From1.Year < 1901 && p_From2.Year < 1901);
         }
 
         private void m_StartSearch()

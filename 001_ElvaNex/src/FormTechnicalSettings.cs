@@ -97,12 +97,11 @@ namespace ElvaNex
             #endregion
 
             #region "Datenbanken verschieben"
-            // Databases are moved before message files. The return value of m_MoveDatabases is
-            // ignored here, so on a database failure the message files can still move and the
-            // working directory is still saved.
+            // Databases are moved before message files. A failed database move has already
+            // closed the form, so nothing else is moved or saved then.
             if (l_ChangeDatabases)
             {
-                m_MoveDatabases();
+                if (!m_MoveDatabases()) { return; }
             }
             #endregion
 
@@ -278,8 +277,7 @@ namespace ElvaNex
                 // form with it still open.
                 tr_Status.Dispose();
                 ValsaRix.OP_Data.m_OpenDatabases();
-                // On failure the form closes here, and the OK handler then continues with the
-                // message files and calls Close again.
+                // On failure the form closes here, and the OK handler stops.
                 this.Close();
                 return false;
             }

@@ -2206,6 +2206,8 @@ namespace ElvaNex {
                     l_Button = m_AddButtonToContextMenu(p_ClickedItemID, "CopyFolder", e_ContextMenuCopyFolder_Click, false, "CopyFolder_16.bmp");
                     l_Button.Tag = l_Folder.ID;
                     c_buttonItemContextMenu.SubItems.Add(l_Button);
+                    c_buttonItemContextMenu.SubItems.Add(m_AddButtonToContextMenu(p_ClickedItemID, "AssignFolder", e_ContextMenuAssignFolder_Click, true, ""));
+                    l_Button = m_AddButtonToContextMenu(p_ClickedItemID, "UnassignFolder", e_ContextMenuUnassignFolder_Click);
                     c_buttonItemContextMenu.SubItems.Add(l_Button);
                     if (l_Folder.IssueTypeID == 0) {
                         l_Button.Enabled = false;
@@ -2459,7 +2461,7 @@ namespace ElvaNex {
                 m_SelectIssueType();
             } else {
                 if (glst_IssueTypes.Count == 1) {
-                    l_SelectedIssueType = glst_IssueTypes[0];
+                    l_SelectedIssueType = new List<op.IssueType>(glst_IssueTypes.Values)[0];
                     m_AssignFolder(l_SelectedIssueType.ID);
                 } else {
                     MessageBox.Show(op.OP_Data.GetText("Error", "NoIssueType"), op.OP_Data.GetText("Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2648,7 +2650,7 @@ namespace ElvaNex {
             
             int l_OldIssueID = l_Issue.ID;
             
-            m_CopyIssue(l_Issue, p_NewFolderID, p_UpdateView);
+            l_Issue.ID = m_CopyIssue(l_Issue, p_NewFolderID, p_UpdateView);
             l_Issue.FolderID = p_NewFolderID;
             IssueCopied(l_Issue, l_OldIssueID);
 
@@ -2657,9 +2659,9 @@ namespace ElvaNex {
         /// <summary>
         /// Inserts the issue as a new row in the target folder, then inserts every content and link
         /// row of the original again, with IssueID pointing at the copy. The original ID is kept
-        /// first because the insert replaces ID.
+        /// first because the insert replaces ID. Returns the new issue ID.
         /// </summary>
-        public void m_CopyIssue(op.Issue pstr_Issue, int p_NewFolderID, bool p_UpdateView) {
+        public int m_CopyIssue(op.Issue pstr_Issue, int p_NewFolderID, bool p_UpdateView) {
             int l_OldIssueID = pstr_Issue.ID;
 
             pstr_Issue.FolderID = p_NewFolderID;
@@ -2682,6 +2684,7 @@ namespace ElvaNex {
             if (p_UpdateView) {
                 m_AddIssueItem(pstr_Issue);
             }
+            return pstr_Issue.ID;
         }
 
         private void e_ContextMenuDeArchiveIssue_Click(object sender, EventArgs e) {

@@ -464,9 +464,9 @@ namespace ElvaNex
 
             foreach (ColumnHeader p_CH in c_opListViewTaskBar.Columns)
             {
-                // The header is found by display position, and its key comes from the Tag set in
-                // m_MakeHeader.
-                if (p_CH.DisplayIndex == p_ColumnNo)
+                // The header is found by its index in Columns, which the click reports, and its key
+                // comes from the Tag set in m_MakeHeader.
+                if (p_CH.Index == p_ColumnNo)
                 {
                     p_ColumnHeaderInfoListView = (ColumnHeaderInfoListView)p_CH.Tag;
                     p_ColumnKey = p_ColumnHeaderInfoListView.ColumnKey;
@@ -488,7 +488,7 @@ namespace ElvaNex
             g_SortOrder = p_CurrentSortOrder;
 
             // Saved so m_MakeHeader can restore the sort at the next start.
-            ValsaRix.ValsaRix.SetUserSetting("TaskBar", "Sortfield", p_ColumnKey);
+            ValsaRix.ValsaRix.SetUserSetting("TaskBar", "SortField", p_ColumnKey);
             ValsaRix.ValsaRix.SetUserSetting("TaskBar", "SortOrder", Convert.ToString(p_CurrentSortOrder));
 
             // Assigning the sorter sorts the list right away.

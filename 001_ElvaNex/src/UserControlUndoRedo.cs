@@ -149,8 +149,8 @@ namespace ElvaNex
 			string[] value_ = new string[]
 			{
 				pstr_UndoLog.ProcessText,
-				pstr_UndoLog.ColumnName,
-				pstr_UndoLog.IssueName
+				pstr_UndoLog.IssueName,
+				pstr_UndoLog.ColumnName
 			};
 			ListViewItem listViewItem = new ListViewItem(value_);
 			listViewItem.Tag = pstr_UndoLog;
@@ -176,7 +176,7 @@ namespace ElvaNex
 			{
 				return;
 			}
-			if (p_WithoutCheck || (this.g_UndoRedo == ValsaRix.enumUndoRedo.UNDO && !this.pr_Note.pr_CanUndo) || (this.g_UndoRedo == ValsaRix.enumUndoRedo.REDO && !this.pr_Note.pr_CanRedo) || undoLog.ID != this.pr_Note.pr_Issue.ID)
+			if (p_WithoutCheck || (this.g_UndoRedo == ValsaRix.enumUndoRedo.UNDO && !this.pr_Note.pr_CanUndo) || (this.g_UndoRedo == ValsaRix.enumUndoRedo.REDO && !this.pr_Note.pr_CanRedo) || undoLog.IssueID != this.pr_Note.pr_Issue.ID)
 			{
 				p_listView.Items.RemoveAt(0);
 			}
@@ -420,6 +420,8 @@ namespace ElvaNex
 			}
 			else
 			{
+				// The note entry carries the note's issue, which the close handler shows again.
+				UserControlUndoRedo.g_LastUndoIssueID = undoLog.IssueID;
 				this.m_UndoHandleNote();
 				this.m_RemoveDummyNoteItem(true);
 			}

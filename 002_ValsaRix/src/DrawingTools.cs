@@ -191,6 +191,7 @@ namespace ValsaRix
         if (myColumnCounter == 0)
         {
           lnd_Result.Text = ValsaRix.m_MakeLinkText(myColumnHeaderInfo.ColumnKey, pstr_IssueLink);
+          lnd_Result.Cells[0].Name = "cell" + myColumnHeaderInfo.ColumnKey;
           lnd_Result.Image = ValsaRix.m_MakeLinkImage(myColumnHeaderInfo.ColumnKey, pstr_IssueLink);
           lb_Flag = false;
           lnd_Result.DataKey = m_MakeLinkSortText(myColumnHeaderInfo.ColumnKey, pstr_IssueLink, ref lb_Flag);

@@ -101,7 +101,8 @@ namespace ValsaRix
 			}		// Basismethode wird in abgeleiteten Klassen überschrieben
 		}
 
-		public IssueTypeControls gstr_IssueTypeControl;
+		// The same row as g_strIssueTypeControl, so that both names read and write one copy.
+		public IssueTypeControls gstr_IssueTypeControl { get { return g_strIssueTypeControl; } set { g_strIssueTypeControl = value; } }
 
 		// Hole IssueTypeControl
 		public IssueTypeControls GetIssueTypeControl()

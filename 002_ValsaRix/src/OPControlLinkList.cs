@@ -2291,14 +2291,18 @@ namespace ValsaRix
 			}
 		}
 		/// <summary>
-		/// Disposes the list views built for the previous issue and empties the current view, so
-		/// m_ShowLinks can rebuild sections on demand.
+		/// Disposes the tab list views built for the previous issue and empties the current view, so
+		/// m_ShowLinks can rebuild sections on demand. The single list view of the list mode is built
+		/// once in Build and kept.
 		/// </summary>
 		public override void m_InitValue(Issue pstr_Issue)
 		{
 			foreach (OPListView oPListView in this.glst_ListViews)
 			{
-				oPListView.Dispose();
+				if (this.g_VisualizingType != OPControlLinkList.enumVisualizingType.ListView)
+				{
+					oPListView.Dispose();
+				}
 			}
 			this.glst_IssueLink.Clear();
 			this.glst_ListViews.Clear();
@@ -2322,8 +2326,7 @@ namespace ValsaRix
 		{
 			Node node = (Node)sender;
 			IssueLink issueLink = (IssueLink)node.Tag;
-			enumOpenErrorHandling massageType = enumOpenErrorHandling.Detailed;
-			ValsaRix.m_OpenLink(issueLink.Link, ref massageType);
+			ValsaRix.m_OpenLinks(new List<IssueLink> { issueLink });
 		}
 		private void m_MakeContextMenu()
 		{
@@ -2544,7 +2547,7 @@ namespace ValsaRix
 			StringCollection stringCollection = this.m_MakeIssueCollection(list);
 			if (stringCollection.Count > 0)
 			{
-				Clipboard.SetFileDropList(stringCollection);
+				dataObject.SetFileDropList(stringCollection);
 			}
 			Clipboard.SetDataObject(dataObject);
 			if (p_Cut)
@@ -2735,7 +2738,8 @@ namespace ValsaRix
 			Cell result = null;
 			foreach (Cell cell in p_Node.Cells)
 			{
-				if (cell.Name.Contains("Subject"))
+				// Like m_FindSubjectSubItem: the cell of the Subject or the Name column.
+				if (cell.Name == "cellSubject" || cell.Name == "cellName")
 				{
 					result = cell;
 					break;
@@ -2746,6 +2750,13 @@ namespace ValsaRix
 		private System.Windows.Forms.ListViewItem.ListViewSubItem m_FindSubjectSubItem(System.Windows.Forms.ListViewItem p_ListViewItem)
 		{
 			System.Windows.Forms.ListViewItem.ListViewSubItem result = null;
+			// The first column is shown by the item itself, which is named by its key; its header
+			// tells the field.
+			string l_FirstKey = ((ColumnHeaderInfoListView)p_ListViewItem.ListView.Columns[0].Tag).ColumnKey;
+			if (l_FirstKey == "Subject" || l_FirstKey == "Name")
+			{
+				return p_ListViewItem.SubItems[0];
+			}
 			foreach (System.Windows.Forms.ListViewItem.ListViewSubItem listViewSubItem in p_ListViewItem.SubItems)
 			{
 				if (listViewSubItem.Name == "Subject" || listViewSubItem.Name == "Name")
@@ -3161,7 +3172,8 @@ namespace ValsaRix
 			else
 			{
 				Node nodeAt = this.c_treeLinkList.GetNodeAt(this.c_treeLinkList.PointToClient(Cursor.Position));
-				if (nodeAt != null)
+				// A section header carries its table name, not a link, and gets the list-wide menu.
+				if (nodeAt != null && nodeAt.Tag is IssueLink)
 				{
 					this.m_ContextMenuFill((IssueLink)nodeAt.Tag, OPControlLinkList.enumContextMenuType.Link);
 				}

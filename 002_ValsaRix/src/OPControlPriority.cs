@@ -278,9 +278,9 @@ namespace ValsaRix
                 }
                 else
                 {
-                    string Text = c_comboControlPriority.Text;
-                    // Only the part before the first space is saved. For example, "2 High" saves
-                    // "2". Text with no space, or with a space at position 0, is saved whole.
+                    string Text = c_comboControlPriority.Text.Trim();
+                    // Only the part before the first space is saved. For example, " 2 High" saves
+                    // "2". Text with no space is saved whole.
                     int PosEntry = Text.IndexOf(" ");
                     if (PosEntry > 0)
                     {

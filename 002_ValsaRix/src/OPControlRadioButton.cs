@@ -114,10 +114,34 @@ namespace ValsaRix
                     radioButton.RightToLeft = RightToLeft.Yes;
                 }
                 radioButton.Font = this.StandardFont;
+                radioButton.CheckedChanged += new EventHandler(e_radioButton_CheckedChanged);
             }
             // Height allows 30 pixels per button plus 30 for the caption: three buttons give 120.
             // Width is always reset to 194, matching GetStandardSize.
             panelOPControl.Size = new System.Drawing.Size(194, intAnzahl * 30 + 30);
+        }
+
+        // The value is the name of the checked button; it is saved as soon as a button gets checked.
+        private void e_radioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            if (((RadioButton)sender).Checked)
+                m_FireSaveEvent(((RadioButton)sender).Name);
+        }
+
+        public override void m_SetValue(Issue pstr_Issue, string p_Text)
+        {
+            foreach (RadioButton genButton in panelOPControl.Controls)
+            {
+                genButton.Checked = genButton.Name == p_Text;
+            }
+            panelOPControl.Enabled = true;
+        }
+
+        // Nothing checked and disabled until m_SetValue gives it an issue's value.
+        public override void m_InitValue(Issue pstr_Issue)
+        {
+            m_SetValue(pstr_Issue, "");
+            panelOPControl.Enabled = false;
         }
         #endregion
 

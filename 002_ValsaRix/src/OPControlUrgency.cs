@@ -93,6 +93,7 @@ namespace ValsaRix
             this.comboControlUrgency.Name = "comboControlUrgency";
             this.comboControlUrgency.Size = new System.Drawing.Size(146, 20);
             this.comboControlUrgency.TabIndex = 1;
+            this.comboControlUrgency.Leave += new System.EventHandler(this.e_comboControlUrgency_Leave);
             this.comboItemUrgency1.Text = OP_Data.GetText("ITD", "ItemUrg1");
             this.comboItemUrgency2.Text = OP_Data.GetText("ITD", "ItemUrg2");
             this.comboItemUrgency3.Text = OP_Data.GetText("ITD", "ItemUrg3");
@@ -142,6 +143,21 @@ namespace ValsaRix
         {
             this.comboControlUrgency.Text = "";
             this.comboControlUrgency.Enabled = false;
+        }
+        /// <summary>
+        /// Saves the chosen level, as OPControlPriority does: blank text saves nothing, a text that is not in the
+        /// list is refused, and of a level text only the number before the first space is saved.
+        /// </summary>
+        private void e_comboControlUrgency_Leave(object sender, EventArgs e)
+        {
+            if (this.comboControlUrgency.Text.Trim() == "") return;
+            foreach (DevComponents.Editors.ComboItem item in this.comboControlUrgency.Items)
+            {
+                if (this.comboControlUrgency.Text.Trim() == item.Text.Trim())
+                { m_FireSaveEvent(item.Text.Trim().Split(' ')[0]); return; }
+            }
+            this.comboControlUrgency.Focus();
+            MessageBox.Show(OP_Data.GetText("Error", "ComboBoxNotInList"), OP_Data.GetText("Error", "InputError"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         #region user functions
         /// <summary>

@@ -123,7 +123,7 @@ namespace ValsaRix
       {
         // Covers file and folder drops from Windows Explorer; when the list is empty nothing is
         // flagged and the drag type keeps its previous value.
-        g_FileNames = myData.GetFileDropList();
+        g_FileNames = m_GetFileDropList(myData);
         // Adds one Other entry per dropped name, so the list length equals the number of files.
         glst_DragLinkTypes.Clear();
         if (g_FileNames.Count > 0)
@@ -136,6 +136,21 @@ namespace ValsaRix
           g_DragDropType = enumDragDropType.Other;
         }
       }
+    }
+
+    /// <summary>
+    /// The file names of a drop or the clipboard: a string[] as dropped files bring them, or a
+    /// StringCollection as Mono's SetFileDropList stores them (Mono's GetFileDropList reads only that).
+    /// </summary>
+    private static StringCollection m_GetFileDropList(IDataObject p_Data)
+    {
+      object l_Files = p_Data.GetData(DataFormats.FileDrop);
+      StringCollection l_FileNames = l_Files as StringCollection ?? new StringCollection();
+      if (l_Files is string[])
+      {
+        l_FileNames.AddRange((string[])l_Files);
+      }
+      return l_FileNames;
     }
 
     /// <summary>
@@ -545,6 +560,8 @@ namespace ValsaRix
     {
 
       bool Result = false;
+      // A paste reads its links from the clipboard, not from an earlier drag (m_StoreLinkIssueLink).
+      g_DragExternal = false;
 
       IDataObject myData = Clipboard.GetDataObject();
 
@@ -570,7 +587,7 @@ namespace ValsaRix
           // be pasted here.
           if (pstr_IssueTypeControl.OthersPosition != 0)
           {
-            g_FileNames = Clipboard.GetFileDropList();
+            g_FileNames = m_GetFileDropList(Clipboard.GetDataObject());
             // "*.*" accepts any file, so the suffix test is skipped; otherwise one matching
             // extension is enough to allow the paste.
             if (pstr_IssueTypeControl.RowList.Contains("*.*"))

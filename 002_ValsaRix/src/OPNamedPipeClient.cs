@@ -98,12 +98,21 @@ namespace ValsaRix
                     {
                         // Synchronous read. 
                         Char[] l_Bytes = new Char[BUFFER_SIZE];
-                        l_Count = g_StreamReader.Read(l_Bytes, 0, BUFFER_SIZE);
+                        // One character at a time: asked for more than it holds, Mono's StreamReader waits for new
+                        // data even while the end of a message is still in its buffer.
+                        l_Count = g_StreamReader.Read(l_Bytes, 0, 1);
                         Byte[] buf = l_Encoding.GetBytes(l_Bytes, 0, l_Count);
                         l_Line += l_Encoding.GetString(buf);
                     }
                     catch
                     {
+                    }
+                    // Nothing read (or a failed read) means ElvaNex has gone: a new pipe is made,
+                    // which the timer connects again.
+                    if (l_Count == 0)
+                    {
+                        g_PipeClient.Dispose();
+                        m_Start(null, null);
                     }
 
                     // Incoming text is split into messages at each form-feed character (char 12);
@@ -225,8 +234,12 @@ namespace ValsaRix
 
             if (g_PipeClient.IsConnected)
             {
-                g_StreamWriter.Write((String)e.Argument);
-                g_StreamWriter.Flush();
+                // One message at a time: senders run on workers of their own and share the writer.
+                lock (g_StreamWriter)
+                {
+                    g_StreamWriter.Write((String)e.Argument);
+                    g_StreamWriter.Flush();
+                }
             }
         }
 

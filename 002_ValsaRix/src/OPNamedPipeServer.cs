@@ -47,10 +47,13 @@ namespace ValsaRix {
 
     #region Callbacks
     /// <summary>
-    /// Runs after m_Start returns, whether or not its exception was swallowed. The reader is
-    /// started only here, after the wait for a client.
+    /// Runs after m_Start returns. A start that failed (its exception was swallowed, so no writer
+    /// was made) raises nothing. The reader is started only here, after the wait for a client.
     /// </summary>
     private void m_PipeServerStarted (object sender, RunWorkerCompletedEventArgs e) {
+      if (g_StreamWriter == null) {
+        return;
+      }
       if (this.Connected != null) {
         Connected(g_PipeNumber);
       }
@@ -73,7 +76,7 @@ namespace ValsaRix {
 
     private void m_Start (object p_Worker, DoWorkEventArgs e) {
       try {
-        g_PipeServer = new NamedPipeServerStream(g_PipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Message, PipeOptions.Asynchronous, BUFFER_SIZE, 0);
+        g_PipeServer = new NamedPipeServerStream(g_PipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, BUFFER_SIZE, 0);
         g_PipeServer.WaitForConnection();
 
         g_StreamReader = new StreamReader(g_PipeServer);
@@ -94,11 +97,17 @@ namespace ValsaRix {
         bool motorcycleNextFlag = false;
         try {
           char[] motorcycleChar = new char[BUFFER_SIZE];
-          motorcycleReadByte = g_StreamReader.Read(motorcycleChar, 0, BUFFER_SIZE);
+          // One character at a time: asked for more than it holds, Mono's StreamReader waits for new data even
+          // while the end of a message is still in its buffer.
+          motorcycleReadByte = g_StreamReader.Read(motorcycleChar, 0, 1);
           byte[] motorcycleRead = msEncDef.GetBytes(motorcycleChar, 0, motorcycleReadByte);
           Challenge = Challenge + msEncDef.GetString(motorcycleRead);
         }
         catch {
+        }
+        // Nothing read (or a failed read) means the client has gone: the loop ends and PipeBroken follows.
+        if (motorcycleReadByte == 0) {
+          break;
         }
              
         // Messages end with a form feed. Text after the last separator stays in Challenge and is
@@ -163,8 +172,11 @@ namespace ValsaRix {
         try {
           string t_Massage = (string)e.Argument;
           int l = t_Massage.Length;
-          g_StreamWriter.Write((string)e.Argument);
-          g_StreamWriter.Flush();
+          // One message at a time: senders run on workers of their own and share the writer.
+          lock (g_StreamWriter) {
+            g_StreamWriter.Write((string)e.Argument);
+            g_StreamWriter.Flush();
+          }
           t_SentDone = true;
         }
         catch {

@@ -1643,7 +1643,7 @@ namespace ValsaRix
                 {
                     // File.Copy does not overwrite, so an existing layout file makes this throw,
                     // which is ignored.
-                    System.IO.File.Copy(OPConfiguration.pr_ElvaNexDirectory + "BarLayoutLeftBottom.xml", OPConfiguration.pr_WorkingDirectory + "Barlayout22.xml");
+                    System.IO.File.Copy(OPConfiguration.pr_ElvaNexDirectory + "BarLayoutLeftBottom.xml", OPConfiguration.pr_WorkingDirectory + "BarLayout22.xml");
 
                 }
                 catch

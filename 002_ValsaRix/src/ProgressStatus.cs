@@ -141,9 +141,15 @@ namespace ValsaRix
                 c_FormProgressStatus.GetProperties += new FormProgressStatus.delegateGetValue(e_FormProgressStatus_GetValue);
             }
                 
-            // ShowDialog runs a modal loop on the worker thread and blocks DoWork until the dialog
-            // closes.
-            c_FormProgressStatus.ShowDialog();
+            // The window's messages are handled on the worker thread until it closes, which blocks
+            // DoWork; it is not modal, so a message box of the main thread stays answerable (under
+            // Mono a modal window blocks the windows of every thread).
+            c_FormProgressStatus.Show();
+            while (!c_FormProgressStatus.IsDisposed)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         private void e_FormProgressStatus_GetValue(ref int p_Value, ref string p_Formtext, ref string p_Header, ref string p_Unit)

@@ -22,7 +22,9 @@ namespace ValsaRix
     }
     /// <summary>
     /// CreationTime holds ticks, and FolderID is the Outlook folder's ID, not a Folder row.
+    /// Serializable, as lists of links go on the clipboard ("ElvaNexLinkList").
     /// </summary>
+    [Serializable]
     public struct IssueLink
     {
         public int ID;

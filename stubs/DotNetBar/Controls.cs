@@ -11,10 +11,26 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
+    /// <summary>Mono makes the window anew when ShowInTaskbar changes, at a new default place, and then stacks the
+    /// children of each container the wrong way round (a panel at the back covers the others); the form takes its place
+    /// back and stacks them again, in their order, once such a new window is made.</summary>
     public class Office2007Form : Form
     {
+        private Point g_Location;
         /// <summary>The caption, which may hold formatting tags; the form shows it without them.</summary>
         public string TitleText { get { return Text; } set { Text = BaseItem.m_PlainText(value); } }
+        protected override void OnHandleDestroyed(EventArgs e) { g_Location = Location; base.OnHandleDestroyed(e); }
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (RecreatingHandle) BeginInvoke((MethodInvoker)delegate { Location = g_Location; m_Restack(this); });
+        }
+        private static void m_Restack(Control p_Control)
+        {
+            Control[] l_Controls = new Control[p_Control.Controls.Count];
+            p_Control.Controls.CopyTo(l_Controls, 0);
+            for (int i = l_Controls.Length - 1; i >= 0; i--) { l_Controls[i].BringToFront(); m_Restack(l_Controls[i]); }
+        }
     }
     public class Office2007RibbonForm : Form { }
 
@@ -276,15 +292,20 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle Border { get; } = new ElementStyle();
     }
 
+    /// <summary>The marquee starts once the bar has its window: Mono's marquee timer then belongs to the message queue of
+    /// the bar's own thread (a bar shown on a worker thread would otherwise tick on the main thread).</summary>
     public class ProgressBarX : ProgressBar
     {
+        private eProgressItemType g_ProgressType;
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool TextVisible { get; set; }
         public eProgressItemType ProgressType
         {
-            get { return Style == ProgressBarStyle.Marquee ? eProgressItemType.Marquee : eProgressItemType.Standard; }
-            set { Style = value == eProgressItemType.Marquee ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous; }
+            get { return g_ProgressType; }
+            set { g_ProgressType = value; if (IsHandleCreated) m_SetStyle(); }
         }
+        private void m_SetStyle() { Style = g_ProgressType == eProgressItemType.Marquee ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous; }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); m_SetStyle(); }
     }
 
     /// <summary>A panel with a caption line at the top; the positions of its controls count from below the caption,

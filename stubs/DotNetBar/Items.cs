@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -152,6 +153,9 @@ namespace DevComponents.DotNetBar
         public bool AutoExpandOnClick { get; set; }
         public bool CanCustomize { get; set; }
         public ePopupType PopupType { get; set; }
+        /// <summary>Raised before the sub items open as a drop-down or popup, and after that closes.</summary>
+        public event DotNetBarManager.PopupOpenEventHandler PopupOpen;
+        public event EventHandler PopupClose;
         /// <summary>Size of the shown strip item.</summary>
         public Size Size { get { return g_StripItem == null ? Size.Empty : g_StripItem.Size; } }
 
@@ -210,14 +214,16 @@ namespace DevComponents.DotNetBar
                 p_E.Cancel = m_Opening(p_Strip.DropDownItems);
                 if (!p_E.Cancel) c_OpenDropDown = p_Strip.DropDown;
             };
+            p_Strip.DropDown.Closed += delegate { PopupClose?.Invoke(this, EventArgs.Empty); };
         }
 
-        /// <summary>Raises PopupOpen of the context menu bar and shows the current sub items; true when there are
+        /// <summary>Raises PopupOpen of the context menu bar and of the item and shows the current sub items; true when there are
         /// none to show.</summary>
         private bool m_Opening(ToolStripItemCollection p_Target)
         {
             ContextMenuBar l_Bar = m_FindContextMenuBar();
             if (l_Bar != null) l_Bar.m_RaisePopupOpen(this);
+            PopupOpen?.Invoke(this, new PopupOpenEventArgs());
             m_Fill(p_Target, SubItems, true);
             return p_Target.Count == 0;
         }
@@ -228,6 +234,7 @@ namespace DevComponents.DotNetBar
             {
                 c_PopupMenu = new ContextMenuStrip();
                 c_PopupMenu.Opening += delegate (object p_Sender, CancelEventArgs p_E) { p_E.Cancel = m_Opening(c_PopupMenu.Items); };
+                c_PopupMenu.Closed += delegate { PopupClose?.Invoke(this, EventArgs.Empty); };
             }
             return c_PopupMenu;
         }
@@ -243,7 +250,12 @@ namespace DevComponents.DotNetBar
 
         public void ClosePopup()
         {
-            if (c_OpenDropDown != null && c_OpenDropDown.Visible) c_OpenDropDown.Close();
+            if (c_OpenDropDown == null || !c_OpenDropDown.Visible) return;
+            // Mono's Close() leaves the keyboard with the closed drop-down; its own dismissal (as on a click
+            // elsewhere) gives the keyboard back to the window.
+            MethodInfo l_Dismiss = typeof(ToolStripDropDown).GetMethod("Dismiss", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(ToolStripDropDownCloseReason) }, null);
+            if (l_Dismiss != null) l_Dismiss.Invoke(c_OpenDropDown, new object[] { ToolStripDropDownCloseReason.CloseCalled });
+            else c_OpenDropDown.Close();
         }
 
         /// <summary>Size the popup menu of the sub items takes.</summary>
@@ -284,7 +296,8 @@ namespace DevComponents.DotNetBar
         }
         public override string Text { get { return c_TextBox.Text; } set { c_TextBox.Text = value; } }
         public int MaxLength { get { return c_TextBox.MaxLength; } set { c_TextBox.MaxLength = value; } }
-        public int TextBoxWidth { get { return c_TextBox.Width; } set { c_TextBox.Size = new Size(value, c_TextBox.Height); } }
+        // Mono's strip layout takes the text box's preferred width, which is 0 unless a minimum is set.
+        public int TextBoxWidth { get { return c_TextBox.Width; } set { c_TextBox.Control.MinimumSize = new Size(value, 0); c_TextBox.Size = new Size(value, c_TextBox.Height); } }
         public Color WatermarkColor { get; set; }
         public event KeyEventHandler KeyDown;
         internal override ToolStripItem m_CreateStripItem(bool p_InMenu) { return c_TextBox; }

@@ -146,6 +146,22 @@ namespace DevComponents.DotNetBar
             c_Strip.DragOver += delegate (object p_Sender, DragEventArgs p_E) { OnDragOver(p_E); };
             c_Strip.DragDrop += delegate (object p_Sender, DragEventArgs p_E) { OnDragDrop(p_E); };
             c_Strip.DragLeave += delegate (object p_Sender, EventArgs p_E) { OnDragLeave(p_E); };
+            // An item the flow puts below the bar's height is out of sight: once shown, the bar widens into the panel's
+            // free width until its items fit.
+            VisibleChanged += delegate
+            {
+                if (!Visible || Parent == null) return;
+                int l_Free = Parent.ClientSize.Width - Parent.Padding.Horizontal;
+                foreach (Control l_Bar in Parent.Controls) if (l_Bar.Visible) l_Free -= l_Bar.Width;
+                for (; l_Free >= 20; l_Free -= 20)
+                {
+                    PerformLayout();
+                    bool l_Hidden = false;
+                    foreach (ToolStripItem l_Item in c_Strip.Items) l_Hidden |= l_Item.Available && l_Item.Bounds.Bottom > c_Strip.DisplayRectangle.Bottom;
+                    if (!l_Hidden) break;
+                    Width += 20;
+                }
+            };
             c_Title.Dock = DockStyle.Bottom;
             c_Title.Height = 16;
             c_Title.TextAlign = ContentAlignment.MiddleCenter;

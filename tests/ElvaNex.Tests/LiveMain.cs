@@ -19,10 +19,14 @@ namespace ElvaNex.Tests
         public string Home;
         private Thread g_Thread;
 
-        public static LiveMain Start()
+        public static LiveMain Start() { return Start(null); }
+
+        /// <summary>Given the Home of an earlier start (disposed), the program starts again on its databases, as its user's next start.</summary>
+        public static LiveMain Start(string p_Home)
         {
             LiveMain l_Live = new LiveMain();
-            l_Live.Home = TestStart.Databases();
+            if (p_Home != null) TestStart.Language(null);
+            l_Live.Home = p_Home ?? TestStart.Databases();
             OP_Data.m_CloseDatabases();
             // A main window of an earlier test stays in its dialog; pipe messages are for the new one only.
             typeof(OPStaticPipeServer).GetField("MessageReceived", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -54,6 +58,14 @@ namespace ElvaNex.Tests
             }
             if (l_Error != null) throw new Exception("start failed", l_Error);
             if (l_Live.Form == null) throw new TimeoutException("the main window did not reach the activation check");
+            // Mono hands every BackgroundWorker's reports to one control made on the first window thread of the
+            // process; a later test's window thread is another one.
+            l_Live.Do(f =>
+            {
+                Control l_Control = new Control();
+                l_Control.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, l_Control);
+            });
             return l_Live;
         }
 
