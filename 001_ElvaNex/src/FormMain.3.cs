@@ -748,6 +748,10 @@ namespace ElvaNex
                 {
                     m_ShowIssueTypeNoteField();
                 }
+                if (glst_IssueType[p_IssueTypeID].NoteField)
+                {
+                    m_ShowNoteFieldContent();
+                }
 				
 				c_textBoxXIssueName.SuspendLayout();
 				// The handler is detached so that filling in the generated name is not treated as

@@ -204,6 +204,10 @@ namespace ElvaNex.Tests
                     LiveMain.Call(LiveMain.Field(f, "c_Note"), "OnLeave", EventArgs.Empty);
                 });
                 Assert.StartsWith("RTF\t{\\rtf", Row(l, l_Note).Note);
+                // A second note issue made while the first is shown starts empty, as its own.
+                l.Call("e_userControlIssueTypeSelection_eventIssueTypeSelected", 23);
+                Assert.Equal("", l.Do(f => l_Editor(l).Text));
+                Assert.Equal(Shown(l).ID, l.Do(f => ((UserControlTextControl)LiveMain.Field(f, "c_Note")).pr_Issue.ID));
 
                 NewIssue(l);
                 Assert.Equal(22, Shown(l).IssueTypeID);

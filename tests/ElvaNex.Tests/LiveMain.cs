@@ -73,11 +73,15 @@ namespace ElvaNex.Tests
         /// Leaves the program as a restart does (g_Restart: the window saves and closes, the process stays): every
         /// window the test left open is closed, then the activation dialog, which ends the start.
         /// </summary>
+        private readonly List<Form> g_Opened = new List<Form>();
+
         public void Dispose()
         {
             Do(f =>
             {
                 typeof(FormMain).GetField("g_Restart", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, true);
+                // A closed dialog stays undisposed; Mono's finalizer of one with an owner fails at the runner's end.
+                foreach (Form l_Dialog in g_Opened) if (!l_Dialog.Visible) l_Dialog.Dispose(); else GC.SuppressFinalize(l_Dialog);
                 for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                 {
                     Form l_Open = Application.OpenForms[i];
@@ -85,6 +89,10 @@ namespace ElvaNex.Tests
                 }
             });
             g_Thread.Join(30000);
+            // What the window left to finalize is finalized now, while the display is there: Mono's finalizers of
+            // window objects fail when the runner unloads the test domain.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>Runs on the window's thread and returns what the action returns.</summary>
@@ -103,7 +111,7 @@ namespace ElvaNex.Tests
             {
                 Thread.Sleep(50);
                 Form l_New = Do(f => Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.Visible && !l_Before.Contains(o)));
-                if (l_New != null) return l_New;
+                if (l_New != null) { g_Opened.Add(l_New); return l_New; }
             }
             throw new TimeoutException("no window opened");
         }
