@@ -127,7 +127,10 @@ namespace ElvaNex.Tests
                 Assert.Contains("Deutsch", Text(l, l_Question));
                 l.Do(f => Press(l_Question, "No"));
                 WaitClosed(l, l_Question);
-                Assert.Equal("English", l.Do(f => ((DevComponents.Editors.ComboItem)((ComboBoxItem)LiveMain.Field(f, "c_comboBoxItemLanguage")).SelectedItem).Text));
+                // The handler resets the choice once the message box has returned.
+                Func<string> l_Shown = () => l.Do(f => ((DevComponents.Editors.ComboItem)((ComboBoxItem)LiveMain.Field(f, "c_comboBoxItemLanguage")).SelectedItem).Text);
+                for (int i = 0; i < 50 && l_Shown() != "English"; i++) Thread.Sleep(100);
+                Assert.Equal("English", l_Shown());
                 Assert.Equal("EN", l.Do(f => ValsaRix.ValsaRix.GetUserSetting("System", "Language")));
 
                 // Yes stores the language, sets g_Restart and calls Application.Restart, which would end this runner
