@@ -1,9 +1,10 @@
 // Stand-in for Microsoft Outlook's interop assembly (namespace Microsoft.Office.Interop.Outlook). Outlook is a host
 // program that is not rebuilt here: this is a plain Outlook in memory with only the members ElvaNex and ValsaRix
 // call. Items keep what is set on them; SaveAs writes the item to a file that OpenSharedItem reads back; Display
-// prints one line. Folders, stores, accounts and the selection start empty and are filled by their callers
-// (Folders.Add, Items.Add, Selection.Add ...). Every Application shares one session, as every COM client of one
-// running Outlook does.
+// prints one line. The folders start as the user's store on disk ($HOME/Outlook: each directory a folder, each
+// *.msg file in it an item as SaveAs writes one); they, stores, accounts and the selection are further filled by
+// their callers (Folders.Add, Items.Add, Selection.Add ...). Every Application shares one session, as every COM
+// client of one running Outlook does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,7 +50,7 @@ namespace Microsoft.Office.Interop.Outlook
         public Recipient CurrentUser { get; } = new Recipient { Name = Environment.UserName };
         public Accounts Accounts { get; } = new Accounts();
         public Stores Stores { get; } = new Stores();
-        public Folders Folders { get; } = new Folders();
+        public Folders Folders { get; } = Folders.m_Load(new Folders(), Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Outlook"));
 
         // The first folder made by Folders.Add with this type, or null.
         public MAPIFolder GetDefaultFolder(OlDefaultFolders FolderType)
@@ -104,6 +105,23 @@ namespace Microsoft.Office.Interop.Outlook
             MAPIFolder l_Folder = new MAPIFolder(Name, Type);
             Add(l_Folder);
             return l_Folder;
+        }
+
+        // Each directory under p_Path as a folder holding its *.msg items and its subfolders.
+        internal static Folders m_Load(Folders plst_Folders, string p_Path)
+        {
+            foreach (string l_Directory in Directory.Exists(p_Path) ? Directory.GetDirectories(p_Path).OrderBy(p_Name => p_Name) : Enumerable.Empty<string>())
+            {
+                MAPIFolder l_Folder = plst_Folders.Add(System.IO.Path.GetFileName(l_Directory));
+                m_Load(l_Folder.Folders, l_Directory);
+                foreach (string l_File in Directory.GetFiles(l_Directory, "*.msg").OrderBy(p_Name => p_Name))
+                {
+                    OutlookItem l_Item = OutlookItem.m_Load(l_File);
+                    l_Item.Parent = l_Folder;
+                    l_Folder.Items.glst_Items.Add(l_Item);
+                }
+            }
+            return plst_Folders;
         }
     }
 

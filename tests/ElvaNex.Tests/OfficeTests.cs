@@ -289,7 +289,7 @@ namespace ElvaNex.Tests
         }
 
         [Fact]
-        public void Messages_in_one_write_or_sent_at_once_reach_the_add_in_whole_and_an_add_in_that_leaves_is_dropped()
+        public void Messages_in_one_write_or_sent_at_once_arrive_whole_both_ways_and_an_add_in_that_leaves_is_dropped()
         {
             using (LiveMain l_Live = Start())
             {
@@ -302,6 +302,15 @@ namespace ElvaNex.Tests
                 Dictionary<int, IssueLink> l_Links = FileLinks(l_Live.Home, "a.txt", "b.txt", "c.txt", "d.txt");
                 l_Live.Do(f => { for (int i = 0; i < 20; i++) LinksMessage("Burst", l_Links).m_SendToOffice(); });
                 for (int i = 0; i < 20; i++) Assert.Equal(4, Peer.Links(Peer.Expect("Burst")).Count);
+                // The add-in's sends at once reach ElvaNex whole too.
+                int l_Issue = NewIssue(l_Live);
+                for (int i = 0; i < 20; i++)
+                {
+                    OPOutMessage l_Message = LinksMessage("AddLinkToLast", FileLinks(l_Live.Home, "burst" + i + ".txt"));
+                    l_Message.m_AddField("IssueID", Convert.ToString(l_Issue));
+                    l_Message.m_SendToElvaNex(false);
+                }
+                Until(() => Links(l_Issue).Count == 20);
 
                 int l_Pipes = PipeCount();
                 using (System.IO.Pipes.NamedPipeClientStream l_Leaving = new System.IO.Pipes.NamedPipeClientStream(".", "ElvaNexPipe" + OPConfiguration.pr_UserName))
