@@ -175,6 +175,8 @@ namespace ValsaRix
 				this.c_treeLinkList.DragEnter += new DragEventHandler(this.e_LinkList_DragEnter);
 				this.c_treeLinkList.DragDrop += new DragEventHandler(this.e_LinkList_DragDrop);
 				this.c_treeLinkList.SelectionChanged += new EventHandler(this.c_treeLinkList_SelectionChanged);
+				// Ctrl+Enter, F2 and Delete act in the tree as in the list views.
+				this.c_treeLinkList.KeyDown += new KeyEventHandler(this.e_LinkList_KeyDown);
 			}
 			this.c_listViewLinkList.LabelEdit = false;
 			this.panelOPControl.AutoSize = true;
@@ -2799,6 +2801,15 @@ namespace ValsaRix
 			if (e.KeyChar == '\r')
 			{
 				this.m_RenameLinkEditEnd();
+				// The list the name was edited in takes the focus back from the removed edit box.
+				if (this.g_VisualizingType == OPControlLinkList.enumVisualizingType.TreeView)
+				{
+					this.c_treeLinkList.Focus();
+				}
+				else
+				{
+					this.c_listViewLinkList.Focus();
+				}
 			}
 		}
 		private void e_TextBoxXRename_Leave(object sender, EventArgs e)

@@ -141,6 +141,8 @@ namespace ValsaRix
     /// <summary>
     /// The file names of a drop or the clipboard: a string[] as dropped files bring them, or a
     /// StringCollection as Mono's SetFileDropList stores them (Mono's GetFileDropList reads only that).
+    /// Files copied in a file manager reach Mono's clipboard as text only: one path or file URI a
+    /// line, taken when every line names an existing file or folder.
     /// </summary>
     private static StringCollection m_GetFileDropList(IDataObject p_Data)
     {
@@ -149,6 +151,18 @@ namespace ValsaRix
       if (l_Files is string[])
       {
         l_FileNames.AddRange((string[])l_Files);
+      }
+      else if (l_FileNames.Count == 0 && p_Data.GetDataPresent(DataFormats.UnicodeText))
+      {
+        foreach (string l_Line in ((string)p_Data.GetData(DataFormats.UnicodeText)).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+          string l_Path = l_Line.StartsWith("file://") ? new Uri(l_Line).LocalPath : l_Line;
+          if (!File.Exists(l_Path) && !Directory.Exists(l_Path))
+          {
+            return new StringCollection();
+          }
+          l_FileNames.Add(l_Path);
+        }
       }
       return l_FileNames;
     }
@@ -581,7 +595,7 @@ namespace ValsaRix
         }
 
             // Else there are explicitly indicated Windows Files...
-        else if (Clipboard.ContainsData("FileDrop"))
+        else if (m_GetFileDropList(myData).Count > 0)
         {
           // An OthersPosition of 0 means this control list takes no files, so a file drop cannot
           // be pasted here.

@@ -36,10 +36,11 @@ namespace ElvaNex.Tests
                 for (int i = 0; i < 100 && !File.Exists(l_Files[1] + ".opened"); i++) Thread.Sleep(50);
                 Assert.Equal(l_Files[1], File.ReadAllText(l_Files[1] + ".opened").Trim());
 
-                // Rename through the context menu: the edit box over the name, Enter.
-                l_Live.Do(f => m_Menu(l_List, l_Tree, m_Node(l_Tree, "one.txt").Bounds, "LinkRename"));
+                // Rename by F2 in the tree: the edit box over the name, Enter.
                 l_Live.Do(f =>
                 {
+                    l_Tree.SelectedNode = m_Node(l_Tree, "one.txt");
+                    LiveMain.Call(l_Tree, "OnKeyDown", new KeyEventArgs(Keys.F2));
                     Control l_Box = (Control)LiveMain.Field(l_List, "c_TextBoxXRename");
                     l_Box.Text = "renamed";
                     LiveMain.Call(l_Box, "OnKeyPress", new KeyPressEventArgs('\r'));
@@ -47,8 +48,12 @@ namespace ElvaNex.Tests
                 Assert.Single(m_Links("Active = TRUE AND Name = renamed"));
                 Assert.NotNull(l_Live.Do(f => m_Node(l_Tree, "renamed")));
 
-                // Delete one, then restore it from the menu on empty space.
-                l_Live.Do(f => m_Menu(l_List, l_Tree, m_Node(l_Tree, "Folder A").Bounds, "LinkDelete"));
+                // Delete one by the Delete key, then restore it from the menu on empty space.
+                l_Live.Do(f =>
+                {
+                    l_Tree.SelectedNode = m_Node(l_Tree, "Folder A");
+                    LiveMain.Call(l_Tree, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                });
                 Assert.False(m_Links("Name = Folder A").Single().Active);
                 Assert.Equal(2, l_Live.Do(f => l_Section.Nodes.Count));
                 l_Live.Do(f => m_Menu(l_List, l_Tree, new Rectangle(0, l_Tree.ClientSize.Height - 5, 5, 5), "LinkReconstruct"));
@@ -123,6 +128,11 @@ namespace ElvaNex.Tests
                 l_Live.Do(f => m_Menu(l_List, l_Tree, new Rectangle(0, l_Tree.ClientSize.Height - 5, 5, 5), "LinkInsert"));
                 Assert.Equal(new[] { "one.txt" }, m_Links("Active = TRUE AND IssueID = " + l_Second).Select(k => k.Name));
                 Assert.Equal(new[] { "one.txt" }, l_Live.Do(f => l_Tree.Nodes[0].Nodes.Cast<Node>().Select(n => n.Text).ToArray()));
+
+                // Files copied in a file manager reach the clipboard as text: a path and a file URI a line.
+                l_Live.Do(f => Clipboard.SetText(l_Files[1] + "\n" + new Uri(l_Files[2]).AbsoluteUri));
+                l_Live.Do(f => m_Menu(l_List, l_Tree, new Rectangle(0, l_Tree.ClientSize.Height - 5, 5, 5), "LinkInsert"));
+                Assert.Equal(new[] { "Folder A", "one.txt", "open.sh" }, m_Links("Active = TRUE AND IssueID = " + l_Second).Select(k => k.Name).OrderBy(n => n));
             }
         }
 
