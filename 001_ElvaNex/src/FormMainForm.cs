@@ -224,6 +224,7 @@ namespace ElvaNex
 			if(c_userControlIssueSelection.pr_IssueSource==enumIssueSource.AllIssues){
 				c_userControlIssueSelection.m_ChangeIssueImage(pstr_Issue);
 			}
+			m_SetButtonState();
 
 			// c_AddToOp is null until m_AddToOPStart has created it, so it is updated only when
 			// present.
@@ -357,6 +358,7 @@ namespace ElvaNex
 			if(c_userControlIssueSelection.pr_IssueSource==enumIssueSource.AllIssues){
 				c_userControlIssueSelection.m_ChangeIssueImage(pstr_Issue);
 			}
+			m_SetButtonState();
 
 			// if cOP Issue List allready initialised, alert also this
 			if(c_AddToOp!=null){

@@ -146,10 +146,14 @@ namespace ElvaNex.Tests
                 l.Key(Keys.F3);
                 Assert.True(IssueRow(l, l_Second).Archive);
                 Assert.Null(NodeOf(l, "Issue" + l_Second));
+                // The ribbon follows the archiving: no shown issue left to archive or delete, and a restored one can be
+                // archived again.
+                Assert.Equal(new[] { false, false }, new[] { "c_buttonItemArchiveIssue", "c_buttonItemIssueDelete" }.Select(b => l.Field<DevComponents.DotNetBar.ButtonItem>(b).Enabled));
                 ClickBar(l, "c_buttonItemSourceAll");
                 Select(l, "Issue" + l_Second);
                 l.Key(Keys.Control | Keys.F3);
                 Assert.False(IssueRow(l, l_Second).Archive);
+                Assert.Equal(new[] { true, false }, new[] { "c_buttonItemArchiveIssue", "c_buttonItemDeArchiveIssue" }.Select(b => l.Field<DevComponents.DotNetBar.ButtonItem>(b).Enabled));
                 l.Key(Keys.Control | Keys.Delete);
                 Assert.False(IssueRow(l, l_Second).Active);
                 Assert.Null(NodeOf(l, "Issue" + l_Second));
