@@ -43,6 +43,8 @@ namespace ElvaNex.Tests
                     OPStaticPipeClient.m_Start();
                     object l_Client = typeof(OPStaticPipeClient).GetField("g_NamedPipeClient", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                     MethodInfo l_Tick = l_Client.GetType().GetMethod("e_Timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    // An add-in's listener ends with its process; the runner's unload of the test domain waits for it.
+                    AppDomain.CurrentDomain.DomainUnload += (s, e) => l_Client.GetType().GetField("g_PipeClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(l_Client, null);
                     l_Ready.Set();
                     while (true)
                     {
