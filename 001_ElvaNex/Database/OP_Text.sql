@@ -315,8 +315,6 @@ INSERT INTO Texts (TextArea, TextID, EN, DE) VALUES
     ('c_userControlIssueTypeSelect', 'c_buttonXOK', 'Ok', 'OK'),
     ('c_userControlIssueTypeSelect', 'c_labelXHeader', 'Issue Type', 'Issue-Typ'),
 
-    ('c_UserControlSearchResult', 'c_buttonItemClose', 'Close', 'Schließen'),
-
     ('c_UserControlUndo', 'c_ButtonXMore', 'More', 'Mehr'),
     ('c_UserControlUndo', 'c_columnHeaderProcess', 'Process', 'Vorgang'),
     ('c_UserControlUndo', 'c_columnHeaderObject', 'Object', 'Objekt'),
