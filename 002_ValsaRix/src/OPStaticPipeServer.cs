@@ -28,21 +28,8 @@ namespace ValsaRix
             glst_PipeStreams = new Dictionary<int, OPNamedPipeServer>();
         }
         #endregion
-        /// <summary>
-        /// A further start in the same process (another main window) first closes the pipes of the
-        /// earlier one; its waiting server would otherwise take the next connection.
-        /// </summary>
         public static void m_Start()
         {
-            foreach (OPNamedPipeServer l_PipeStream in glst_PipeStreams.Values)
-            {
-                l_PipeStream.Dispose();
-            }
-            glst_PipeStreams.Clear();
-            if (g_UnConnectedPipeStream != null)
-            {
-                g_UnConnectedPipeStream.Dispose();
-            }
             m_StartNewServer();
         }
 

@@ -30,6 +30,7 @@ namespace ElvaNex.Tests
             OP_Data.m_CloseDatabases();
             // A main window of an earlier test stays in its dialog; pipe messages are for the new one only.
             typeof(OPStaticPipeServer).GetField("MessageReceived", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ClosePipes();
             Exception l_Error = null;
             Thread l_Thread = new Thread(() =>
             {
@@ -93,6 +94,19 @@ namespace ElvaNex.Tests
             // window objects fail when the runner unloads the test domain.
             GC.Collect();
             GC.WaitForPendingFinalizers();
+        }
+
+        /// <summary>
+        /// Closes the add-in pipes of an earlier main window (the program has one a process, the runner many); its
+        /// waiting server would otherwise take the next connection.
+        /// </summary>
+        public static void ClosePipes()
+        {
+            System.Collections.IDictionary l_Pipes = (System.Collections.IDictionary)typeof(OPStaticPipeServer).GetField("glst_PipeStreams", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (object l_Pipe in l_Pipes.Values) Call(l_Pipe, "Dispose");
+            l_Pipes.Clear();
+            object l_Waiting = typeof(OPStaticPipeServer).GetField("g_UnConnectedPipeStream", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            if (l_Waiting != null) Call(l_Waiting, "Dispose");
         }
 
         /// <summary>Runs on the window's thread and returns what the action returns.</summary>

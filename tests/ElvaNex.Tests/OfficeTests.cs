@@ -334,7 +334,7 @@ namespace ElvaNex.Tests
                 try
                 {
                     // A socket path has 108 characters at most; a long user name (or temporary folder) makes it longer.
-                    l_Live.Do(f => { OPConfiguration.pr_UserName = new string('x', 120); OPStaticPipeServer.m_Start(); });
+                    l_Live.Do(f => { OPConfiguration.pr_UserName = new string('x', 120); LiveMain.ClosePipes(); OPStaticPipeServer.m_Start(); });
                     int l_Started = (int)l_Number.GetValue(null);
                     Thread.Sleep(1000);
                     Assert.Equal(l_Started, (int)l_Number.GetValue(null));
