@@ -55,6 +55,13 @@ namespace ElvaNex
 			{
 				return enumActivationCheckType.TestPhaseExpired;
 			}
+			// ActivationData is what FormActivate.m_SetRegistry signs: it must be a valid serial of these values.
+			string l_Data = Convert.ToString(Registry.GetValue(l_Key, "ActivationData", null));
+			SeriousBit.Licensing.SerialsManager l_SerialsManager = new SeriousBit.Licensing.SerialsManager("Example Licensee", "YOUR-LICENSE-KEY");
+			if (!l_SerialsManager.IsValid(l_Data) || l_SerialsManager.GetSerialInfo(l_Data).Data != Convert.ToString(Registry.GetValue(l_Key, "ActivationKey", null)) + "/" + ValsaRix.ValsaRix.pr_WindowsUser + "/" + Convert.ToString(Registry.GetValue(l_Key, "ActivationExpire", null)) + "/" + Application.ProductVersion)
+			{
+				return enumActivationCheckType.NotAvailable;
+			}
 			return enumActivationCheckType.Ok;
 		}
 

@@ -41,13 +41,15 @@ namespace ElvaNex.Tests
         }
 
         [Fact]
-        public void Stored_activations_of_another_user_or_past_their_date_are_refused_at_start()
+        public void Stored_activations_of_another_user_past_their_date_or_unsigned_are_refused_at_start()
         {
             string l_Version = Application.ProductVersion;
             foreach (string[] l_Values in new[]
             {
                 new[] { "SOMEONE-ELSE", DateTime.Today.AddDays(30).ToOADate().ToString() },
                 new[] { ValsaRix.ValsaRix.pr_WindowsUser, DateTime.Today.AddDays(-1).ToOADate().ToString() },
+                // all well-formed, but ActivationData is not a serial signed for them
+                new[] { ValsaRix.ValsaRix.pr_WindowsUser, DateTime.Today.AddDays(30).ToOADate().ToString() },
             })
             {
                 Registry.SetValue(c_Key, "ActivationKey", "ABCDE-12345-FGHIJ");
