@@ -339,6 +339,8 @@ INSERT INTO Texts (TextArea, TextID, EN, DE) VALUES
     ('FormSelectFolder', 'c_buttonXCancel', 'Cancel', 'Abbrechen'),
     ('FormSelectFolder', 'c_buttonXOK', 'OK', 'OK'),
 
+    ('FormImport', 'ImportDirectory', 'Import from Directory', 'Aus Verzeichnis importieren'),
+    ('FormImport', 'ImportOutlook', 'Import from Outlook', 'Aus Outlook importieren'),
     ('FormImport', 'c_buttonXCancel', 'Cancel', 'Abbrechen'),
     ('FormImport', 'c_buttonXOK', 'OK', 'OK'),
 

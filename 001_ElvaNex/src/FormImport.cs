@@ -47,7 +47,7 @@ namespace ElvaNex
       glst_IssueType = plst_IssueType;
       if (p_ImportSource == enumImportSource.Filesystem)
       {
-        Text = "Import from Directory";
+        Text = OP_Data.GetText("FormImport", "ImportDirectory");
         List<DirectoryInfo> llst_Drives = new List<DirectoryInfo>();
         foreach (string l_Drive in Directory.GetLogicalDrives())
         {
@@ -57,7 +57,7 @@ namespace ElvaNex
       }
       else
       {
-        Text = "Import from Outlook";
+        Text = OP_Data.GetText("FormImport", "ImportOutlook");
         m_AddSourceNodes(c_treeViewSource.Nodes, OPOutlookTools.pr_Application.GetNamespace("MAPI").Folders);
       }
     }

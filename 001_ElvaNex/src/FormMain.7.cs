@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -146,9 +147,12 @@ namespace ElvaNex
 		/// </summary>
 		private void m_UpdateLink(IssueLink pstr_IssueLink)
 		{
-			Dictionary<int, IssueLink> llst_IssueLinks = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>("Active = TRUE AND ElvaNexID = " + Convert.ToString(pstr_IssueLink.ElvaNexID), OP_Data.ConnOP_User);
-			foreach (IssueLink lstr_Stored in llst_IssueLinks.Values)
+			SqlCeCommand lc_Command = new SqlCeCommand("SELECT ID FROM IssueLink WHERE Active = 1 AND ElvaNexID = @ElvaNexID", OP_Data.ConnOP_User);
+			lc_Command.Parameters.Add("@ElvaNexID", pstr_IssueLink.ElvaNexID);
+			SqlCeDataReader lc_Reader = lc_Command.ExecuteReader();
+			while (lc_Reader.Read())
 			{
+				IssueLink lstr_Stored = (IssueLink)OP_Data.SelectSingle<IssueLink>((int)lc_Reader["ID"], OP_Data.ConnOP_User);
 				IssueLink lstr_IssueLink = pstr_IssueLink;
 				lstr_IssueLink.ID = lstr_Stored.ID;
 				lstr_IssueLink.IssueID = lstr_Stored.IssueID;
@@ -166,6 +170,7 @@ namespace ElvaNex
 					c_userControlTaskBar.m_UpdateLink(lstr_IssueLink);
 				}
 			}
+			lc_Reader.Close();
 		}
 
 		/// <summary>

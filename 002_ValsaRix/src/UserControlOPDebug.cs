@@ -1,25 +1,16 @@
-using System.Text;
-
 namespace ValsaRix
 {
 	/// <summary>
-	/// Debug window of the library (ValsaRix.c_DebugWindow): each value set to DebugText is added
-	/// as a line and written to the debug output. It is a plain class, not a control, because it is
+	/// Debug window of the library (ValsaRix.c_DebugWindow): each value set to DebugText is written
+	/// to the debug output. It is a plain class, not a control, because it is
 	/// created by ValsaRix's static fields, which the Office add-ins and the installer also reach
 	/// where there is no display.
 	/// </summary>
 	public class UserControlOPDebug
 	{
-		private StringBuilder g_DebugText = new StringBuilder();
-
 		public string DebugText
 		{
-			get { return g_DebugText.ToString(); }
-			set
-			{
-				g_DebugText.AppendLine(value);
-				System.Diagnostics.Debug.WriteLine(value);
-			}
+			set { System.Diagnostics.Debug.WriteLine(value); }
 		}
 	}
 }

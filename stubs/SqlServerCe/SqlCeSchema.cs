@@ -138,9 +138,12 @@ namespace System.Data.SqlServerCe
             StringBuilder l_Sql = new StringBuilder("BEGIN; CREATE TABLE \"" + l_Table + "_rebuild\" (" + string.Join(",", l_Definitions) + "); ");
             l_Sql.Append("INSERT INTO \"" + l_Table + "_rebuild\" (" + string.Join(",", l_Columns) + ") SELECT " + string.Join(",", l_Columns) + " FROM \"" + l_Table + "\"; ");
             l_Sql.Append("DROP TABLE \"" + l_Table + "\"; ALTER TABLE \"" + l_Table + "_rebuild\" RENAME TO \"" + l_Table + "\"; ");
-            foreach (object[] l_Row in m_Query("SELECT sql FROM main.sqlite_master WHERE type = 'index' AND sql IS NOT NULL AND tbl_name = '" + l_Table.Replace("'", "''") + "'"))
+            SqlCeCommand l_Indexes = new SqlCeCommand("SELECT sql FROM main.sqlite_master WHERE type = 'index' AND sql IS NOT NULL AND tbl_name = @Table", this);
+            l_Indexes.Parameters.Add("@Table", l_Table);
+            SqlCeDataReader l_Reader = l_Indexes.ExecuteReader();
+            while (l_Reader.Read())
             {
-                l_Sql.Append(l_Row[0] + "; ");
+                l_Sql.Append(l_Reader[0] + "; ");
             }
             l_Sql.Append("COMMIT;");
             try

@@ -253,30 +253,6 @@ namespace ElvaNex.Tests
         }
 
         [Fact]
-        public void A_file_dropped_on_the_New_button_becomes_a_new_issue_with_its_link()
-        {
-            using (LiveMain l = LiveMain.Start())
-            {
-                l.Key(Keys.Control | Keys.N);
-                string l_File = Path.Combine(l.Home, "Offer.txt");
-                File.WriteAllText(l_File, "offer");
-                DragDropEffects l_Effect = l.Do(f =>
-                {
-                    Control l_Bar = (Control)LiveMain.Field(f, "c_ribbonBarIssue");
-                    Assert.True(l_Bar.AllowDrop);
-                    Point l_At = l_Bar.PointToScreen(new Point(5, 10));
-                    DragEventArgs l_Over = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { l_File }), 0, l_At.X, l_At.Y, DragDropEffects.All, DragDropEffects.None);
-                    LiveMain.Call(l_Bar, "OnDragOver", l_Over);
-                    LiveMain.Call(l_Bar, "OnDragDrop", l_Over);
-                    return l_Over.Effect;
-                });
-                Assert.Equal(DragDropEffects.Link, l_Effect);
-                IssueLink l_Link = l.Do(f => ((Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>("IssueID = " + Shown(l).ID, OP_Data.ConnOP_User)).Values.Single());
-                Assert.Equal("Offer.txt", l_Link.Name);
-            }
-        }
-
-        [Fact]
         public void The_shown_issue_keeps_its_new_folder_and_archive_state_for_later_saves()
         {
             using (LiveMain l = LiveMain.Start())

@@ -145,6 +145,7 @@ namespace ElvaNex.Tests
                 l_Live.Do(f =>
                 {
                     Control l_Bar = (Control)LiveMain.Field(f, "c_ribbonBarIssue");
+                    Assert.True(l_Bar.AllowDrop);
                     Point l_OnNew = l_Bar.PointToScreen(new Point(5, l_Bar.Height / 2));
                     DragEventArgs l_Args = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { l_Files[0] }), 0, l_OnNew.X, l_OnNew.Y, DragDropEffects.All, DragDropEffects.None);
                     LiveMain.Call(l_Bar, "OnDragOver", l_Args);

@@ -57,8 +57,13 @@ namespace ElvaNex.Tests
                 Registry.SetValue(c_Key, "ActivationExpire", l_Values[1]);
                 try
                 {
-                    // Start returns only once the activation dialog shows.
-                    using (LiveMain l_Live = LiveMain.Start()) { }
+                    // The key dialog asks for a key again.
+                    using (LiveMain l_Live = LiveMain.Start())
+                    {
+                        FormActivate l_Dialog = l_Live.Do(f => Application.OpenForms.OfType<FormActivate>().Single());
+                        Assert.True(l_Live.Do(f => l_Dialog.Visible));
+                        Assert.Equal("", l_Live.Do(f => ((Control)LiveMain.Field(l_Dialog, "c_textBoxXKey")).Text));
+                    }
                 }
                 finally
                 {
