@@ -778,6 +778,11 @@ namespace ElvaNex
 			c_userControlIssueSelection.Focus();
 			ValsaRix.ValsaRix.SetUserSetting("System", "LastShownIssue", gstr_Issue.ID);
 			ValsaRix.ValsaRix.SaveFormAppeareance(this, "FormMain");
+			// AddToOP saves its list's columns under the same keys; the main window's are saved after it.
+			if (c_AddToOp != null)
+			{
+				c_AddToOp.m_Dispose();
+			}
 			c_userControlIssueSelection.m_SaveColumnProperties();
 			c_userControlIssueSelection.m_Dispose();
 			// The bar layout file belongs to an issue type, so there is none to write when no type
@@ -791,10 +796,6 @@ namespace ElvaNex
 				catch
 				{
 				}
-			}
-			if (c_AddToOp != null)
-			{
-				c_AddToOp.m_Dispose();
 			}
 		}
 

@@ -181,10 +181,13 @@ namespace ElvaNex.Tests
                 });
                 l_Layout = OPConfiguration.pr_WorkingDirectory + "BarLayout22.xml";
                 File.Delete(l_Layout);
+                // File ▸ Exit with the Add Link window as the program keeps it; g_Restart keeps the process.
+                l.Do(f => typeof(FormMain).GetField("g_Restart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, true));
+                l.Click("c_buttonItemExit");
+                Assert.Equal(123, l.Do(f => ValsaRix.ValsaRix.GetUserSettingInt("IssueSelection", "ColumnWidth0")));
             }
             Assert.Equal(l_Issue, ValsaRix.ValsaRix.GetUserSettingInt("System", "LastShownIssue"));
             Assert.Equal(new[] { 31, 42, 900, 700 }, new[] { "WindowLocationX", "WindowLocationY", "WindowSizeWidth", "WindowSizeHeight" }.Select(s => ValsaRix.ValsaRix.GetUserSettingInt("FormMain", s)));
-            Assert.Equal(123, ValsaRix.ValsaRix.GetUserSettingInt("IssueSelection", "ColumnWidth0"));
             Assert.Contains("c_barIssueSelection", File.ReadAllText(l_Layout));
         }
 
