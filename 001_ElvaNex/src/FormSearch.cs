@@ -879,8 +879,19 @@ namespace ElvaNex
             {
                 return;
             }
-            if (gstr_ActualSearchCriteria.SearchInIssueNames &&
-                m_Match(pstr_Issue.Name))
+            // A note is stored as "RTF" plus a tab and its RTF; the text of the RTF is matched.
+            string ls_Note = pstr_Issue.Note;
+            if (gstr_ActualSearchCriteria.SearchInNotes && ls_Note != null && ls_Note.IndexOf("RTF" + "\t") == 0)
+            {
+                RichTextBox lstr_RichTextBox = new RichTextBox();
+                lstr_RichTextBox.Rtf = ls_Note.Substring(4);
+                ls_Note = lstr_RichTextBox.Text;
+                lstr_RichTextBox.Dispose();
+            }
+            if ((gstr_ActualSearchCriteria.SearchInIssueNames &&
+                m_Match(pstr_Issue.Name)) ||
+                (gstr_ActualSearchCriteria.SearchInNotes && ls_Note != null &&
+                m_Match(ls_Note)))
             {
                 SearchMessage lstr_SearchMessage = new SearchMessage();
                 lstr_SearchMessage.OPObjectType = enumOPObject.Issue;

@@ -60,6 +60,23 @@ namespace ElvaNex.Tests
         }
 
         [Fact]
+        public void Search_in_notes_matches_the_text_of_a_note_only_with_that_option()
+        {
+            using (LiveMain l = LiveMain.Start())
+            {
+                // In the stored RTF the two words are apart: the note's text is matched, not its markup.
+                int l_Shopping = l.Do(f => OP_Data.Insert("Issue", new Issue { Name = "Shopping", IssueTypeID = 23, Active = true, CreationTime = DateTime.Now, Note = "RTF\t" + @"{\rtf1\ansi Buy \b yoghurt\b0  today\par}" }, OP_Data.ConnOP_User));
+                l.Click("c_ButtonItemSearchInAll");
+                m_Start(l, "buy yoghurt", s => ((CheckBox)LiveMain.Field(s, "c_checkBoxXInNotes")).Checked = true);
+                Assert.Contains("Issue" + l_Shopping, m_Results(l).Select(n => n.Key));
+
+                l.Click("c_ButtonItemSearchInAll");
+                m_Start(l, "buy yoghurt", s => ((CheckBox)LiveMain.Field(s, "c_checkBoxXInNotes")).Checked = false);
+                Assert.DoesNotContain("Issue" + l_Shopping, m_Results(l).Select(n => n.Key));
+            }
+        }
+
+        [Fact]
         public void Search_in_a_folder_lists_only_what_is_in_that_folder_and_below()
         {
             using (LiveMain l = LiveMain.Start())
