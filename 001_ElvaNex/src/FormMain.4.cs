@@ -400,6 +400,10 @@ namespace ElvaNex
 		private void m_ShowIssueTypeRemoveBars()
 		{
 			c_panelExMain.Controls.Clear();
+			// The note editor goes with the form: a type without a note field keeps none that saves.
+			c_Note = null;
+			c_userControlRedo.pr_Note = null;
+			c_userControlUndo.pr_Note = null;
 			// removing bar from dot net bar manager does not remove the bar from the docking site layout
 			ArrayList lobj_RemovedBars = new ArrayList(); // foreach dos not support change of collection while running
 			foreach(DevComponents.DotNetBar.Bar lstr_Bar in c_dotNetBarManager.Bars)

@@ -201,6 +201,7 @@ namespace ElvaNex
 		/// </summary>
 		private void m_OfficeNewItem(string p_ItemKind)
 		{
+			m_SaveIssueValues();
 			Outlook.OlItemType l_ItemType = Outlook.OlItemType.olMailItem;
 			if (p_ItemKind == "NewTask") l_ItemType = Outlook.OlItemType.olTaskItem;
 			if (p_ItemKind == "NewAppointment") l_ItemType = Outlook.OlItemType.olAppointmentItem;

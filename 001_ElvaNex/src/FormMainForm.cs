@@ -138,6 +138,8 @@ namespace ElvaNex
 		private void m_SaveIssueValues()
 		{
 			if(gstr_Issue.ID!=0){
+				// The focused field saves as it loses the focus, as on exit.
+				c_userControlIssueSelection.Focus();
 				// Passing 0, 0 targets the shown issue.
 				e_SaveIssueValue(0, 0, enumFormField.Name, c_textBoxXIssueName.Text);
 				if(c_Note!=null){

@@ -124,9 +124,8 @@ namespace TXTextControl
         public void Save(out string p_Data, StringStreamType p_StreamType, SaveSettings p_Settings) { p_Data = Rtf; }
         public void Load(string p_Data, StringStreamType p_StreamType)
         {
-            Rtf = p_Data;
-            // Some RichTextBox readers (Mono's) make a line break of the closing \par, so every load would add an
-            // empty line: it is taken off again.
+            // Some RichTextBox readers (Mono's) make a line break of the closing \par, which their writer adds
+            // again, so every load would add an empty line: that \par is not read, and the text is not edited.
             if (g_ParAddsBreak == null)
             {
                 using (RichTextBox l_Probe = new RichTextBox { Rtf = @"{\rtf1 a\par}" })
@@ -134,12 +133,7 @@ namespace TXTextControl
                     g_ParAddsBreak = l_Probe.Text == "a\n";
                 }
             }
-            if (g_ParAddsBreak == true && Text.EndsWith("\n"))
-            {
-                Select(TextLength - 1, 1);
-                SelectedText = "";
-                Select(0, 0);
-            }
+            Rtf = g_ParAddsBreak == true ? Regex.Replace(p_Data, @"\\par(?=[\s}]*$)", "") : p_Data;
         }
 
         // Appends an RTF or a plain text file at the end; other formats can't be read here.

@@ -60,8 +60,14 @@ namespace ElvaNex.Tests
                 Assert.Equal("Roof leaks", Content(l, l_First, 1415));
                 Assert.True(Row(l, l_First).ModificationTime > l_Before);
 
-                NewIssue(l);
+                int l_Second = NewIssue(l);
                 Assert.Equal("", l.Do(f => Part<RichTextBox>(l, 1415, "richTextBox").Text));
+                // Archived while the cursor is still in the box (the window enabled, as behind the check, so the box
+                // takes the focus): the typed text is the issue's.
+                l.Do(f => { f.Enabled = true; RichTextBox t = Part<RichTextBox>(l, 1415, "richTextBox"); t.Focus(); t.Text = "Pay by 31st"; });
+                l.Key(Keys.F3);
+                l.Do(f => f.Enabled = false);
+                Assert.Equal("Pay by 31st", Content(l, l_Second, 1415));
                 Select(l, l_First);
                 Assert.Equal("Roof leaks", l.Do(f => Part<RichTextBox>(l, 1415, "richTextBox").Text));
                 l_Home = l.Home;
@@ -209,11 +215,18 @@ namespace ElvaNex.Tests
                 Assert.Equal("", l.Do(f => l_Editor(l).Text));
                 Assert.Equal(Shown(l).ID, l.Do(f => ((UserControlTextControl)LiveMain.Field(f, "c_Note")).pr_Issue.ID));
 
-                NewIssue(l);
+                int l_Standard = NewIssue(l);
                 Assert.Equal(22, Shown(l).IssueTypeID);
+                DateTime l_Saved = Row(l, l_Note).ModificationTime;
                 Select(l, l_Note);
                 Assert.Equal("Call back today", l.Do(f => l_Editor(l).Text));
                 Assert.True(l_LastWordBold(l));
+                // Shown and left unchanged, the note is no edit; the standard issue shown next keeps no note.
+                l.Do(f => LiveMain.Call(LiveMain.Field(f, "c_Note"), "OnLeave", EventArgs.Empty));
+                Assert.Equal(l_Saved, Row(l, l_Note).ModificationTime);
+                Select(l, l_Standard);
+                l.Key(Keys.Control | Keys.N);
+                Assert.Null(Row(l, l_Standard).Note);
                 l_Home = l.Home;
             }
             using (LiveMain l = LiveMain.Start(l_Home))

@@ -389,13 +389,14 @@ namespace ElvaNex.Tests
             using (LiveMain l_Live = Start())
             {
                 int l_Issue = NewIssue(l_Live);
-                string l_Name = l_Live.Do(f => ((Issue)LiveMain.Field(f, "gstr_Issue")).Name);
+                // Renamed just before: the items take the new name.
+                l_Live.Do(f => ((TextBox)LiveMain.Field(f, "c_textBoxXIssueName")).Text = "Roof offer");
                 foreach (Keys l_Key in new[] { Keys.M, Keys.T, Keys.A, Keys.C }) l_Live.Key(Keys.Control | Keys.Shift | l_Key);
                 Assert.Equal(new[] { 0, 1, 2, 4 }, Links(l_Issue).Select(k => k.LinkType).OrderBy(k => k));
                 Assert.All(Links(l_Issue), k => Assert.NotEqual(0L, k.ElvaNexID));
                 for (int i = 0; i < 4; i++) Assert.Equal(l_Issue, Peer.Links(Peer.Expect("LinkDone")).Single().IssueID);
                 Outlook.ContactItem l_Shown = (Outlook.ContactItem)OPOutlookTools.pr_Application.ActiveInspector().CurrentItem;
-                Assert.Equal(l_Name, l_Shown.Subject);
+                Assert.Equal("Roof offer", l_Shown.Subject);
                 Assert.Equal(Convert.ToString(Linked(l_Live, enumLinkType.Contact).ElvaNexID), l_Shown.UserProperties["ElvaNexID"].Value);
             }
         }
