@@ -439,6 +439,11 @@ namespace ElvaNex
 					lstr_link.Subject = lstr_Name;
 				}
 				OP_Data.Update("IssueLink", lstr_link, ValsaRix.OP_Data.ConnOP_User);
+				// A deleted task stays off the task bar, whichever rename is undone.
+				if (lstr_link.LinkType == (int)enumLinkType.Task && lstr_link.Active)
+				{
+					c_userControlTaskBar.m_UpdateLink(lstr_link);
+				}
 				if (gstr_Issue.ID == pstr_UndoLog.IssueID)
 				{
 					foreach (ValsaRix.OPControlLinkList llst_List in glst_OPControlLinkList.Values)

@@ -436,7 +436,7 @@ namespace ElvaNex
 			}
 
 			if(OPDragDrop.g_DragExternal==true){
-				e.Effect=DragDropEffects.Link;
+				e.Effect=(e.AllowedEffect & DragDropEffects.Link)==DragDropEffects.Link ? DragDropEffects.Link : DragDropEffects.Copy;
 			}else{
 				e.Effect=DragDropEffects.None;
 			}
@@ -456,7 +456,7 @@ namespace ElvaNex
 			}
 
 			if(OPDragDrop.g_DragExternal==true){
-				e.Effect=DragDropEffects.Link;
+				e.Effect=(e.AllowedEffect & DragDropEffects.Link)==DragDropEffects.Link ? DragDropEffects.Link : DragDropEffects.Copy;
 			}else{
 				e.Effect=DragDropEffects.None;
 			}

@@ -714,7 +714,8 @@ namespace ValsaRix
 
     ///<summary>
     ///Determines the drag drop effect: dragged IssueLinks are moved, or copied while the
-    ///ctrl key is pressed; all other items are linked.
+    ///ctrl key is pressed; all other items are linked, or copied where the source does not allow
+    ///Link (Mono passes on only the source's first action and Copy).
     ///</summary>
     /// <param name="e">IN and Drag Event argument which is available, when a drag over causes
     /// an effect test.</param>
@@ -724,7 +725,7 @@ namespace ValsaRix
 
       if (g_DragDropType != enumDragDropType.IssueLink)
       {
-        return DragDropEffects.Link;
+        return (e.AllowedEffect & DragDropEffects.Link) == DragDropEffects.Link ? DragDropEffects.Link : DragDropEffects.Copy;
       }
       else
       {

@@ -177,6 +177,7 @@ namespace ValsaRix
 			t_FoundItem.SubItems.Clear();
 			t_FoundItem.Text = t_UpdatedItem.Text;
 			t_FoundItem.Name = t_UpdatedItem.Name;
+			t_FoundItem.Tag = t_UpdatedItem.Tag;
 			for (int i = 1; i < t_UpdatedItem.SubItems.Count; i++)
 			{
 				t_FoundItem.SubItems.Add(t_UpdatedItem.SubItems[i]);

@@ -146,9 +146,9 @@ namespace ElvaNex.Tests
                 {
                     Control l_Bar = (Control)LiveMain.Field(f, "c_ribbonBarIssue");
                     Point l_OnNew = l_Bar.PointToScreen(new Point(5, l_Bar.Height / 2));
-                    DragEventArgs l_Args = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { l_Files[0] }), 0, l_OnNew.X, l_OnNew.Y, DragDropEffects.All, DragDropEffects.None);
+                    DragEventArgs l_Args = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { l_Files[0] }), 0, l_OnNew.X, l_OnNew.Y, DragDropEffects.Copy, DragDropEffects.None);
                     LiveMain.Call(l_Bar, "OnDragOver", l_Args);
-                    Assert.Equal(DragDropEffects.Link, l_Args.Effect);
+                    Assert.Equal(DragDropEffects.Copy, l_Args.Effect);
                     LiveMain.Call(l_Bar, "OnDragDrop", l_Args);
                 });
                 int l_New = l_Live.Do(f => ((Issue)LiveMain.Field(f, "gstr_Issue")).ID);
@@ -233,6 +233,23 @@ namespace ElvaNex.Tests
                 ListView l_Tasks = (ListView)LiveMain.Field(l_TaskBar, "c_opListViewTaskBar");
                 Assert.Equal(new[] { "Call back" }, l_Live.Do(f => l_Tasks.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
 
+                // Renamed by F2 in the issue's link list: the task bar follows, also through undo and redo.
+                OPControlLinkList l_List = m_LinkList(l_Live);
+                AdvTree l_Tree = (AdvTree)LiveMain.Field(l_List, "c_treeLinkList");
+                l_Live.Do(f =>
+                {
+                    l_Tree.SelectedNode = m_Node(l_Tree, "Call back");
+                    LiveMain.Call(l_Tree, "OnKeyDown", new KeyEventArgs(Keys.F2));
+                    Control l_Box = (Control)LiveMain.Field(l_List, "c_TextBoxXRename");
+                    l_Box.Text = "Call supplier";
+                    LiveMain.Call(l_Box, "OnKeyPress", new KeyPressEventArgs('\r'));
+                });
+                Assert.Equal("Call supplier", l_Live.Do(f => l_Tasks.Items[0].Text));
+                l_Live.Key(Keys.Control | Keys.Z);
+                Assert.Equal("Call back", l_Live.Do(f => l_Tasks.Items[0].Text));
+                l_Live.Key(Keys.Control | Keys.Y);
+                Assert.Equal("Call supplier", l_Live.Do(f => l_Tasks.Items[0].Text));
+
                 // The Task Bar tab, and a task selected in it, shows that task's issue.
                 l_Live.Key(Keys.Control | Keys.N);
                 l_Live.Do(f => ((Bar)LiveMain.Field(f, "c_barIssueSelection")).SelectedDockContainerItem = (DockContainerItem)LiveMain.Field(f, "c_dockContainerItemTaskBar"));
@@ -240,9 +257,10 @@ namespace ElvaNex.Tests
                 for (int i = 0; i < 100 && l_Live.Do(f => ((Issue)LiveMain.Field(f, "gstr_Issue")).ID) != l_IssueID; i++) Thread.Sleep(50);
                 Assert.Equal(l_IssueID, l_Live.Do(f => ((Issue)LiveMain.Field(f, "gstr_Issue")).ID));
 
-                // Ctrl+Shift+Enter marks it done: stored with status 2 and gone from the task bar.
+                // Ctrl+Shift+Enter marks it done: stored with status 2 and its new subject, and gone from the task bar.
                 l_Live.Do(f => LiveMain.Call(l_Tasks, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Enter)));
-                Assert.Equal(2, ((IssueLink)OP_Data.SelectSingle<IssueLink>(l_Stored.ID, OP_Data.ConnOP_User)).Status);
+                IssueLink l_Done = (IssueLink)OP_Data.SelectSingle<IssueLink>(l_Stored.ID, OP_Data.ConnOP_User);
+                Assert.Equal(new object[] { 2, "Call supplier" }, new object[] { l_Done.Status, l_Done.Subject });
                 Assert.Equal(0, l_Live.Do(f => l_Tasks.Items.Count));
             }
         }
@@ -287,12 +305,15 @@ namespace ElvaNex.Tests
             return ((Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>(p_Filter, OP_Data.ConnOP_User)).Values.ToList();
         }
 
-        /// <summary>Files dropped from outside, as a file manager drops them.</summary>
+        /// <summary>
+        /// Files dropped from outside as a file manager offers them (Copy, Move, Link): Mono's drag and drop passes on
+        /// only the source's first action and Copy, and drops only for an effect it passed on.
+        /// </summary>
         private static void m_Drop(Control p_Target, params string[] p_Files)
         {
-            DragEventArgs l_Args = new DragEventArgs(new DataObject(DataFormats.FileDrop, p_Files), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            DragEventArgs l_Args = new DragEventArgs(new DataObject(DataFormats.FileDrop, p_Files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
             LiveMain.Call(p_Target, "OnDragEnter", l_Args);
-            if (l_Args.Effect != DragDropEffects.None) LiveMain.Call(p_Target, "OnDragDrop", l_Args);
+            if ((l_Args.Effect & l_Args.AllowedEffect) != 0) LiveMain.Call(p_Target, "OnDragDrop", l_Args);
         }
 
         private static Node m_Node(AdvTree p_Tree, string p_Text)
