@@ -765,7 +765,7 @@ namespace ElvaNex
         {
             m_SetModificationTime(ref gstr_Issue);
             c_userControlUndo.m_StoreUndo("RenameLink", p_NewName, p_IssueTypeControlID, gstr_Issue, p_IssueLinkID, p_OldName, p_NewName);
-            IssueLink lstr_IssueLink = (IssueLink)OP_Data.SelectSingle<IssueLink>("ID = " + Convert.ToString(p_IssueLinkID), OP_Data.ConnOP_User);
+            IssueLink lstr_IssueLink = (IssueLink)OP_Data.SelectSingle<IssueLink>(p_IssueLinkID, OP_Data.ConnOP_User);
             if (lstr_IssueLink.LinkType == (int)enumLinkType.Task)
             {
                 c_userControlTaskBar.m_UpdateLink(lstr_IssueLink);
