@@ -438,7 +438,7 @@ namespace ElvaNex
 			}
 
 			if(OPDragDrop.g_DragExternal==true){
-				e.Effect=DragDropEffects.Link;
+				e.Effect=(e.AllowedEffect & DragDropEffects.Link)==DragDropEffects.Link ? DragDropEffects.Link : DragDropEffects.Copy;
 			}else{
 				e.Effect=DragDropEffects.None;
 			}
@@ -458,7 +458,7 @@ namespace ElvaNex
 			}
 
 			if(OPDragDrop.g_DragExternal==true){
-				e.Effect=DragDropEffects.Link;
+				e.Effect=(e.AllowedEffect & DragDropEffects.Link)==DragDropEffects.Link ? DragDropEffects.Link : DragDropEffects.Copy;
 			}else{
 				e.Effect=DragDropEffects.None;
 			}
