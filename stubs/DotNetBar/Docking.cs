@@ -1,7 +1,8 @@
 // Stand-in for DevComponents DotNetBar docking: DotNetBarManager, DockSite, Bar, DockContainerItem, PanelDockContainer and
 // the document containers. A DockSite is a panel docked on one side of the form (or filling it) that places its bars side
 // by side or one above the other, with draggable gaps between them and a draggable inner edge. A Bar shows a caption,
-// the panel of its selected DockContainerItem with tabs for the items, or its other items in a tool strip.
+// the panel of its selected DockContainerItem with tabs for the items, or its other items in a tool strip (in further rows
+// with WrapItemsDock).
 // SaveLayout/LoadLayout write and read this stand-in's own XML:
 //   <BarLayout>
 //     <Site Dock="Left|Right|Top|Bottom|Fill" Size="width or height of the site" Orientation="Horizontal|Vertical">
@@ -430,6 +431,8 @@ namespace DevComponents.DotNetBar
             c_Tools.GripStyle = ToolStripGripStyle.Hidden;
             c_Tools.Dock = DockStyle.Fill;
             c_Tools.Visible = false;
+            // Rows are counted once the layout that changed the width is done: a size set within it does not stay.
+            c_Tools.Layout += delegate { if (WrapItemsDock && IsHandleCreated) BeginInvoke((MethodInvoker)m_Wrap); };
             Controls.Add(c_Tools);
             Controls.Add(c_Tabs);
             Controls.Add(c_Caption);
@@ -450,7 +453,12 @@ namespace DevComponents.DotNetBar
         public bool CloseSingleTab { get; set; }
         public bool Stretch { get; set; }
         public bool TabNavigation { get; set; }
-        public bool WrapItemsDock { get; set; }
+        /// <summary>Items that do not fit wrap to further rows.</summary>
+        public bool WrapItemsDock
+        {
+            get { return c_Tools.LayoutStyle == ToolStripLayoutStyle.Flow; }
+            set { c_Tools.LayoutStyle = value ? ToolStripLayoutStyle.Flow : ToolStripLayoutStyle.StackWithOverflow; }
+        }
         public eLayoutType LayoutType { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public eOrientation DockOrientation { get; set; }
@@ -542,6 +550,19 @@ namespace DevComponents.DotNetBar
             c_Tabs.Dock = g_DockTabAlignment == eTabStripAlignment.Top ? DockStyle.Top : DockStyle.Bottom;
             c_Tabs.Visible = l_Docks.Count > 1 || (AlwaysDisplayDockTab && l_Docks.Count > 0);
             m_ShowSelected();
+        }
+
+        /// <summary>The bar, its height limits and the panel it fills grow by the further rows of its wrapped items.</summary>
+        private int g_WrapHeight;
+        private void m_Wrap()
+        {
+            if (IsDisposed || c_Tools.Width == 0) return;
+            int l_More = c_Tools.GetPreferredSize(new Size(c_Tools.Width, 0)).Height - c_Tools.GetPreferredSize(Size.Empty).Height - g_WrapHeight;
+            if (l_More == 0) return;
+            g_WrapHeight += l_More;
+            if (MaximumSize.Height > 0) MaximumSize = new Size(MaximumSize.Width, MaximumSize.Height + l_More);
+            if (MinimumSize.Height > 0) MinimumSize = new Size(MinimumSize.Width, MinimumSize.Height + l_More);
+            (Dock == DockStyle.Fill && Parent != null ? Parent : this).Height += l_More;
         }
 
         /// <summary>Shows the panel of the selected item only, and the caption.</summary>

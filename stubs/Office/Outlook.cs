@@ -1,10 +1,9 @@
 // Stand-in for Microsoft Outlook's interop assembly (namespace Microsoft.Office.Interop.Outlook). Outlook is a host
 // program that is not rebuilt here: this is a plain Outlook in memory with only the members ElvaNex and ValsaRix
 // call. Items keep what is set on them; SaveAs writes the item to a file that OpenSharedItem reads back; Display
-// prints one line. The folders start as the user's store on disk ($HOME/Outlook: each directory a folder, each
-// *.msg file in it an item as SaveAs writes one); they, stores, accounts and the selection are further filled by
-// their callers (Folders.Add, Items.Add, Selection.Add ...). Every Application shares one session, as every COM
-// client of one running Outlook does.
+// prints one line. The folders are the user's store on disk ($HOME/Outlook: each directory a folder, each *.msg file
+// in it an item as SaveAs writes one), the account is the user's own (the user name at this computer). Every
+// Application shares one session, as every COM client of one running Outlook does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -48,14 +47,14 @@ namespace Microsoft.Office.Interop.Outlook
     public class NameSpace
     {
         public Recipient CurrentUser { get; } = new Recipient { Name = Environment.UserName };
-        public Accounts Accounts { get; } = new Accounts();
+        public Accounts Accounts { get; } = new Accounts { new Account { SmtpAddress = Environment.UserName + "@" + Environment.MachineName } };
         public Stores Stores { get; } = new Stores();
         public Folders Folders { get; } = Folders.m_Load(new Folders(), Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Outlook"));
 
-        // The first folder made by Folders.Add with this type, or null.
+        // The first folder holding items of this type, or null.
         public MAPIFolder GetDefaultFolder(OlDefaultFolders FolderType)
         {
-            return m_AllFolders(Folders).FirstOrDefault(p_Folder => Equals(p_Folder.g_Type, FolderType));
+            return m_AllFolders(Folders).FirstOrDefault(p_Folder => (int)p_Folder.DefaultItemType == (int)FolderType);
         }
 
         public object GetItemFromID(string EntryIDItem, object EntryIDStore = null)
@@ -85,10 +84,7 @@ namespace Microsoft.Office.Interop.Outlook
     }
 
     public class Recipient { public string Name { get; set; } }
-    public class Recipients : List<Recipient>
-    {
-        public Recipient Add(string Name) { Recipient l_Recipient = new Recipient { Name = Name }; Add(l_Recipient); return l_Recipient; }
-    }
+    public class Recipients : List<Recipient> { }
     public class Account { public string SmtpAddress { get; set; } }
     public class Accounts : List<Account> { }
     public class Store { public string StoreID { get; set; } }
@@ -99,20 +95,13 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class Folders : List<MAPIFolder>
     {
-        // Type is an OlDefaultFolders value; without one the folder holds mails.
-        public MAPIFolder Add(string Name, object Type = null)
-        {
-            MAPIFolder l_Folder = new MAPIFolder(Name, Type);
-            Add(l_Folder);
-            return l_Folder;
-        }
-
         // Each directory under p_Path as a folder holding its *.msg items and its subfolders.
         internal static Folders m_Load(Folders plst_Folders, string p_Path)
         {
             foreach (string l_Directory in Directory.Exists(p_Path) ? Directory.GetDirectories(p_Path).OrderBy(p_Name => p_Name) : Enumerable.Empty<string>())
             {
-                MAPIFolder l_Folder = plst_Folders.Add(System.IO.Path.GetFileName(l_Directory));
+                MAPIFolder l_Folder = new MAPIFolder(System.IO.Path.GetFileName(l_Directory));
+                plst_Folders.Add(l_Folder);
                 m_Load(l_Folder.Folders, l_Directory);
                 foreach (string l_File in Directory.GetFiles(l_Directory, "*.msg").OrderBy(p_Name => p_Name))
                 {
@@ -127,19 +116,19 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class MAPIFolder
     {
-        internal readonly object g_Type;
-
-        internal MAPIFolder(string p_Name, object p_Type)
+        internal MAPIFolder(string p_Name)
         {
             Name = p_Name;
-            g_Type = p_Type;
-            DefaultItemType = p_Type == null ? OlItemType.olMailItem : (OlItemType)Convert.ToInt32(p_Type);
             Items = new Items(this, new List<OutlookItem>());
         }
 
         public string Name { get; set; }
         public string EntryID { get; } = Guid.NewGuid().ToString("N").ToUpperInvariant();
-        public OlItemType DefaultItemType { get; private set; }
+        // The type of the folder's first item (olMailItem for a MailItem ...); an empty folder holds mails.
+        public OlItemType DefaultItemType
+        {
+            get { return Items.glst_Items.Select(p_Item => (OlItemType)Enum.Parse(typeof(OlItemType), "ol" + p_Item.GetType().Name)).DefaultIfEmpty(OlItemType.olMailItem).First(); }
+        }
         public Items Items { get; private set; }
         public Folders Folders { get; } = new Folders();
         public UserDefinedProperties UserDefinedProperties { get; } = new UserDefinedProperties();
@@ -154,15 +143,6 @@ namespace Microsoft.Office.Interop.Outlook
 
         public int Count { get { return glst_Items.Count; } }
         public IEnumerator GetEnumerator() { return glst_Items.GetEnumerator(); }
-
-        // A new item of the given type (the folder's type if none) in this folder.
-        public object Add(object Type = null)
-        {
-            OutlookItem l_Item = OutlookItem.m_Create((OlItemType)Convert.ToInt32(Type ?? g_Folder.DefaultItemType));
-            l_Item.Parent = g_Folder;
-            glst_Items.Add(l_Item);
-            return l_Item;
-        }
 
         // Filters are "[Property] op 'value'" terms joined by And; op is =, <>, <, <=, > or >=.
         public Items Restrict(string Filter) { return new Items(g_Folder, glst_Items.FindAll(p_Item => p_Item.m_Matches(Filter))); }

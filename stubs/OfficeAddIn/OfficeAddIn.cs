@@ -105,12 +105,14 @@ Prints what ElvaNex sends back until the reply the message asks for (LinkDone, H
                     break;
 
                 case "SendedMail":
-                    // The mail as Outlook shows it after sending; the add-in links the inspector's item.
+                    // The mail as Outlook shows it after sending it from the user's account; the add-in links the inspector's item.
                     if (plst_Args.Count == 0) return null;
                     Outlook.MailItem l_Mail = (Outlook.MailItem)OPOutlookTools.pr_Application.CreateItem(Outlook.OlItemType.olMailItem);
                     l_Mail.Subject = plst_Args[0];
                     l_Mail.To = plst_Args.Count > 1 ? plst_Args[1] : "";
                     l_Mail.SenderName = Environment.UserName;
+                    l_Mail.SendUsingAccount = OPOutlookTools.pr_Application.Session.Accounts[0];
+                    l_Mail.SenderEmailAddress = l_Mail.SendUsingAccount.SmtpAddress;
                     l_Mail.SentOn = DateTime.Now;
                     foreach (string l_Attachment in plst_Args.Skip(2))
                     {

@@ -518,10 +518,9 @@ namespace ElvaNex.Tests
         {
             using (LiveMain l_Live = Start())
             {
-                Outlook.MAPIFolder l_Mailbox = OPOutlookTools.pr_Application.Session.Folders.Add("Mailbox " + l_Live.Home);
-                Outlook.MAPIFolder l_Miller = l_Mailbox.Folders.Add("Customers").Folders.Add("Miller");
-                ((Outlook.MailItem)l_Miller.Items.Add()).Subject = "Offer";
-                ((Outlook.TaskItem)l_Miller.Items.Add(Outlook.OlItemType.olTaskItem)).Subject = "Call Miller";
+                // The store RunTests put under HOME before the run: Outlook/Mailbox/Customers/Miller holds a task and a mail.
+                Outlook.MAPIFolder l_Mailbox = OPOutlookTools.pr_Application.Session.Folders.Single(k => k.Name == "Mailbox");
+                Outlook.MAPIFolder l_Miller = l_Mailbox.Folders.Single().Folders.Single();
                 l_Live.Key(Keys.Control | Keys.Shift | Keys.N);
                 int l_Target = ((Dictionary<int, Folder>)OP_Data.Select<Folder>("Active = TRUE", OP_Data.ConnOP_User)).Keys.Max();
 
@@ -544,7 +543,7 @@ namespace ElvaNex.Tests
                 Folder l_Customers = (Folder)OP_Data.SelectSingle<Folder>("FolderName = 'Customers' AND FolderID = " + l_Target, OP_Data.ConnOP_User);
                 Issue l_Issue = (Issue)OP_Data.SelectSingle<Issue>("Name = 'Miller' AND FolderID = " + l_Customers.ID, OP_Data.ConnOP_User);
                 Assert.NotEqual(0, l_Customers.ID);
-                Assert.Equal(new[] { "Offer", "Call Miller" }, Links(l_Issue.ID).Select(k => k.Name));
+                Assert.Equal(new[] { "Call Miller", "Offer" }, Links(l_Issue.ID).Select(k => k.Name));
                 Assert.Equal(l_Miller.EntryID, Links(l_Issue.ID).First().FolderID);
                 // The window that was in front before can be used again (only hidden, the dialog left it disabled under Mono).
                 Assert.True(l_Live.Do(f => Application.OpenForms.OfType<FormActivate>().Single().Enabled));
