@@ -61,9 +61,9 @@ INSERT INTO IssueTypeControls (ID, IssueTypeID, OP_ControlID, Active, Name, Text
     (2206, 22, 109, 1, 'Links', 'Links', 0, 0, 0, 700, 220, 7, 2, '', '*.*;', '', '', '', 0, 0, 1, 2, 3, 4, 5, 6),
     (2301, 23, 109, 1, 'Links', 'Links', 0, 0, 0, 700, 220, 1, 2, '', '*.*;', '', '', '', 0, 0, 1, 2, 3, 4, 5, 6);
 
--- Connection values are True or False. FolderImages is read by every link list.
+-- Connection values are True or False. FolderImages is read by every link list; '.' is the folder the program runs in.
 INSERT INTO Setting (ID, SettingGroup, SettingKey, SettingValue) VALUES
-    (1, 'Technical', 'FolderImages', ''),
+    (1, 'Technical', 'FolderImages', '.'),
     (2, 'Connection', 'StartOP', 'False'),
     (3, 'Connection', 'StartOutlook', 'False'),
     (4, 'Connection', 'AddToOPMails', 'True'),

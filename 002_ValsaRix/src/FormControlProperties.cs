@@ -309,7 +309,7 @@ namespace ValsaRix
       }
       else
       {
-        OP_Data.Insert("OPText", gstr_OPText, OP_Data.ConnOP_Text);
+        gstr_OPText.ID = OP_Data.Insert("OPText", gstr_OPText, OP_Data.ConnOP_Text);
       }
     }
 
@@ -385,20 +385,19 @@ namespace ValsaRix
         string loc_CurrentPath = c_textBoxXImageName.Text;
         string loc_TargetPath = "";
         // Format name if no path is given
-        int posLastBackslash = lstr_NewImageName.LastIndexOf("\\");
+        lstr_NewImageName = System.IO.Path.GetFileName(lstr_NewImageName);
         // A bare file name is taken as already inside the image folder and nothing is copied. A
         // full path is copied there, and only the file name is stored.
-        if (posLastBackslash < 0)
+        if (lstr_NewImageName == loc_CurrentPath)
         {
-          loc_CurrentPath = ValsaRix.GetSetting("Technical", "FolderImages", true)
-            + "\\" + lstr_NewImageName;
+          loc_CurrentPath = System.IO.Path.Combine(ValsaRix.GetSetting("Technical", "FolderImages", true),
+            lstr_NewImageName);
           loc_HasPath = false;
         }
         else
         {
-          lstr_NewImageName = lstr_NewImageName.Substring(posLastBackslash + 1);
-          loc_TargetPath = ValsaRix.GetSetting("Technical", "FolderImages", true)
-            + "\\" + lstr_NewImageName;
+          loc_TargetPath = System.IO.Path.Combine(ValsaRix.GetSetting("Technical", "FolderImages", true),
+            lstr_NewImageName);
         }
         if (loc_HasPath)
         {
@@ -429,7 +428,7 @@ namespace ValsaRix
         gstr_ControlImage.ImageSize = c_comboBoxExImageSize.Text;
         if (gstr_ControlImage.ID == 0)
         {
-          OP_Data.Insert("ControlImage", gstr_ControlImage, OP_Data.ConnOP_Text);
+          gstr_ControlImage.ID = OP_Data.Insert("ControlImage", gstr_ControlImage, OP_Data.ConnOP_Text);
         }
         else
         {

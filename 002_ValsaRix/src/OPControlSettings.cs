@@ -189,7 +189,7 @@ namespace ValsaRix
                     string m_FolderImage = ValsaRix.GetSetting("Technical", "FolderImages", true);
                     try
                     {
-                        m_Image = new Bitmap(m_FolderImage + "\\" + m_ControlImage.ImageName);
+                        m_Image = new Bitmap(System.IO.Path.Combine(m_FolderImage, m_ControlImage.ImageName));
                         // On a failed load m_Image stays null or keeps the unscaled bitmap, and is
                         // set on the control anyway.
                         m_Image = new Bitmap((Image)m_Image, m_Size);

@@ -352,5 +352,37 @@ namespace ElvaNex.Tests
                 Assert.Equal("Issue title", l.Do(f => ((Control)LiveMain.Field(f, "c_labelXIssueName")).Text));
             }
         }
+
+        [Fact]
+        public void Control_properties_copy_an_image_given_by_its_path_into_the_image_folder_and_show_it()
+        {
+            // The shipped image folder is the folder the program runs in: the program folder, as its user starts it.
+            string l_Folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = TestStart.ProgramFolder.TrimEnd('\\');
+            using (LiveMain l = LiveMain.Start())
+            {
+                string l_Image = Path.Combine(l.Home, "new.bmp");
+                new System.Drawing.Bitmap(8, 8).Save(l_Image, System.Drawing.Imaging.ImageFormat.Bmp);
+                ControlOPRibbonBar l_Bar = l.Field<ControlOPRibbonBar>("c_controlOPRibbonBar");
+                Form l_Dialog = l.Opens(f => LiveMain.Call(l_Bar, "e_buttonXControlItems_Click", l_Bar, EventArgs.Empty));
+                l.Do(f =>
+                {
+                    ((ListView)LiveMain.Field(l_Dialog, "c_listViewExSelectControl")).Items.Cast<ListViewItem>().Single(i => i.Text == "c_labelXIssueName").Selected = true;
+                    // The path as the Dialog button puts it in the name box; leaving the box saves, closing saves the next size.
+                    Control l_Name = (Control)LiveMain.Field(l_Dialog, "c_textBoxXImageName");
+                    l_Name.Text = l_Image;
+                    LiveMain.Call(l_Dialog, "e_Controls_Leave", l_Name, EventArgs.Empty);
+                    ((Control)LiveMain.Field(l_Dialog, "c_comboBoxExImageSize")).Text = "32 x 32";
+                    Press(l_Dialog, "Close");
+                });
+                Assert.True(File.Exists("new.bmp"));
+                ControlImage l_Row = l.Do(f => ((System.Collections.Generic.Dictionary<int, ControlImage>)OP_Data.Select<ControlImage>(
+                    "FormName = FormMain AND ControlName = c_labelXIssueName", OP_Data.ConnOP_Text)).Values.Single());
+                Assert.Equal("new.bmp", l_Row.ImageName);
+                Assert.Equal(new System.Drawing.Size(32, 32), l.Do(f => ((LabelX)LiveMain.Field(f, "c_labelXIssueName")).Image.Size));
+                File.Delete("new.bmp");
+            }
+            Environment.CurrentDirectory = l_Folder;
+        }
     }
 }
