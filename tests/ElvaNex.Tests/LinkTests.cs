@@ -36,15 +36,8 @@ namespace ElvaNex.Tests
                 for (int i = 0; i < 100 && !File.Exists(l_Files[1] + ".opened"); i++) Thread.Sleep(50);
                 Assert.Equal(l_Files[1], File.ReadAllText(l_Files[1] + ".opened").Trim());
 
-                // Rename by F2 in the tree: the edit box over the name, Enter.
-                l_Live.Do(f =>
-                {
-                    l_Tree.SelectedNode = m_Node(l_Tree, "one.txt");
-                    LiveMain.Call(l_Tree, "OnKeyDown", new KeyEventArgs(Keys.F2));
-                    Control l_Box = (Control)LiveMain.Field(l_List, "c_TextBoxXRename");
-                    l_Box.Text = "renamed";
-                    LiveMain.Call(l_Box, "OnKeyPress", new KeyPressEventArgs('\r'));
-                });
+                // Rename by F2 in the tree.
+                l_Live.Do(f => m_Rename(l_List, l_Tree, "one.txt", "renamed"));
                 Assert.Single(m_Links("Active = TRUE AND Name = renamed"));
                 Assert.NotNull(l_Live.Do(f => m_Node(l_Tree, "renamed")));
 
@@ -237,14 +230,7 @@ namespace ElvaNex.Tests
                 // Renamed by F2 in the link list: the task bar follows, also through undo and redo.
                 OPControlLinkList l_List = m_LinkList(l_Live);
                 AdvTree l_Tree = (AdvTree)LiveMain.Field(l_List, "c_treeLinkList");
-                l_Live.Do(f =>
-                {
-                    l_Tree.SelectedNode = m_Node(l_Tree, "Call back");
-                    LiveMain.Call(l_Tree, "OnKeyDown", new KeyEventArgs(Keys.F2));
-                    Control l_Box = (Control)LiveMain.Field(l_List, "c_TextBoxXRename");
-                    l_Box.Text = "Call supplier";
-                    LiveMain.Call(l_Box, "OnKeyPress", new KeyPressEventArgs('\r'));
-                });
+                l_Live.Do(f => m_Rename(l_List, l_Tree, "Call back", "Call supplier"));
                 Assert.Equal("Call supplier", l_Live.Do(f => l_Tasks.Items[0].Text));
                 l_Live.Key(Keys.Control | Keys.Z);
                 Assert.Equal("Call back", l_Live.Do(f => l_Tasks.Items[0].Text));
@@ -315,6 +301,16 @@ namespace ElvaNex.Tests
             DragEventArgs l_Args = new DragEventArgs(new DataObject(DataFormats.FileDrop, p_Files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
             LiveMain.Call(p_Target, "OnDragEnter", l_Args);
             if ((l_Args.Effect & l_Args.AllowedEffect) != 0) LiveMain.Call(p_Target, "OnDragDrop", l_Args);
+        }
+
+        /// <summary>Rename by F2 in the tree: the edit box over the name, Enter.</summary>
+        private static void m_Rename(OPControlLinkList p_List, AdvTree p_Tree, string p_Name, string p_NewName)
+        {
+            p_Tree.SelectedNode = m_Node(p_Tree, p_Name);
+            LiveMain.Call(p_Tree, "OnKeyDown", new KeyEventArgs(Keys.F2));
+            Control l_Box = (Control)LiveMain.Field(p_List, "c_TextBoxXRename");
+            l_Box.Text = p_NewName;
+            LiveMain.Call(l_Box, "OnKeyPress", new KeyPressEventArgs('\r'));
         }
 
         private static Node m_Node(AdvTree p_Tree, string p_Text)
