@@ -80,7 +80,7 @@ namespace ElvaNex.Tests
         }
 
         [Fact]
-        public void Priority_keeps_its_level_across_issues_and_a_restart()
+        public void Priority_and_urgency_keep_their_levels_across_issues_and_a_restart()
         {
             string l_Home;
             int l_First;
@@ -89,41 +89,22 @@ namespace ElvaNex.Tests
                 l_First = NewIssue(l);
                 Choose(l, 2201, "c_comboControlPriority", "1 Very high");
                 Assert.Equal(1, Row(l, l_First).Priority);
-
-                int l_Second = NewIssue(l);
-                Assert.Equal("3 Normal", l.Do(f => Part<ComboBox>(l, 2201, "c_comboControlPriority").Text));
-                Assert.Equal(0, Row(l, l_Second).Priority);
-                Select(l, l_First);
-                Assert.Equal("1 Very high", l.Do(f => Part<ComboBox>(l, 2201, "c_comboControlPriority").Text));
-                l_Home = l.Home;
-            }
-            using (LiveMain l = LiveMain.Start(l_Home))
-            {
-                Select(l, l_First);
-                Assert.Equal("1 Very high", l.Do(f => Part<ComboBox>(l, 2201, "c_comboControlPriority").Text));
-            }
-        }
-
-        [Fact]
-        public void Urgency_keeps_its_level_across_issues_and_a_restart()
-        {
-            string l_Home;
-            int l_First;
-            using (LiveMain l = LiveMain.Start())
-            {
-                l_First = NewIssue(l);
                 Choose(l, 2202, "comboControlUrgency", "5 Some time");
                 Assert.Equal(5, Row(l, l_First).Urgency);
 
-                NewIssue(l);
+                int l_Second = NewIssue(l);
+                Assert.Equal("3 Normal", l.Do(f => Part<ComboBox>(l, 2201, "c_comboControlPriority").Text));
                 Assert.Equal("3 Normal", l.Do(f => Part<ComboBox>(l, 2202, "comboControlUrgency").Text));
+                Assert.Equal(0, Row(l, l_Second).Priority);
                 Select(l, l_First);
+                Assert.Equal("1 Very high", l.Do(f => Part<ComboBox>(l, 2201, "c_comboControlPriority").Text));
                 Assert.Equal("5 Some time", l.Do(f => Part<ComboBox>(l, 2202, "comboControlUrgency").Text));
                 l_Home = l.Home;
             }
             using (LiveMain l = LiveMain.Start(l_Home))
             {
                 Select(l, l_First);
+                Assert.Equal("1 Very high", l.Do(f => Part<ComboBox>(l, 2201, "c_comboControlPriority").Text));
                 Assert.Equal("5 Some time", l.Do(f => Part<ComboBox>(l, 2202, "comboControlUrgency").Text));
             }
         }
