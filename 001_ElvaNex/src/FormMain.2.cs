@@ -1338,6 +1338,7 @@ namespace ElvaNex {
 			this.Margin = new System.Windows.Forms.Padding(12, 9, 12, 9);
 			this.Name = "FormMain";
 			this.pr_TextShown = true;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "ElvaNex";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.Deactivate += new System.EventHandler(this.e_FormMain_Deactivate);

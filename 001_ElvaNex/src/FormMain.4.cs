@@ -226,6 +226,8 @@ namespace ElvaNex
         private void e_FormTechnicalSettings_Restart()
         {
             g_Restart = true;
+            // The dialog's folders go to the registry file now; Mono would write it after the restart.
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\ElvaNex").Flush();
             // Restarted once the settings dialog has closed: under Mono, Application.Exit inside the
             // dialog's modal loop ends that loop only, and the program would stay without windows.
             BeginInvoke(new MethodInvoker(Application.Restart));

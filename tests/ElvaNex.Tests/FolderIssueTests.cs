@@ -168,11 +168,12 @@ namespace ElvaNex.Tests
         public void Closing_saves_the_shown_issue_window_columns_and_layout()
         {
             int l_Issue;
-            string l_Layout;
+            string l_Layout, l_Home;
             using (LiveMain l = LiveMain.Start())
             {
                 l.Key(Keys.Control | Keys.N);
                 l_Issue = Shown(l).ID;
+                l_Home = l.Home;
                 l.Do(f =>
                 {
                     f.WindowState = FormWindowState.Normal;
@@ -189,6 +190,10 @@ namespace ElvaNex.Tests
             Assert.Equal(l_Issue, ValsaRix.ValsaRix.GetUserSettingInt("System", "LastShownIssue"));
             Assert.Equal(new[] { 31, 42, 900, 700 }, new[] { "WindowLocationX", "WindowLocationY", "WindowSizeWidth", "WindowSizeHeight" }.Select(s => ValsaRix.ValsaRix.GetUserSettingInt("FormMain", s)));
             Assert.Contains("c_barIssueSelection", File.ReadAllText(l_Layout));
+            using (LiveMain l = LiveMain.Start(l_Home))
+            {
+                Assert.Equal(new Rectangle(31, 42, 900, 700), l.Do(f => f.Bounds));
+            }
         }
 
         [Fact]

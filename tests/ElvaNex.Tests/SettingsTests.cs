@@ -231,6 +231,12 @@ namespace ElvaNex.Tests
                 WaitClosed(l, l_Dialog);
                 Assert.True(l_Restart);
                 Assert.Equal(l_Other + "\\", RegistryValue("DatabaseDirectory"));
+                // The main window's restart writes the registry file before it starts the new process (its BeginInvoke
+                // fails on a window without a handle, so none is started here).
+                FormMain l_Main = (FormMain)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormMain));
+                GC.SuppressFinalize(l_Main);
+                Assert.Throws<InvalidOperationException>(() => LiveMain.Call(l_Main, "e_FormTechnicalSettings_Restart"));
+                Assert.Contains(l_Other, File.ReadAllText(Environment.GetEnvironmentVariable("HOME") + "/.mono/registry/CurrentUser/software/elvanex/values.xml"));
                 Assert.True(File.Exists(l_OldDatabases + "OP_User.sdf"));
             }
         }
