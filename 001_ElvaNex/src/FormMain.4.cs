@@ -103,6 +103,8 @@ namespace ElvaNex
 			if (gstr_Issue.ID == p_IssueID) {
 				return;
 			}
+			// The focused field saves to the shown issue as it loses the focus, before another is shown.
+			c_userControlIssueSelection.Focus();
 
             m_SetPresentationState(enumPresentationState.Issue, 0);
             gstr_Issue = (Issue)OP_Data.SelectSingle<Issue>("ID = " + p_IssueID, OP_Data.ConnOP_User);

@@ -148,6 +148,8 @@ namespace ElvaNex
 		/// </summary>
 		private void e_UndoRedo(ValsaRix.UndoLog pstr_UndoLog)
 		{
+			// The focused field saves to the shown issue first; a step may load another issue into gstr_Issue.
+			c_userControlIssueSelection.Focus();
 			switch (pstr_UndoLog.ProcessType)
 			{
 				case "ChangeValue":
@@ -484,9 +486,10 @@ namespace ElvaNex
 
 			if (pstr_UndoLog.IssueTypeControlID != 0)
 			{
-				// A value tied to a control is saved through that control's ID. Without one, the
+				// A value tied to a control is saved through that control's ID, read from its row, as
+				// the logged issue may be of another type than the form shown. Without one, the
 				// form field alone says which issue field to write, such as the name or the note.
-				llng_OP_ControlID = ValsaRix.ValsaRix.glst_IssueTypeControls[pstr_UndoLog.IssueTypeControlID].OP_ControlID;
+				llng_OP_ControlID = ((IssueTypeControls)OP_Data.SelectSingle<IssueTypeControls>(pstr_UndoLog.IssueTypeControlID, ValsaRix.OP_Data.ConnOP_System)).OP_ControlID;
 				e_SaveIssueValue(llng_OP_ControlID, pstr_UndoLog.IssueTypeControlID, (enumFormField)pstr_UndoLog.FormFieldID, lstr_Value);
 
 			}

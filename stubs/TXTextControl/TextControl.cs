@@ -121,7 +121,16 @@ namespace TXTextControl
         public event EventHandler Changed { add { TextChanged += value; } remove { TextChanged -= value; } }
         public event EventHandler CharFormatChanged { add { SelectionChanged += value; } remove { SelectionChanged -= value; } }
 
-        public void Save(out string p_Data, StringStreamType p_StreamType, SaveSettings p_Settings) { p_Data = Rtf; }
+        // Mono's RichTextBox writes no closing \par after its own undo or redo: the text is written as a Load of it
+        // gives it back, so a stored note shown and left is the same note.
+        public void Save(out string p_Data, StringStreamType p_StreamType, SaveSettings p_Settings)
+        {
+            using (TextControl l_Copy = new TextControl { Font = Font })
+            {
+                l_Copy.Load(Rtf, p_StreamType);
+                p_Data = l_Copy.Rtf;
+            }
+        }
         public void Load(string p_Data, StringStreamType p_StreamType)
         {
             // Some RichTextBox readers (Mono's) make a line break of the closing \par, which their writer adds

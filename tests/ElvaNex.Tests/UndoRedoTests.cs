@@ -152,6 +152,20 @@ namespace ElvaNex.Tests
                 Assert.Contains("abc", IssueRow(2).Note);
                 Assert.Equal("abc", l.Do(f => l_Editor.Text));
                 UndoRedo(l, () => IssueRow(2).Note.Contains("abc"), false, true);
+
+                // Words typed in the note (the window enabled, as behind the check, so the editor takes the focus) while
+                // the rename of another issue is redone are the shown issue's; a priority of the standard type, redone
+                // while a note issue is shown, is set all the same.
+                l.Call("e_userControlIssueSelection_IssueRenamed", IssueRow(3), "Call");
+                l.Key(Keys.Control | Keys.Z);
+                l.Call("m_SelectIssue", 2);
+                l.Do(f => { f.Enabled = true; l_Editor.Focus(); l_Editor.SelectedText = "xyz"; });
+                l.Key(Keys.Control | Keys.Y);
+                l.Do(f => f.Enabled = false);
+                Assert.Equal("Call", IssueRow(3).Name);
+                Assert.Contains("xyz", IssueRow(2).Note);
+                l.Key(Keys.Control | Keys.Y);
+                Assert.Equal(1, IssueRow(1).Priority);
             }
         }
 
@@ -278,10 +292,14 @@ namespace ElvaNex.Tests
                 l.Call("m_NewIssue", 23, 0);
                 l.Call("m_SelectIssue", 2);
                 RichTextBox l_Editor = l.Do(f => (RichTextBox)LiveMain.Field(LiveMain.Field(f, "c_Note"), "c_textControl"));
-                l.Do(f => l_Editor.SelectedText = "abc");
+                l.Do(f => { f.Enabled = true; l_Editor.Focus(); l_Editor.SelectedText = "abc"; });
                 ListViewItem l_NoteItem = l.Do(f => { LiveMain.Call(l_Undo, "e_listView_VisibleChanged", null, EventArgs.Empty); return l_UndoList.Items[0]; });
                 Assert.Equal("Change note", l_NoteItem.Text);
                 Assert.Same(l_NoteItem, l.Do(f => { LiveMain.Call(l_Undo, "e_listView_VisibleChanged", null, EventArgs.Empty); return l_UndoList.Items[0]; }));
+                // Cancel shows the issue undone last; the words typed with the editor focused (the window enabled, as
+                // behind the check) are the note issue's.
+                l.Do(f => LiveMain.Call(l_Undo, "e_buttonXCancel_Click", null, EventArgs.Empty));
+                Assert.Contains("abc", IssueRow(2).Note);
             }
         }
 
