@@ -224,6 +224,8 @@ namespace ElvaNex
             FormTechnicalSettings lframe_Settings = new FormTechnicalSettings();
             lframe_Settings.Restart += new FormTechnicalSettings.delegateRestart(e_FormTechnicalSettings_Restart);
             lframe_Settings.ShowDialog();
+            // A modal dialog is disposed by its caller; left to the finalizer, Mono's Form.Dispose fails there.
+            lframe_Settings.Dispose();
         }
         private void e_FormTechnicalSettings_Restart()
         {
