@@ -96,6 +96,7 @@ namespace ValsaRix
 		private DevComponents.DotNetBar.Controls.TextBoxX c_TextBoxXRename;
 		private bool g_ReadyForEvents;
 		private bool g_ToolTipShown;
+		private bool g_OwnDrag;
 		private Timer c_ToolTipTimer = new Timer();
 		private Cell c_ToolTipCell;
 		private ListViewItem.ListViewSubItem c_ToolTipSubItem;
@@ -2568,7 +2569,9 @@ namespace ValsaRix
 			DataObject dataObject = new DataObject();
 			dataObject.SetData("ElvaNexLinkList", list);
 			dataObject.SetFileDropList(this.m_MakeIssueCollection(list));
+			this.g_OwnDrag = true;
 			DragDropEffects dragDropEffects = this.c_treeLinkList.DoDragDrop(dataObject, DragDropEffects.Move | DragDropEffects.Copy);
+			this.g_OwnDrag = false;
 			if (dragDropEffects == DragDropEffects.Move)
 			{
 				// The selection is read again after DoDragDrop returns, since the drop may have
@@ -3217,11 +3220,14 @@ namespace ValsaRix
 		/// <summary>
 		/// A drop is accepted only for foreign data. Links dragged from this same issue and control
 		/// are not external and get no effect, so they cannot be dropped onto themselves. Link and
-		/// file types must also be allowed for this control.
+		/// file types must also be allowed for this control. Nothing is dropped while the list's own
+		/// drag runs: Mono ends a drag released unmoved (a click on a link) with a drop of the last
+		/// outside drag's data here.
 		/// </summary>
 		private void e_LinkList_DragEnter(object sender, DragEventArgs e)
 		{
 			OPDragDrop.m_CheckExternalDragData(e.Data);
+			OPDragDrop.g_DragExternal &= !this.g_OwnDrag;
 			if (OPDragDrop.g_DragExternal)
 			{
 				if (OPDragDrop.g_DragDropType == enumDragDropType.IssueLink)

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
@@ -30,6 +31,24 @@ namespace ElvaNex.Tests
                 Assert.Equal(new[] { "Folder A", "one.txt", "open.sh" }, m_Links("Active = TRUE AND IssueID = " + l_IssueID).Select(k => k.Name).OrderBy(n => n));
                 Node l_Section = l_Live.Do(f => l_Tree.Nodes[0]);
                 Assert.Equal(3, l_Live.Do(f => l_Section.Nodes.Count));
+
+                // A click on a link starts the list's own drag. Released unmoved, Mono ends it with a drop, on the
+                // control under the pointer, of what it kept of the last drag from outside: that is not stored.
+                string l_Earlier = Path.Combine(l_Live.Home, "earlier.txt");
+                File.WriteAllText(l_Earlier, "e");
+                Rectangle l_Bounds = l_Live.Do(f => m_Node(l_Tree, "one.txt").Bounds);
+                l_Live.Do(f => Cursor.Position = l_Tree.PointToScreen(new Point(l_Tree.ClientSize.Width * 3 / 4, l_Bounds.Y + l_Bounds.Height / 2)));
+                l_Live.Do(f =>
+                {
+                    Assembly l_Forms = typeof(Control).Assembly;
+                    object l_Dnd = l_Forms.GetType("System.Windows.Forms.XplatUIX11").GetField("Dnd", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    l_Dnd.GetType().GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(l_Dnd, new DataObject(DataFormats.FileDrop, new[] { l_Earlier }));
+                    // The button's release, taken by the drag's own message loop.
+                    l_Forms.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.NonPublic | BindingFlags.Static).First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4)
+                        .Invoke(null, new[] { l_Tree.Handle, Enum.ToObject(l_Forms.GetType("System.Windows.Forms.Msg"), 0x202), IntPtr.Zero, IntPtr.Zero });
+                    m_Mouse(l_Tree, l_Bounds, MouseButtons.Left, 1);
+                });
+                Assert.Empty(m_Links("Name = earlier.txt"));
 
                 // Open: a double click hands the link on to Process.Start, which runs the script.
                 l_Live.Do(f => m_Mouse(l_Tree, m_Node(l_Tree, "open.sh").Bounds, MouseButtons.Left, 2));
