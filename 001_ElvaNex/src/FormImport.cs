@@ -22,16 +22,18 @@ namespace ElvaNex
     public delegate void delegateFolderRemove(string p_EventName, Folder pstr_Folder);
     public delegate void delegateImportDone(Folder pstr_SourceFolder, Issue pstr_SourceIssue);
     public delegate void delegateCanceled();
+    public delegate void delegateTaskAdd(IssueLink pstr_IssueLink);
 
     /// <summary>
-    /// FolderAdd, FolderRenamed and FolderRemove forward the folder selection's events; all are
-    /// raised without a null check, so subscribe before use.
+    /// FolderAdd, FolderRenamed and FolderRemove forward the folder selection's events; TaskAdd
+    /// hands on each open task imported. All are raised without a null check, so subscribe before use.
     /// </summary>
     public event delegateFolderAdd FolderAdd;
     public event delegateFolderRenamed FolderRenamed;
     public event delegateFolderRemove FolderRemove;
     public event delegateImportDone ImportDone;
     public event delegateCanceled Canceled;
+    public event delegateTaskAdd TaskAdd;
 
     private Dictionary<int, IssueType> glst_IssueType;
     private int g_IssueTypeID;
@@ -249,7 +251,12 @@ namespace ElvaNex
       lstr_IssueLink.Active = true;
       lstr_IssueLink.IssueID = pstr_Issue.ID;
       lstr_IssueLink.IssueTypeControlID = IssueTypeTools.m_FindPossibleLinkList(glst_IssueType[pstr_Issue.IssueTypeID], (enumLinkType)lstr_IssueLink.LinkType, "").ID;
-      OP_Data.Insert("IssueLink", lstr_IssueLink, OP_Data.ConnOP_User);
+      lstr_IssueLink.ID = OP_Data.Insert("IssueLink", lstr_IssueLink, OP_Data.ConnOP_User);
+      // An open task goes to the task bar, as other added task links do.
+      if (lstr_IssueLink.LinkType == (int)enumLinkType.Task && lstr_IssueLink.Status != 2)
+      {
+        TaskAdd(lstr_IssueLink);
+      }
     }
 
     #endregion Import

@@ -867,6 +867,7 @@ namespace ElvaNex
 			c_FormImportFromDirectory.FolderRemove+=new FormImport.delegateFolderRemove(e_FormImportFromDirectory_FolderRemove);
 			c_FormImportFromDirectory.ImportDone+=new FormImport.delegateImportDone(e_FormImportFromDirectory_SelectionDone);
 			c_FormImportFromDirectory.Canceled+=new FormImport.delegateCanceled(e_FormImportFromDirectory_Canceled);
+			c_FormImportFromDirectory.TaskAdd+=new FormImport.delegateTaskAdd(c_userControlTaskBar.m_AddLink);
 			c_FormImportFromDirectory.ShowDialog();
 		}
 

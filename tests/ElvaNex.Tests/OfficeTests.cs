@@ -546,6 +546,9 @@ namespace ElvaNex.Tests
                 Assert.NotEqual(0, l_Customers.ID);
                 Assert.Equal(new[] { "Call Miller", "Offer" }, Links(l_Issue.ID).Select(k => k.Name));
                 Assert.Equal(l_Miller.EntryID, Links(l_Issue.ID).First().FolderID);
+                // The open task is in the task bar at once.
+                ListView l_Tasks = (ListView)LiveMain.Field(l_Live.Field<UserControlTaskBar>("c_userControlTaskBar"), "c_opListViewTaskBar");
+                Assert.Equal(new[] { "Call Miller" }, l_Live.Do(f => l_Tasks.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
                 // The window that was in front before can be used again (only hidden, the dialog left it disabled under Mono).
                 Assert.True(l_Live.Do(f => Application.OpenForms.OfType<FormActivate>().Single().Enabled));
             }
