@@ -154,11 +154,13 @@ namespace ElvaNex.Tests
                 UndoRedo(l, () => IssueRow(2).Note.Contains("abc"), false, true);
 
                 // Words typed in the note (the window enabled, as behind the check, so the editor takes the focus) while
-                // the rename of another issue is redone are the shown issue's; a priority of the standard type, redone
-                // while a note issue is shown, is set all the same.
+                // the rename of another issue is redone, with the task bar tab in front, are the shown issue's; a
+                // priority of the standard type, redone while a note issue is shown, is set all the same.
                 l.Call("e_userControlIssueSelection_IssueRenamed", IssueRow(3), "Call");
                 l.Key(Keys.Control | Keys.Z);
                 l.Call("m_SelectIssue", 2);
+                l.Do(f => ((DevComponents.DotNetBar.Bar)LiveMain.Field(f, "c_barIssueSelection")).SelectedDockContainerItem =
+                    (DevComponents.DotNetBar.DockContainerItem)LiveMain.Field(f, "c_dockContainerItemTaskBar"));
                 l.Do(f => { f.Enabled = true; l_Editor.Focus(); l_Editor.SelectedText = "xyz"; });
                 l.Key(Keys.Control | Keys.Y);
                 l.Do(f => f.Enabled = false);
