@@ -603,6 +603,7 @@ namespace ElvaNex
 		{
 			FormSettingsConnection lc_FormSettingsConnection= new FormSettingsConnection();
 			lc_FormSettingsConnection.ShowDialog();
+			lc_FormSettingsConnection.Dispose();
 		}
 
 
