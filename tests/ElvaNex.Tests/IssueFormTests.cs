@@ -230,7 +230,7 @@ namespace ElvaNex.Tests
 
                 Form l_Message = l.Opens(f => Choose(l, 2202, "comboControlUrgency", "soon"));
                 Assert.Equal(OP_Data.GetText("Error", "ComboBoxNotInList"), l.Do(f => (string)LiveMain.Field(l_Message, "msgbox_text")));
-                l_Message.Invoke((Action)l_Message.Close);
+                l.Close(l_Message);
                 Assert.Equal(0, Row(l, l_Issue).Urgency);
             }
         }
@@ -245,7 +245,7 @@ namespace ElvaNex.Tests
                 Exception l_Error = null;
                 Form l_Message = l.Opens(f => { try { LiveMain.Call(f, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.N)); } catch (Exception ex) { l_Error = ex; } });
                 Assert.Equal("IssueTypeControl nicht Codiert", l.Do(f => l_Message.Text));
-                l_Message.Invoke((Action)l_Message.Close);
+                l.Close(l_Message);
                 Assert.Null(l.Do(f => l_Error));
 
                 Assert.Equal(new[] { 1415, 2201, 2202, 2203, 2204, 2205, 2206 }, l.Do(f => l.Field<Dictionary<int, OPControl>>("glst_OPControl").Keys.OrderBy(k => k).ToArray()));

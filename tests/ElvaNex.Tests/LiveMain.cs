@@ -120,7 +120,7 @@ namespace ElvaNex.Tests
         public Form Opens(Action<FormMain> p_Action)
         {
             List<Form> l_Before = Do(f => new List<Form>(Application.OpenForms.Cast<Form>()));
-            Form.BeginInvoke(p_Action, Form);
+            g_Opening = Form.BeginInvoke(p_Action, Form);
             for (int i = 0; i < 400; i++)
             {
                 Thread.Sleep(50);
@@ -128,6 +128,20 @@ namespace ElvaNex.Tests
                 if (l_New != null) { g_Opened.Add(l_New); return l_New; }
             }
             throw new TimeoutException("no window opened");
+        }
+
+        private IAsyncResult g_Opening;
+
+        /// <summary>
+        /// Closes the window the last Opens showed and waits until the action that showed it has returned: the next
+        /// action would otherwise run in that window's modal loop, and under Mono a window opened there is not closed.
+        /// </summary>
+        public void Close(Form p_Window)
+        {
+            IAsyncResult l_Opening = g_Opening;
+            Do(f => p_Window.Close());
+            for (int i = 0; i < 400 && !l_Opening.IsCompleted; i++) Thread.Sleep(50);
+            if (!l_Opening.IsCompleted) throw new TimeoutException("the window's action did not return");
         }
 
         /// <summary>A field of the main window (its controls and state), read on its thread.</summary>

@@ -287,7 +287,7 @@ namespace ElvaNex.Tests
                     ((Button)LiveMain.Field(l_Download, "c_buttonXDoDownload")).PerformClick();
                 });
                 Assert.Equal(OP_Data.GetText("HelpDownload", "DownloadError"), Text(l, l_Error));
-                l.Do(f => l_Error.Close());
+                l.Close(l_Error);
                 WaitClosed(l, l_Download);
                 // No empty help file is left for the next F1 to take for the help.
                 Assert.False(File.Exists(OPConfiguration.pr_WorkingDirectory + "ElvaNex_EN.chm"));
@@ -304,7 +304,7 @@ namespace ElvaNex.Tests
                 // Mono has no handler for web addresses here: the program's own message names the address it opened.
                 Form l_Error = l.Opens(f => ClickItem(f, "c_buttonItemOnlineHelp"));
                 Assert.Equal(OP_Data.GetText("Error", "FileOpenDetail", "www.downloads.example/helpfiles/online-help/english/application.htm"), Text(l, l_Error));
-                l.Do(f => l_Error.Close());
+                l.Close(l_Error);
 
                 Form l_Info = l.Opens(f => ClickItem(f, "c_buttonItemInfo"));
                 Assert.Equal("Version 1.2.1.0", l.Do(f => ((Control)LiveMain.Field(l_Info, "c_labelXVersion")).Text));

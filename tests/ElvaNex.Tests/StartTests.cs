@@ -81,7 +81,7 @@ namespace ElvaNex.Tests
             p_Live.Do(f => ((Control)LiveMain.Field(p_Dialog, "c_textBoxXKey")).Text = p_Key);
             Form l_Box = p_Live.Opens(f => ((Button)LiveMain.Field(p_Dialog, "c_buttonXActivate")).PerformClick());
             string l_Text = p_Live.Do(f => (string)LiveMain.Field(l_Box, "msgbox_text"));
-            p_Live.Do(f => l_Box.Close());
+            p_Live.Close(l_Box);
             return l_Text;
         }
     }
