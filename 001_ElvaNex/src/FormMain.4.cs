@@ -104,8 +104,8 @@ namespace ElvaNex
 				return;
 			}
 			// The focused field saves to the shown issue as it loses the focus, before another is shown; the
-			// bar of the selection, task bar and search tabs takes the focus whichever tab is in front.
-			c_barIssueSelection.Focus();
+			// bar of the selection, task bar and search tabs takes it whichever tab is in front, unless it has it already.
+			if (!c_barIssueSelection.Contains(ActiveControl)) c_barIssueSelection.Focus();
 
             m_SetPresentationState(enumPresentationState.Issue, 0);
             gstr_Issue = (Issue)OP_Data.SelectSingle<Issue>("ID = " + p_IssueID, OP_Data.ConnOP_User);

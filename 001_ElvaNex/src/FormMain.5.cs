@@ -149,7 +149,7 @@ namespace ElvaNex
 		private void e_UndoRedo(ValsaRix.UndoLog pstr_UndoLog)
 		{
 			// The focused field saves to the shown issue first; a step may load another issue into gstr_Issue.
-			c_barIssueSelection.Focus();
+			if (!c_barIssueSelection.Contains(ActiveControl)) c_barIssueSelection.Focus();
 			switch (pstr_UndoLog.ProcessType)
 			{
 				case "ChangeValue":

@@ -139,7 +139,7 @@ namespace ElvaNex
 		{
 			if(gstr_Issue.ID!=0){
 				// The focused field saves as it loses the focus, as on exit.
-				c_barIssueSelection.Focus();
+				if (!c_barIssueSelection.Contains(ActiveControl)) c_barIssueSelection.Focus();
 				// Passing 0, 0 targets the shown issue.
 				e_SaveIssueValue(0, 0, enumFormField.Name, c_textBoxXIssueName.Text);
 				if(c_Note!=null){

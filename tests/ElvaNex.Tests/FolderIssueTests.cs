@@ -143,6 +143,11 @@ namespace ElvaNex.Tests
                 l.Key(Keys.Control | Keys.N);
                 int l_Second = Shown(l).ID;
                 Assert.Equal(l_Folder, IssueRow(l, l_Second).FolderID);
+                // A click in the tree that shows another issue leaves the focus there, for the tree's keys.
+                l.Do(f => { f.Enabled = true; Tree(l).Focus(); });
+                Select(l, "Issue" + l_First);
+                Assert.Equal(new { Shown = l_First, Focus = true }, new { Shown = Shown(l).ID, Focus = l.Do(f => Tree(l).ContainsFocus) });
+                Select(l, "Issue" + l_Second);
                 l.Key(Keys.F3);
                 Assert.True(IssueRow(l, l_Second).Archive);
                 Assert.Null(NodeOf(l, "Issue" + l_Second));
