@@ -461,7 +461,7 @@ namespace ElvaNex
         private void e_userControlIssueSelection_DeleteIssue(int p_IssueID)
         {
             DeleteIssue(p_IssueID);
-            c_userControlIssueSelection.m_SelectFolder(p_IssueID);
+            c_userControlIssueSelection.m_SelectFolder(((Issue)OP_Data.SelectSingle<Issue>(p_IssueID, OP_Data.ConnOP_User)).FolderID);
             c_userControlIssueSelection.m_RemoveIssueItem(p_IssueID);
         }
 
