@@ -21,6 +21,7 @@ namespace ElvaNex
 
     private void e_OPNote_FormClosed(object sender, FormClosedEventArgs e)
     {
+      m_Exit();
     }
 
     /// <summary>
