@@ -26,12 +26,12 @@ namespace ElvaNex
                 }
                 if (tr_Setting.Value.SettingKey == p_SettingKey)
                 {
-                    l_ID = tr_Setting.Value.ID;
+                    l_ID = tr_Setting.Key;
                     break;
                 }
             }
 
-            // An ID of 0 is treated as no match, so a setting stored with ID 0 gets a duplicate
+            // A key of 0 is treated as no match, so a setting stored under key 0 gets a duplicate
             // under a new negative key.
             if (l_ID != 0)
             {
