@@ -393,10 +393,10 @@ namespace ElvaNex
             p_Content = p_Content.Replace("\r", "");
             p_Content = p_Content.Replace("\n", " ");
 
-            Node nstr_Node = c_advTreeSearch.FindNodeByName("Content" + Convert.ToString(pstr_IssueLink.ID));
+            Node nstr_Node = c_advTreeSearch.FindNodeByName("Link" + Convert.ToString(pstr_IssueLink.ID));
             if (nstr_Node == null)
             {
-                // When no content node exists, the link node becomes the parent. It is created as
+                // The link node is the parent. When it is not in the tree yet, it is created as
                 // a non-result node, and its issue and folders are created on demand.
                 nstr_Node = m_MakeNodeLink(pstr_IssueLink, enumIsSearchResult.No);
             }
