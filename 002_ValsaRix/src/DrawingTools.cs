@@ -60,7 +60,7 @@ namespace ValsaRix
           myColumnHeaderInfo.ColumnKey = myColumnStructure.ColumnKey;
           myColumnHeaderInfo.BaseNode = nodeController;
           // ColumnIndex counts from 0, one less than the column number; m_SwitchFieldsForSorting
-          // subtracts one more to get the cell index.
+          // uses it as the cell index.
           myColumnHeaderInfo.ColumnIndex = myColumnStructure.Index - 1;
           myColumnHeader.Tag = myColumnHeaderInfo;
 
@@ -123,6 +123,12 @@ namespace ValsaRix
         }
         TheResult.NodesColumns[ColumnCounter].Name = lstr_ColumnHeader.Name;
         TheResult.NodesColumns[ColumnCounter].Tag = lstr_ColumnHeader.Tag;
+        if (lstr_ColumnHeader.Tag is ColumnHeaderInfoTree)
+        {
+          ColumnHeaderInfoTree lstr_CopyInfo = (ColumnHeaderInfoTree)lstr_ColumnHeader.Tag;
+          lstr_CopyInfo.BaseNode = TheResult;
+          TheResult.NodesColumns[ColumnCounter].Tag = lstr_CopyInfo;
+        }
         TheResult.NodesColumns[ColumnCounter].HeaderSizeChanged += new EventHandler(e_columnHeader_HeaderSizeChanged);
         TheResult.NodesColumns[ColumnCounter].Click += new EventHandler(e_columnHeader_Click);
 
@@ -271,7 +277,7 @@ namespace ValsaRix
       m_MakeLinkSortText(myColumnHeaderInfo.ColumnKey, new IssueLink(), ref lb_Flag);
       if (lb_Flag)
       {
-        int index = myColumnHeaderInfo.ColumnIndex - 1;
+        int index = myColumnHeaderInfo.ColumnIndex;
         foreach (Node lnd_Node in myColumnHeaderInfo.BaseNode.Nodes)
         {
           // An index of 0 means the key sits in the node's DataKey, not in a cell.

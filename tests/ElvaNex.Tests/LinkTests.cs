@@ -338,7 +338,7 @@ namespace ElvaNex.Tests
         }
 
         /// <summary>A press (and release) of a mouse button in the middle of p_Bounds.</summary>
-        private static void m_Mouse(Control p_Control, Rectangle p_Bounds, MouseButtons p_Button, int p_Clicks)
+        internal static void m_Mouse(Control p_Control, Rectangle p_Bounds, MouseButtons p_Button, int p_Clicks)
         {
             MouseEventArgs l_Args = new MouseEventArgs(p_Button, p_Clicks, p_Bounds.X + p_Bounds.Width / 2, p_Bounds.Y + p_Bounds.Height / 2, 0);
             LiveMain.Call(p_Control, "OnMouseDown", l_Args);

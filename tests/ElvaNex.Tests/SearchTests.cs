@@ -60,6 +60,31 @@ namespace ElvaNex.Tests
         }
 
         [Fact]
+        public void A_click_on_the_date_column_of_a_result_section_sorts_its_links_by_date()
+        {
+            using (LiveMain l = LiveMain.Start())
+            {
+                // Each issue has a newer and an older file; as text the newer date comes first, by day or by month.
+                List<int[]> l_Links = new List<int[]>();
+                foreach (string l_Name in new[] { "Roof repair", "Roof paint" })
+                {
+                    int l_Issue = m_Issue(l, l_Name, 0);
+                    l_Links.Add(new[] { m_Link(l, l_Issue, "roof-new" + l_Issue + ".txt", "new", new DateTime(2026, 9, 1)), m_Link(l, l_Issue, "roof-old" + l_Issue + ".txt", "old", new DateTime(2025, 10, 1)) });
+                }
+                l.Click("c_ButtonItemSearchInAll");
+                m_Start(l, "roof", null);
+
+                // Each issue gets its own section of files, copied from the first one made.
+                foreach (int[] l_Pair in l_Links)
+                {
+                    Node l_Section = l.Do(f => m_Tree(f).FindNodeByName("Link" + l_Pair[0]).Parent);
+                    l.Do(f => LinkTests.m_Mouse(m_Tree(f), l_Section.NodesColumns[3].Bounds, MouseButtons.Left, 1));
+                    Assert.Equal(new[] { "Link" + l_Pair[1], "Link" + l_Pair[0] }, l.Do(f => l_Section.Nodes.Cast<Node>().Select(n => n.Name).ToArray()));
+                }
+            }
+        }
+
+        [Fact]
         public void Search_in_notes_matches_the_text_of_a_note_only_with_that_option()
         {
             using (LiveMain l = LiveMain.Start())
@@ -219,11 +244,12 @@ namespace ElvaNex.Tests
         }
 
         /// <summary>A file dropped on the main panel of the issue, linked to it; returns the new link's ID.</summary>
-        private static int m_Link(LiveMain p_Live, int p_Issue, string p_Name, string p_Text)
+        private static int m_Link(LiveMain p_Live, int p_Issue, string p_Name, string p_Text, DateTime? p_Written = null)
         {
             p_Live.Call("m_SelectIssue", p_Issue);
             string l_File = Path.Combine(p_Live.Home, p_Name);
             File.WriteAllText(l_File, p_Text);
+            if (p_Written != null) File.SetLastWriteTime(l_File, p_Written.Value);
             DataObject l_Data = new DataObject();
             l_Data.SetFileDropList(new StringCollection { l_File });
             DragEventArgs l_Drop = new DragEventArgs(l_Data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Link);
