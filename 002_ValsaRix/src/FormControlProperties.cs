@@ -219,6 +219,10 @@ namespace ValsaRix
       {
         c_textBoxXText.Text = gstr_OPText.Text;
       }
+      else
+      {
+        gstr_OPText.Text = c_textBoxXText.Text;
+      }
       Tooltips headerTooltip;
       Dictionary<int, Tooltips> dictTooltip;
 
