@@ -272,8 +272,11 @@ namespace ValsaRix
                 ClosingCheck(ref boo_Closing);
                 if (boo_Closing)
                 {
-                    // Both timers belong to this form and stop ticking once it is disposed, so no
-                    // further poll reaches a closed form.
+                    // Both timers are stopped and released here, so no further poll reaches a
+                    // closed form.
+                    g_TimerClosingCheck.Stop();
+                    g_TimerClosingCheck.Dispose();
+                    if (g_TimerGetValue != null) { g_TimerGetValue.Stop(); g_TimerGetValue.Dispose(); }
                     this.Close();
                     this.Dispose();
                 }
