@@ -46,13 +46,12 @@ namespace ValsaRix
             // cast only if possible, so we save cpu time
             switch (g_FieldInfo.FieldType.Name)
             {
-                // A true left value gives 1 even when the right value is also true, so two trues
-                // never compare equal.
+                // Equal values give 0; otherwise a true left value gives 1.
                 case "Boolean":
-                    if ((bool)oLeft)
-                        intResult = 1;
+                    if ((bool)oLeft == (bool)oRight)
+                        intResult = 0;
                     else
-                        if ((bool)oLeft == (bool)oRight)
+                        if ((bool)oLeft)
                         intResult = 1;
                     else
                         intResult = -1;
@@ -66,6 +65,8 @@ namespace ValsaRix
                 case "Int64":
                     if (Convert.ToInt64(oLeft) < Convert.ToInt64(oRight))
                         intResult = 1;
+                    else if (Convert.ToInt64(oLeft) == Convert.ToInt64(oRight))
+                        intResult = 0;
                     else
                         intResult = -1;
                     break;
@@ -85,14 +86,14 @@ namespace ValsaRix
                     break;
             }
 
-            // Like the other comparer, this maps every result that isn't 1, including 0, to 1.
+            // This maps 1 to -1 and every other nonzero result to 1; 0 stays 0.
             if ((g_Descending == true))
             {
                 if (intResult == 1)
                 {
                     intResult = -1;
                 }
-                else
+                else if (intResult != 0)
                 {
                     intResult = 1;
                 }
