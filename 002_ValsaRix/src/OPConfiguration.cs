@@ -562,8 +562,8 @@ namespace ValsaRix
             while (g_LastLinksAreAsked)
                 Thread.Sleep(NUMBER_OF_LAST_ISSUES);
             g_LastLinksAreUpdated = true;
-            // The query fetches up to ten active issues, newest modification first. Inserting each
-            // one at index 0 reverses that order, which leaves the oldest of the ten at the top of
+            // The query fetches up to ten active issues, newest modification first. Adding each
+            // one at the end keeps that order, which leaves the newest of the ten at the top of
             // the list, provided the dictionary preserves the query order.
             Dictionary<int, Issue> v_LastIssues = (Dictionary<int, Issue>)OP_Data.Select<Issue>("Active = TRUE", "ModificationTime DESC", NUMBER_OF_LAST_ISSUES, OP_Data.ConnOP_User);
             g_CollectionLastLinkedIssues = new StringCollection();
@@ -571,7 +571,7 @@ namespace ValsaRix
             foreach (Issue v_Issue in v_LastIssues.Values)
             {
                 v_LastLinkedIssue = Convert.ToString(v_Issue.ID) + "\t" + v_Issue.Name;
-                g_CollectionLastLinkedIssues.Insert(0, v_LastLinkedIssue);
+                g_CollectionLastLinkedIssues.Add(v_LastLinkedIssue);
             }
             // Save the Last Linked Issue List
             pr_LastLinkedIssues = g_CollectionLastLinkedIssues;

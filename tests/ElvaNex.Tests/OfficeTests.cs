@@ -352,6 +352,10 @@ namespace ElvaNex.Tests
         {
             using (LiveMain l_Live = Start())
             {
+                int l_Older = NewIssue(l_Live);
+                Issue l_OlderRow = (Issue)OP_Data.SelectSingle<Issue>(l_Older, OP_Data.ConnOP_User);
+                l_OlderRow.ModificationTime = DateTime.Now.AddHours(-1);
+                OP_Data.Update("Issue", l_OlderRow, OP_Data.ConnOP_User);
                 int l_Last = NewIssue(l_Live);
                 Peer.Send(LinksMessage("AddLinksToNew", FileLinks(l_Live.Home, "one.txt", "two.txt")));
                 Assert.Equal(new[] { "one.txt", "two.txt" }, Peer.Links(Peer.Expect("LinkDone")).Select(k => k.Name).OrderBy(k => k));
@@ -368,6 +372,8 @@ namespace ElvaNex.Tests
                 l_Live.Key(Keys.Control | Keys.Delete);
                 l_Live.Call("m_OfficeAddLinkToLast", FileLinks(l_Live.Home, "four.txt"), l_New);
                 Assert.Empty(((Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>("Name = 'four.txt'", OP_Data.ConnOP_User)));
+                // The delete made the list of recent issues anew from the stored ones: the latest changed first.
+                Assert.Equal(new[] { l_Last, l_Older }, l_Live.Do(f => OPConfiguration.pr_LastLinkedIssues.Cast<string>().Select(s => Convert.ToInt32(s.Split('\t')[0])).ToArray()));
             }
         }
 
