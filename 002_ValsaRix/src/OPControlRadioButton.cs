@@ -255,9 +255,9 @@ namespace ValsaRix
                 g_strIssueTypeControl.ColumnList = "";
                 for (int intCounter = 0; intCounter < intAnzahlNumRB; ++intCounter)
                 {
-                    // A separator goes in only after the first entry. If the first name is empty,
-                    // no separator follows it, and the lists shift.
-                    if (g_strIssueTypeControl.RowList != "")
+                    // A separator goes in before every entry but the first, so empty names keep
+                    // their place in the lists.
+                    if (intCounter > 0)
                     {
                         g_strIssueTypeControl.RowList = g_strIssueTypeControl.RowList + ";";
                         g_strIssueTypeControl.ColumnList = g_strIssueTypeControl.ColumnList + ";";
@@ -345,8 +345,8 @@ namespace ValsaRix
             TextLeft = NewPosition;
         }
         /// <summary>
-        /// Rebuilds the button array from stored ';' lists. The text list needs at least as many
-        /// entries as the name list, or indexing throws.
+        /// Rebuilds the button array from stored ';' lists. Names without a matching text entry
+        /// keep an empty caption.
         /// </summary>
         public void ChgButtons(string NewText, string NewNames)
         {
@@ -358,7 +358,10 @@ namespace ValsaRix
             {
                 genRadioButtons[intCounter] = new ButtonStructure();
                 genRadioButtons[intCounter].Name = genString;
-                genRadioButtons[intCounter].Text = stArrayText[intCounter];
+                if (intCounter < stArrayText.GetLength(0))
+                {
+                    genRadioButtons[intCounter].Text = stArrayText[intCounter];
+                }
                 ++intCounter;
             }
             RadioButtons = genRadioButtons;
