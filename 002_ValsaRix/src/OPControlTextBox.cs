@@ -88,6 +88,8 @@ namespace ValsaRix
             this.labelX.Text = strIssueTypeControl.Text;
 
             this.richTextBox.EnableAutoDragDrop = true;
+            this.richTextBox.MaxLength = g_strIssueTypeControl.MaxLength;
+            this.richTextBox.Multiline = g_strIssueTypeControl.MultiLine;
             // The text box starts 2 pixels after the label; with the defaults it sits at x = 102.
             int iLeft = g_strIssueTypeControl.LabelLength + 2;
             this.richTextBox.Location = new System.Drawing.Point(iLeft, 0);

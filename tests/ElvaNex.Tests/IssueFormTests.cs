@@ -36,6 +36,19 @@ namespace ElvaNex.Tests
             l.Do(f => { RichTextBox t = Part<RichTextBox>(l, p_ITC, "richTextBox"); t.Text = p_Text; LiveMain.Call(t, "OnLeave", EventArgs.Empty); });
         }
 
+        /// <summary>Keys typed into a text box of the form, each character as the window system hands it on, then the
+        /// focus leaves it.</summary>
+        private static void TypeKeys(LiveMain l, int p_ITC, string p_Keys)
+        {
+            const int WM_CHAR = 0x0102;
+            l.Do(f =>
+            {
+                RichTextBox t = Part<RichTextBox>(l, p_ITC, "richTextBox");
+                foreach (char c in p_Keys) LiveMain.Call(t, "WndProc", Message.Create(t.Handle, WM_CHAR, (IntPtr)c, IntPtr.Zero));
+                LiveMain.Call(t, "OnLeave", EventArgs.Empty);
+            });
+        }
+
         /// <summary>A level text chosen in the priority (or urgency) combo, then the focus leaves it.</summary>
         private static void Choose(LiveMain l, int p_ITC, string p_Combo, string p_Text)
         {
@@ -54,9 +67,14 @@ namespace ElvaNex.Tests
             int l_First;
             using (LiveMain l = LiveMain.Start())
             {
+                // Defined as one line of at most 10 characters: Enter adds no line and the typing stops at the limit.
+                IssueTypeControls l_Field = (IssueTypeControls)OP_Data.SelectSingle<IssueTypeControls>(1415, OP_Data.ConnOP_System);
+                l_Field.MaxLength = 10;
+                l_Field.MultiLine = false;
+                OP_Data.Update("IssueTypeControls", l_Field, OP_Data.ConnOP_System);
                 l_First = NewIssue(l);
                 DateTime l_Before = Row(l, l_First).ModificationTime;
-                Type(l, 1415, "Roof leaks");
+                TypeKeys(l, 1415, "Roof\r leaks, attic");
                 Assert.Equal("Roof leaks", Content(l, l_First, 1415));
                 Assert.True(Row(l, l_First).ModificationTime > l_Before);
 
