@@ -168,6 +168,7 @@ namespace OPControls
         /// </summary>
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
+            base.OnSelectedIndexChanged(e);
             m_SelectionChanged();
             c_TimerSelectionChange.Stop();
             c_TimerSelectionChange.Start();         
@@ -290,9 +291,9 @@ namespace OPControls
         {
             // A recreated handle must not attach the timer handlers a second time, which would
             // fire each tick twice.
+            base.OnHandleCreated(e);
             if (g_InitializationDone == true)
                 return;
-            base.OnHandleCreated(e);
           
             #region tool Tip stuf
             c_ToolTipTimer.Enabled = false;
