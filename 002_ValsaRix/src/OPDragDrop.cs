@@ -553,6 +553,7 @@ namespace ValsaRix
       }
 
       System.IO.FileStream myFile;
+      p_FileName = System.IO.Path.Combine(myDirectory, p_FileName);
       try
       {
         // FileMode.Create overwrites an existing file with the same name.
