@@ -578,13 +578,12 @@ namespace ValsaRix
 
 		public static AppointmentItem m_GetAppointmentFromParameter(IssueLink pstr_IssueLink)
 		{
-			// The upper bound comes from CreationTime ticks while the lower bound comes from Date.
-			// For appointments these are Start and CreationTime, so the two bounds can describe
-			// different moments.
+			// Both bounds come from CreationTime ticks, because for appointments Date holds
+			// Start, which is a different moment.
 			DateTime l_CreationTime = new DateTime(pstr_IssueLink.CreationTime);
 			l_CreationTime = l_CreationTime.AddMinutes(1);
 
-			string l_SearchString = "[CreationTime] >= '" + pstr_IssueLink.Date.ToString("g") + "' And [CreationTime] < '" + l_CreationTime.ToString("g") + "'";
+			string l_SearchString = "[CreationTime] >= '" + new DateTime(pstr_IssueLink.CreationTime).ToString("g") + "' And [CreationTime] < '" + l_CreationTime.ToString("g") + "'";
 
 			AppointmentItem l_Appointment = null;
 
@@ -659,7 +658,7 @@ namespace ValsaRix
 					Microsoft.Office.Interop.Outlook.AppointmentItem l_AppointmentItem = l_Item as Microsoft.Office.Interop.Outlook.AppointmentItem;
 					if (l_AppointmentItem != null)
 					{
-						if (l_AppointmentItem.CreationTime.Second == pstr_IssueLink.Date.Second)   // seems not to be accurate enough!
+						if (l_AppointmentItem.CreationTime.Second == new DateTime(pstr_IssueLink.CreationTime).Second)   // seems not to be accurate enough!
 						{
 							return l_AppointmentItem;
 						}
