@@ -97,6 +97,7 @@ namespace ValsaRix
 
                 lstCount++;
             }
+            scr.Close();
 
             return (object)lstTest;
         }
@@ -134,6 +135,7 @@ namespace ValsaRix
                 ID = -1;
                 StrTable = (TableName)ReaderInStructure(scr, StrTable, ref ID);
             }
+            scr.Close();
 
             TableName StrTableEmpty = default(TableName);
             // The language overlay runs even when no row was read. It then looks up the text
@@ -353,6 +355,10 @@ namespace ValsaRix
                         }
                     }
                 }
+
+                scr.Close();
+                scr.Dispose();
+                sc.Dispose();
             }
             return strTableStructure;
         }
@@ -1513,11 +1519,16 @@ namespace ValsaRix
                 {
                     if (p_UdateType == enumDatabaseUpdate.CopyNew)
                     {
+                        string DatabaseFile = OPConfiguration.pr_DatabaseDirectory + p_DatabaseName + ".sdf";
+                        string BackupFile = DatabaseFile + ".bak";
+                        bool bolBackup = false;
 
                         try
                         {
                             // The file must be closed before it can be deleted and replaced.
                             p_Connection.Close();
+                            System.IO.File.Copy(DatabaseFile, BackupFile, true);
+                            bolBackup = true;
                             System.IO.File.Delete(OPConfiguration.pr_DatabaseDirectory + p_DatabaseName + ".sdf");
                             bool bolRetry = m_CopyDatabase(p_DatabaseName + ".sdf");
                             if (bolRetry == false)
@@ -1525,9 +1536,19 @@ namespace ValsaRix
                                 // m_CopyDatabase returns false when the source file is missing.
                                 throw new Exception("Could not Copy Database " + p_DatabaseName + " for Update!");
                             }
+                            System.IO.File.Delete(BackupFile);
                         }
                         catch (Exception ex)
                         {
+                            if (bolBackup && System.IO.File.Exists(BackupFile))
+                            {
+                                System.IO.File.Copy(BackupFile, DatabaseFile, true);
+                                System.IO.File.Delete(BackupFile);
+                            }
+                            if (p_Connection.State != ConnectionState.Open)
+                            {
+                                p_Connection.Open();
+                            }
                             MessageBox.Show(ex.Message, "Error");
                             throw ex;
                         }
