@@ -51,7 +51,7 @@ namespace ValsaRix
             }
             set
             {
-                c_FormProgressStatus.pr_ProgressType = value;
+                g_ProgressType = value;
             }
         }
 
