@@ -252,6 +252,12 @@ namespace ValsaRix
             c_textControl.InputFormat.Strikeout = pr_StandardFormat.Strikeout;
             c_textControl.InputFormat.StructuredList = pr_StandardFormat.StructuredList;
             c_textControl.InputFormat.StructuredListFormat = pr_StandardFormat.StructuredListFormat;
+            c_textControl.InputFormat.Subscript = pr_StandardFormat.Subscript;
+            c_textControl.InputFormat.Superscript = pr_StandardFormat.Superscript;
+            c_textControl.InputFormat.TextBackColor = pr_StandardFormat.TextBackColor;
+            c_textControl.InputFormat.TextColor = pr_StandardFormat.TextColor;
+            c_textControl.InputFormat.TopDistance = pr_StandardFormat.TopDistance;
+            c_textControl.InputFormat.TopFrameLine = pr_StandardFormat.TopFrameLine;
 
 
             c_textControl.InputFormat.Underline = pr_StandardFormat.Underline;
@@ -350,6 +356,7 @@ namespace ValsaRix
             c_textControl.AllowDrag = true;
             c_textControl.AllowDrop = true;
             c_textControl.Enabled = true;
+            c_textControl.ImageSized += e_textControl_ImageSized;
 
             // The context menu is attached to the text control only, not to the whole user
             // control.

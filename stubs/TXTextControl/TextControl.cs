@@ -120,6 +120,8 @@ namespace TXTextControl
 
         public event EventHandler Changed { add { TextChanged += value; } remove { TextChanged -= value; } }
         public event EventHandler CharFormatChanged { add { SelectionChanged += value; } remove { SelectionChanged -= value; } }
+        // A RichTextBox offers no resizing of an image, so this is never raised.
+        public event EventHandler<ImageEventArgs> ImageSized;
 
         // Mono's RichTextBox writes no closing \par after its own undo or redo: the text is written as a Load of it
         // gives it back, so a stored note shown and left is the same note.
