@@ -300,7 +300,7 @@ namespace ValsaRix
                 g_strIssueTypeControl.ColumnList = "";
                 for (int i = 0; i < arrayLength; i++)
                 {
-                    if (g_strIssueTypeControl.TextList != "")
+                    if (i > 0)
                     {
                         g_strIssueTypeControl.TextList = g_strIssueTypeControl.TextList + ";";
                         g_strIssueTypeControl.ColumnList = g_strIssueTypeControl.ColumnList + ";";
