@@ -97,8 +97,8 @@ namespace ValsaRix
             // Initial Text
             if (pstr_IssueTypeControl.DefaultValue == null || pstr_IssueTypeControl.DefaultValue.Length == 0)
             {
-                // An empty default becomes the text of the third level, so line 101 then takes
-                // that text's first character.
+                // An empty default becomes the text of the third level, so the lookup below then
+                // takes that text's first character.
                 pstr_IssueTypeControl.DefaultValue = c_comboItemControlPriority3.Text;
             }
             // The first character of the default is read as the level number, so the stored

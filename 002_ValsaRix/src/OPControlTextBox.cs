@@ -43,8 +43,7 @@ namespace ValsaRix
             {
                 strIssueTypeControl.Name = OP_Data.GetText("ITD", "TextBoxTxt");
                 // This still reads the name from the previous g_strIssueTypeControl, not the one
-                // just set; the assignment on line 46 overwrites it with the localized text
-                // anyway.
+                // just set; the assignment of the localized text below overwrites it anyway.
                 strIssueTypeControl.Text = g_strIssueTypeControl.Name;
                 strIssueTypeControl.Width = 300;
                 strIssueTypeControl.Height = 27;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ElvaNex.Tests
 {
-    /// <summary>OP_Data's statements and the databases the program ships (issues: library, databases).</summary>
+    /// <summary>OP_Data's statements and the databases the program ships.</summary>
     public class DataTests
     {
         [Fact]

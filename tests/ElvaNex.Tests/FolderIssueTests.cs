@@ -12,8 +12,8 @@ using Xunit;
 namespace ElvaNex.Tests
 {
     /// <summary>
-    /// J03 Folders, J04 Issues and J20 Exit: the main window with its issue tree, ribbon and keys; then the faults
-    /// those jobs rested on. The quick search box of the tree is tried in SearchTests.
+    /// Folders, issues and exit: the main window with its issue tree, ribbon and keys; then the faults those jobs
+    /// rested on. The quick search box of the tree is tried in SearchTests.
     /// </summary>
     public class FolderIssueTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace ElvaNex.Tests
 {
     /// <summary>
-    /// J05 Issue form values and J06 Note: a value set in the form FormMain builds is still there after selecting
+    /// Issue form values and the note: a value set in the form FormMain builds is still there after selecting
     /// another issue and coming back, and after a restart; then the faults those jobs rested on.
     /// </summary>
     public class IssueFormTests

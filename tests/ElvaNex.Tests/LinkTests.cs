@@ -14,7 +14,7 @@ using Xunit;
 
 namespace ElvaNex.Tests
 {
-    /// <summary>J07 Links, J08 Import from a directory, J09 Task bar.</summary>
+    /// <summary>Links, import from a directory, the task bar.</summary>
     public class LinkTests
     {
         [Fact]

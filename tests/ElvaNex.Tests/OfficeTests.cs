@@ -11,7 +11,7 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace ElvaNex.Tests
 {
-    /// <summary>J17 support mail, J18 new Office items, J19 the Office add-in messages, J08 import from Outlook.</summary>
+    /// <summary>The support mail, new Office items, the Office add-in messages, import from Outlook.</summary>
     public class OfficeTests
     {
         /// <summary>

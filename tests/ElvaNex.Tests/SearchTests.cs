@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ElvaNex.Tests
 {
-    /// <summary>J10 Search: in all, in a folder, in an issue, the quick search, the result panel.</summary>
+    /// <summary>Search: in all, in a folder, in an issue, the quick search, the result panel.</summary>
     public class SearchTests
     {
         [Fact]

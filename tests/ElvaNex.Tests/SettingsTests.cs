@@ -12,8 +12,8 @@ using Xunit;
 namespace ElvaNex.Tests
 {
     /// <summary>
-    /// J12 Layout, J13 Style, J14 Language, J15 Technical settings, J16 Connection settings, J17 Help and info,
-    /// J21 Installer, J22 Control properties; then the faults those jobs rested on.
+    /// Layout, style, language, technical settings, connection settings, help and info, the installer and control
+    /// properties; then the faults those jobs rested on.
     /// </summary>
     public class SettingsTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ElvaNex.Tests
 {
-    /// <summary>J01 Start and J02 Activation.</summary>
+    /// <summary>Start and activation.</summary>
     public class StartTests
     {
         private const string c_Key = "HKEY_CURRENT_USER\\Software\\ElvaNex";

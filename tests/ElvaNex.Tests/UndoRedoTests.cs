@@ -9,8 +9,9 @@ using Xunit;
 namespace ElvaNex.Tests
 {
     /// <summary>
-    /// J11 Undo / redo: every stored action (J03-J09) undone with Ctrl+Z (or the QAT Undo list) and redone with
-    /// Ctrl+Y (or the Redo list), read back from the database.
+    /// Undo / redo: every stored action (on folders, issues, form values, the note, links, import and the task bar)
+    /// undone with Ctrl+Z (or the QAT Undo list) and redone with Ctrl+Y (or the Redo list), read back from the
+    /// database.
     /// </summary>
     public class UndoRedoTests
     {
