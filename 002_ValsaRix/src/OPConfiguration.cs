@@ -519,7 +519,7 @@ namespace ValsaRix
             // This waits while a reader is in the middle of loading from the registry. The
             // check-then-set is not atomic.
             while (g_LastLinksAreAsked)
-                Thread.Sleep(NUMBER_OF_LAST_ISSUES);
+                Thread.Sleep(10);
             g_LastLinksAreUpdated = true;
 
             // First find an existing value; if existing remove this from the list
@@ -529,10 +529,10 @@ namespace ValsaRix
             // and Insert work on that freshly loaded collection.
             foreach (string v_ExistingIssue in pr_LastLinkedIssues)
             {
-                int v_colons = v_ExistingIssue.IndexOf("\t");
+                int v_TabPosition = v_ExistingIssue.IndexOf("\t");
                 // Any entry without a leading integer before the tab makes Convert.ToInt32 throw
                 // here. Loading only guarantees that a tab is present.
-                int v_IDCheck = Convert.ToInt32(v_ExistingIssue.Substring(0, v_colons));
+                int v_IDCheck = Convert.ToInt32(v_ExistingIssue.Substring(0, v_TabPosition));
                 if (v_IDCheck == p_IssueID)
                 {
                     v_PositionOfExistingIssue = i;
@@ -560,7 +560,7 @@ namespace ValsaRix
         public static void m_RefreshLast10()
         {
             while (g_LastLinksAreAsked)
-                Thread.Sleep(NUMBER_OF_LAST_ISSUES);
+                Thread.Sleep(10);
             g_LastLinksAreUpdated = true;
             // The query fetches up to ten active issues, newest modification first. Adding each
             // one at the end keeps that order, which leaves the newest of the ten at the top of
@@ -585,8 +585,8 @@ namespace ValsaRix
                 int i = 0;
                 foreach (string v_ExistingIssue in pr_LastLinkedIssues)
                 {
-                    int v_colons = v_ExistingIssue.IndexOf("\t");
-                    int v_IDCheck = Convert.ToInt32(v_ExistingIssue.Substring(0, v_colons));
+                    int v_TabPosition = v_ExistingIssue.IndexOf("\t");
+                    int v_IDCheck = Convert.ToInt32(v_ExistingIssue.Substring(0, v_TabPosition));
                     if (v_IDCheck == pstr_Issue.ID)
                     {
                         v_PositionOfExistingIssue = i;
@@ -654,9 +654,9 @@ namespace ValsaRix
             // Button for each issue form 
             foreach (string v_IssueString in pr_LastLinkedIssues)
             {
-                int v_colons = v_IssueString.IndexOf("\t");
-                int v_IssueID = Convert.ToInt32(v_IssueString.Substring(0, v_colons));
-                string v_IssueName = v_IssueString.Substring(v_colons + 1);
+                int v_TabPosition = v_IssueString.IndexOf("\t");
+                int v_IssueID = Convert.ToInt32(v_IssueString.Substring(0, v_TabPosition));
+                string v_IssueName = v_IssueString.Substring(v_TabPosition + 1);
                 RibbonButton v_IssueButton = m_MakeIssueButton(v_IssueID, v_IssueName, p_EventHandler, v_Counter);
                 p_SplitButton.Items.Add(v_IssueButton);
                 v_Counter++;
@@ -687,9 +687,9 @@ namespace ValsaRix
                 // Button for each issue form 
                 foreach (string v_IssueString in pr_LastLinkedIssues)
                 {
-                    int v_colons = v_IssueString.IndexOf("\t");
-                    int v_IssueID = Convert.ToInt32(v_IssueString.Substring(0, v_colons));
-                    string v_IssueName = v_IssueString.Substring(v_colons + 1);
+                    int v_TabPosition = v_IssueString.IndexOf("\t");
+                    int v_IssueID = Convert.ToInt32(v_IssueString.Substring(0, v_TabPosition));
+                    string v_IssueName = v_IssueString.Substring(v_TabPosition + 1);
                     if (g_SplitButton.Items.Count > v_Counter)
                     {
                         RibbonButton v_IssueButton = (RibbonButton)g_SplitButton.Items[v_Counter];

@@ -248,16 +248,16 @@ namespace ValsaRix
             {
             p_DrobDown.Items.Clear();
 
-            foreach (String l_st in OPConfiguration.pr_LastLinkedIssues)
+            foreach (String l_Entry in OPConfiguration.pr_LastLinkedIssues)
             {
-                // Each entry is "<id>\t<number>": "42\tISS-7" gives label "ISS-7" with tag 42. An
+                // Each entry is "<id>\t<name>": "42\tRoof" gives label "Roof" with tag 42. An
                 // entry without a tab or with a non-numeric id throws, and the list stops at that
                 // entry.
-                Int32 l_SplitterPositionRaw = l_st.IndexOf("\t");
-                Int32 l_IssueID = Convert.ToInt32(l_st.Substring(0, l_SplitterPositionRaw));
-                String l_IssueNumber = l_st.Substring(l_SplitterPositionRaw + 1);
+                Int32 l_SplitterPositionRaw = l_Entry.IndexOf("\t");
+                Int32 l_IssueID = Convert.ToInt32(l_Entry.Substring(0, l_SplitterPositionRaw));
+                String l_IssueName = l_Entry.Substring(l_SplitterPositionRaw + 1);
                 Microsoft.Office.Tools.Ribbon.RibbonDropDownItem l_DropDowbItem = new Microsoft.Office.Tools.Ribbon.RibbonDropDownItem();
-                l_DropDowbItem.Label = l_IssueNumber;
+                l_DropDowbItem.Label = l_IssueName;
                 l_DropDowbItem.Tag = l_IssueID;
                 p_DrobDown.Items.Add(l_DropDowbItem);
             }
