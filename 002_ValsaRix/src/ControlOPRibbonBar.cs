@@ -99,15 +99,15 @@ namespace ValsaRix
         /// </summary>
         private void e_buttonXControlItems_Click(object sender, EventArgs e)
         {
-            Control x = g_SourceForm;
+            Control l_Source = g_SourceForm;
             //If the source is a PanelOP, its parent is used
-            if (x is PanelOP)
+            if (l_Source is PanelOP)
             {
-                x = x.Parent;
+                l_Source = l_Source.Parent;
             }
             // Each click opens a new modeless window, so several can be open at once and each one
             // relays its changes.
-            FormControlProperties FCP = new FormControlProperties(x);
+            FormControlProperties FCP = new FormControlProperties(l_Source);
             FCP.ControlItemChanged += new FormControlProperties.ControlItemChangedDelegate(this.e_FormControlProperties_ControlItemChanged);
             FCP.Show();
         }

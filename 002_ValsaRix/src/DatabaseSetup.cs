@@ -193,19 +193,19 @@ namespace ValsaRix
         /// </summary>
         static string m_PrepareColumn(INFORMATION_SCHEMA.Columns pstr_Column)
         {
-            string x = pstr_Column.COLUMN_NAME + " " + pstr_Column.DATA_TYPE;
+            string l_Definition = pstr_Column.COLUMN_NAME + " " + pstr_Column.DATA_TYPE;
             if (pstr_Column.DATA_TYPE == "nchar"
                 || pstr_Column.DATA_TYPE == "nvarchar"
                 || pstr_Column.DATA_TYPE == "char"
                 || pstr_Column.DATA_TYPE == "varchar")
             {
-                x += "(" + System.Convert.ToString(pstr_Column.CHARACTER_MAXIMUM_LENGTH) + ")";
+                l_Definition += "(" + System.Convert.ToString(pstr_Column.CHARACTER_MAXIMUM_LENGTH) + ")";
             }
             if (pstr_Column.IS_NULLABLE == "NO")
             {
-                x = x + " NOT NULL";
+                l_Definition = l_Definition + " NOT NULL";
             }
-            return x;
+            return l_Definition;
         }
         /// <summary>
         /// Drops every base table of the old database that has no table of the same name in the

@@ -505,10 +505,10 @@ namespace ValsaRix
       }
 
       // nach dem Dateityp richten
-      int z = c_textBoxXImageName.Text.LastIndexOf(".");
-      // With no dot, z is -1, so the whole name becomes the extension. The match is
+      int l_DotIndex = c_textBoxXImageName.Text.LastIndexOf(".");
+      // With no dot, l_DotIndex is -1, so the whole name becomes the extension. The match is
       // case-sensitive, so "ICO" counts as a wrong type.
-      string FileExtension = c_textBoxXImageName.Text.Substring(z + 1);
+      string FileExtension = c_textBoxXImageName.Text.Substring(l_DotIndex + 1);
       switch (FileExtension)
       {
         case "ico":

@@ -24,7 +24,7 @@ namespace ValsaRix
         /// </summary>
         public static object Select<TableName>(string Where, string Order, int Count, SqlCeConnection Conn)
         {
-            Dictionary<int, TableName> lstTest = new Dictionary<int, TableName>();
+            Dictionary<int, TableName> lstResult = new Dictionary<int, TableName>();
             TableName tb = default(TableName);
             // The struct's type name is the table name, so the struct and the table must be named
             // the same.
@@ -56,7 +56,7 @@ namespace ValsaRix
 
                 // ID is set only when the row has an ID column and the struct has an ID field.
                 // Otherwise it keeps the last value, and the next Add hits a duplicate key.
-                lstTest.Add(ID, tb);
+                lstResult.Add(ID, tb);
 
                 lstCount++;
             }
@@ -64,7 +64,7 @@ namespace ValsaRix
             scr.Close();
             sc.Dispose();
             scr.Dispose();
-            return (object)lstTest;
+            return lstResult;
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace ValsaRix
         /// </summary>
         public static object SystemSelect<TableName>(string NameOfTable, string Where, string Order, int Count, SqlCeConnection Conn)
         {
-            List<TableName> lstTest = new List<TableName>();
+            List<TableName> lstResult = new List<TableName>();
 
             SqlCeCommand sc = new SqlCeCommand(OP_Data.MakeSelect(NameOfTable, Where, Order), Conn);
             SqlCeDataReader scr = sc.ExecuteReader();
@@ -93,13 +93,13 @@ namespace ValsaRix
                 tb = (TableName)ReaderInStructure(scr, tb, ref ID);
                 tb = (TableName)ChangeLaguageFields<TableName>(Conn, NameOfTable, tb);
 
-                lstTest.Add(tb);
+                lstResult.Add(tb);
 
                 lstCount++;
             }
             scr.Close();
 
-            return (object)lstTest;
+            return lstResult;
         }
 
         /// <summary>

@@ -771,8 +771,8 @@ namespace ValsaRix
                 // Each image is inserted as a character, so every image moves the next insert
                 // point on by one. Example: with the caret at 10, three pasted images go to 10, 11
                 // and 12. A failed insert does not raise the correction.
-                int test = c_textControl.InputPosition.TextPosition + g_ImagePositionCorrection;
-                c_textControl.Images.Add(image, test);
+                int l_Position = c_textControl.InputPosition.TextPosition + g_ImagePositionCorrection;
+                c_textControl.Images.Add(image, l_Position);
                 g_ImagePositionCorrection += 1;
             }
             catch (Exception )
