@@ -192,7 +192,7 @@ namespace ValsaRix
                         m_Image = new Bitmap(System.IO.Path.Combine(m_FolderImage, m_ControlImage.ImageName));
                         // On a failed load m_Image stays null or keeps the unscaled bitmap, and is
                         // set on the control anyway.
-                        m_Image = new Bitmap((Image)m_Image, m_Size);
+                        m_Image = new Bitmap(m_Image, m_Size);
                     }
                     catch (System.Exception) { }
                     p_PropertyInfoImage.SetValue(p_Control, m_Image, null);

@@ -287,8 +287,8 @@ namespace ValsaRix
                 // Saved before the edit so the undo record can carry the old state.
                 IssueTypeControls strAkt = g_strIssueTypeControl;
                 //Split strDataText 
-                string[] strArrayTab1 = g_strIssueTypeControl.TextList.Split(';');
-                int arrayLength1 = strArrayTab1.GetLength(0);
+                string[] strOldTexts = g_strIssueTypeControl.TextList.Split(';');
+                int oldTabCount = strOldTexts.GetLength(0);
                 //and set tabs with text and icons
                 TabStructure[] strArrayTab = value;
                 // Rebuilds both lists from the grid rows. A row with no icon leaves its ColumnList
@@ -315,7 +315,7 @@ namespace ValsaRix
                 }
                 
                 // Set new tabstrip values
-                if (arrayLength == arrayLength1)
+                if (arrayLength == oldTabCount)
                 {
                     foreach (Control control in panelOPControl.Controls)
                     {
@@ -439,10 +439,10 @@ namespace ValsaRix
             {
                 // Old state is kept for the "ChgSize" undo record.
                 IssueTypeControls strAkt = g_strIssueTypeControl;
-                this.panelOPControl.Size = (Size)value;
+                this.panelOPControl.Size = value;
                 panelOPControl.Refresh();
-                g_strIssueTypeControl.Width = (int)value.Width;
-                g_strIssueTypeControl.Height = (int)value.Height;
+                g_strIssueTypeControl.Width = value.Width;
+                g_strIssueTypeControl.Height = value.Height;
                 UndoMessageForwarder("ChgSize", strAkt, g_strIssueTypeControl);
 
                 // The tab panels are rebuilt so their size follows the new strip size (height

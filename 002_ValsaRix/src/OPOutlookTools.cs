@@ -36,7 +36,7 @@ namespace ValsaRix
                 // yet.
                 if (g_UserName == "")
                 {
-                    Microsoft.Office.Interop.Outlook.NameSpace nns = (NameSpace)pr_Application.GetNamespace("MAPI");
+                    Microsoft.Office.Interop.Outlook.NameSpace nns = pr_Application.GetNamespace("MAPI");
                     g_UserName = nns.CurrentUser.Name;
                 }
                 return g_UserName;

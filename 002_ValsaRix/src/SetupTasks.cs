@@ -34,7 +34,7 @@ namespace ValsaRix
             {
                 p_Folder.FolderName = "Dummy";
                 p_Folder.Active = false;
-                int l_Id = OP_Data.Insert("Folder", (object)p_Folder, OP_Data.ConnOP_User);
+                int l_Id = OP_Data.Insert("Folder", p_Folder, OP_Data.ConnOP_User);
                 string p_Command = "UPDATE Folder SET ID = 0 where ID = '" + Convert.ToString(l_Id) + "'";
                 OP_Data.SystemCommand(p_Command, OP_Data.ConnOP_User);
             }
@@ -46,7 +46,7 @@ namespace ValsaRix
             if (p_IssueType.ID > 0)
             {
                 p_IssueType.NoteField = true;
-                OP_Data.Update("IssueType", (object)p_IssueType, OP_Data.ConnOP_System);
+                OP_Data.Update("IssueType", p_IssueType, OP_Data.ConnOP_System);
             }
         }
     }
