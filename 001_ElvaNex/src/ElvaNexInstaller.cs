@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace ElvaNex {
 	[RunInstaller(true)]
-	public class Installer1 : System.Configuration.Install.Installer
+	public class ElvaNexInstaller : System.Configuration.Install.Installer
 	{
 		/// <summary> 
 		/// Required designer variable.
@@ -41,7 +41,7 @@ namespace ElvaNex {
 		}
 		#endregion
 
-		public Installer1()
+		public ElvaNexInstaller()
 		{
 			// This call is required by the Designer.
 			InitializeComponent();
