@@ -207,20 +207,20 @@ namespace ElvaNex {
 					// name. Other files are copied as they are, overwriting any existing copy.
 					if (l_fileInfo.Extension.ToLower() == ".x64") 
 					{
-						byte[] l_others = System.IO.File.ReadAllBytes(l_fileInfo.FullName);
+						byte[] l_SourceBytes = System.IO.File.ReadAllBytes(l_fileInfo.FullName);
 						// A file shorter than three bytes gives a negative size here, which throws
 						// and ends in the message box below.
-						int l_numX64Bytes = l_others.Length-3;
-						byte[] l_on = new byte[l_numX64Bytes];
-						for (int i = 3; i < l_others.Length; i++) 
+						int l_DllLength = l_SourceBytes.Length-3;
+						byte[] l_DllBytes = new byte[l_DllLength];
+						for (int i = 3; i < l_SourceBytes.Length; i++) 
 						{
-							l_on[i - 3] = l_others[i];
+							l_DllBytes[i - 3] = l_SourceBytes[i];
 						}
 						// For example, "abc.x64" (7 characters) keeps "abc." and becomes
 						// "abc.dll", and a 100-byte source gives 97 bytes.
-						int l_numOthers = l_fileInfo.Name.Length-3;
-						string l_newFile = l_installingDirectory + l_fileInfo.Name.Substring(0, l_numOthers) + "dll";
-						System.IO.File.WriteAllBytes(l_newFile, l_on);
+						int l_BaseNameLength = l_fileInfo.Name.Length-3;
+						string l_newFile = l_installingDirectory + l_fileInfo.Name.Substring(0, l_BaseNameLength) + "dll";
+						System.IO.File.WriteAllBytes(l_newFile, l_DllBytes);
 					} 
 					else 
 					{
