@@ -208,7 +208,7 @@ namespace ValsaRix
         }
         private static string m_TooltipControlText(string Area, string Mainkey, string Type)
         {
-            // Filter values are put into the query text unquoted and unescaped.
+            // Filter values go in unquoted; MakeSelect puts the apostrophes around them.
             Dictionary<int, Tooltips> lst_Tooltips = (Dictionary<int, Tooltips>) OP_Data.Select<Tooltips>("Language = " + OPConfiguration.pr_DisplayLanguage
                                                                           + " AND Area = " + Area
                                                                           + " AND MainKey = " + Mainkey
