@@ -1,6 +1,5 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using OP_DataLib = ValsaRix;
 using OPControls;
 using System;
 using System.Collections;
@@ -101,7 +100,7 @@ namespace ValsaRix
 		private Cell c_ToolTipCell;
 		private ListViewItem.ListViewSubItem c_ToolTipSubItem;
 		private ContextMenuBar c_ContextMenuBar = new ContextMenuBar();
-		private ButtonItem c_buttonItemContextMenu = new ButtonItem((string)null, OP_DataLib.OP_Data.GetText("CM", "LinkHeader"));
+		private ButtonItem c_buttonItemContextMenu = new ButtonItem((string)null, OP_Data.GetText("CM", "LinkHeader"));
 		private List<OPListView> glst_ListViews = new List<OPListView>();
 		private Dictionary<int, string> glst_SortField = new Dictionary<int, string>();
 		private Dictionary<int, bool> glst_SortOrder = new Dictionary<int, bool>();
@@ -460,7 +459,7 @@ namespace ValsaRix
 			// Sorting relies on the IComparable of ColumnStucture so headers are added in display
 			// order.
 			arrayList.Sort();
-			LinkListHeader linkListHeader = (LinkListHeader)OP_DataLib.OP_Data.SelectSingle<LinkListHeader>("TableName = " + p_TableName + " AND ColumnNumber = 0", OP_DataLib.OP_Data.ConnOP_System);
+			LinkListHeader linkListHeader = (LinkListHeader)OP_Data.SelectSingle<LinkListHeader>("TableName = " + p_TableName + " AND ColumnNumber = 0", OP_Data.ConnOP_System);
 			new OPListView();
 			switch (this.g_VisualizingType)
 			{
@@ -830,7 +829,7 @@ namespace ValsaRix
 			{
 				return;
 			}
-			Dictionary<int, LinkListExamples> dictionary = (Dictionary<int, LinkListExamples>)OP_DataLib.OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_DataLib.OP_Data.ConnOP_System);
+			Dictionary<int, LinkListExamples> dictionary = (Dictionary<int, LinkListExamples>)OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_Data.ConnOP_System);
 			int num = 0;
 			// num is the highest display index, which sizes the cell slots.
 			foreach (int num2 in Sequence)
@@ -891,7 +890,7 @@ namespace ValsaRix
 			{
 				return;
 			}
-			Dictionary<int, LinkListExamples> dictionary = (Dictionary<int, LinkListExamples>)OP_DataLib.OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_DataLib.OP_Data.ConnOP_System);
+			Dictionary<int, LinkListExamples> dictionary = (Dictionary<int, LinkListExamples>)OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_Data.ConnOP_System);
 			int num = 0;
 			foreach (int num2 in Sequence)
 			{
@@ -1049,7 +1048,7 @@ namespace ValsaRix
 			{
 				return this.glst_ColumnStructure[p_Area];
 			}
-			Dictionary<int, LinkListHeader> dictionary = (Dictionary<int, LinkListHeader>)OP_DataLib.OP_Data.Select<LinkListHeader>("TableName = " + p_Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_DataLib.OP_Data.ConnOP_System);
+			Dictionary<int, LinkListHeader> dictionary = (Dictionary<int, LinkListHeader>)OP_Data.Select<LinkListHeader>("TableName = " + p_Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
 			Dictionary<int, OPControlLinkList.typeColumnDetails> columnChanges = this.m_GetColumnChanges(p_Area);
 			ColumnStucture[] array = new ColumnStucture[dictionary.Count];
 			int num = 0;
@@ -1688,7 +1687,7 @@ namespace ValsaRix
 					arrayList.Add(text);
 				}
 			}
-			Dictionary<int, LinkListHeader> dictionary = (Dictionary<int, LinkListHeader>)OP_DataLib.OP_Data.Select<LinkListHeader>("TableName = " + Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_DataLib.OP_Data.ConnOP_System);
+			Dictionary<int, LinkListHeader> dictionary = (Dictionary<int, LinkListHeader>)OP_Data.Select<LinkListHeader>("TableName = " + Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
 			foreach (LinkListHeader linkListHeader in dictionary.Values)
 			{
 				ColumnStucture[] array3 = lstColumnStructure;
@@ -2180,13 +2179,13 @@ namespace ValsaRix
 			}
 			this.g_ReadyForEvents = false;
 			this.m_InitValue(pstr_Issue);
-			this.glst_IssueLink = (Dictionary<int, IssueLink>)OP_DataLib.OP_Data.Select<IssueLink>(string.Concat(new object[]
+			this.glst_IssueLink = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>(string.Concat(new object[]
 			{
 				"Active = TRUE AND IssueID = ",
 				pstr_Issue.ID,
 				" AND IssueTypeControlID = ",
 				base.gstr_IssueTypeControl.ID
-			}), OP_DataLib.OP_Data.ConnOP_User);
+			}), OP_Data.ConnOP_User);
 			this.m_ShowLinks();
 		}
 		public void m_SetValue(Folder pstr_Folder, enumIssueSource p_IssueSource)
@@ -2214,16 +2213,16 @@ namespace ValsaRix
 			{
 				text += " AND Archive = TRUE";
 			}
-			Dictionary<int, Issue> dictionary = (Dictionary<int, Issue>)OP_DataLib.OP_Data.Select<Issue>(text, OP_DataLib.OP_Data.ConnOP_User);
+			Dictionary<int, Issue> dictionary = (Dictionary<int, Issue>)OP_Data.Select<Issue>(text, OP_Data.ConnOP_User);
 			foreach (Issue issue in dictionary.Values)
 			{
-				Dictionary<int, IssueLink> dictionary2 = (Dictionary<int, IssueLink>)OP_DataLib.OP_Data.Select<IssueLink>("Active = TRUE AND IssueID = " + Convert.ToString(issue.ID), OP_DataLib.OP_Data.ConnOP_User);
+				Dictionary<int, IssueLink> dictionary2 = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>("Active = TRUE AND IssueID = " + Convert.ToString(issue.ID), OP_Data.ConnOP_User);
 				foreach (KeyValuePair<int, IssueLink> keyValuePair in dictionary2)
 				{
 					this.glst_IssueLink.Add(keyValuePair.Key, keyValuePair.Value);
 				}
 			}
-			Dictionary<int, Folder> dictionary3 = (Dictionary<int, Folder>)OP_DataLib.OP_Data.Select<Folder>(p_Filter_Subfolders, OP_DataLib.OP_Data.ConnOP_User);
+			Dictionary<int, Folder> dictionary3 = (Dictionary<int, Folder>)OP_Data.Select<Folder>(p_Filter_Subfolders, OP_Data.ConnOP_User);
 			foreach (Folder pstr_Folder2 in dictionary3.Values)
 			{
 				this.m_GetLinksOfAFolder(pstr_Folder2, p_IssueSource);
@@ -2363,7 +2362,7 @@ namespace ValsaRix
 			buttonItem.BeginGroup = l_BeginGroup;
 			buttonItem.Tag = pstr_IssueLink;
 			buttonItem.Name = p_ButtonName;
-			buttonItem.Text = OP_DataLib.OP_Data.GetText("CM", p_ButtonName);
+			buttonItem.Text = OP_Data.GetText("CM", p_ButtonName);
 			buttonItem.Click += new EventHandler(p_EventHandler.Invoke);
 			if (p_ImageName != "")
 			{
@@ -2427,14 +2426,14 @@ namespace ValsaRix
 			buttonItem.Enabled = (this.m_GetNumberOfLinks() > 0);
 			this.c_buttonItemContextMenu.SubItems.Add(buttonItem);
 			buttonItem = this.m_AddButtonToContextMenu(pstr_IssueLink, "LinkReconstruct", new EventHandler(this.e_ContextMenuReconstruct_Click), false, "Undo_16.bmp");
-			IssueLink issueLink = (IssueLink)OP_DataLib.OP_Data.SelectSingle<IssueLink>(string.Concat(new object[]
+			IssueLink issueLink = (IssueLink)OP_Data.SelectSingle<IssueLink>(string.Concat(new object[]
 			{
 				"IssueID = ",
 				base.gstr_Issue.ID,
 				" AND IssueTypeControlID = ",
 				base.gstr_IssueTypeControl.ID,
 				" AND Active = FALSE"
-			}), OP_DataLib.OP_Data.ConnOP_User);
+			}), OP_Data.ConnOP_User);
 			// A default IssueLink has ID 0, so the restore entry is enabled only when an inactive
 			// link exists.
 			buttonItem.Enabled = (issueLink.ID > 0);
@@ -2637,14 +2636,14 @@ namespace ValsaRix
 		/// </summary>
 		private void e_ContextMenuReconstruct_Click(object sender, EventArgs e)
 		{
-			Dictionary<int, IssueLink> dictionary = (Dictionary<int, IssueLink>)OP_DataLib.OP_Data.Select<IssueLink>(string.Concat(new object[]
+			Dictionary<int, IssueLink> dictionary = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>(string.Concat(new object[]
 			{
 				"IssueID = ",
 				base.gstr_Issue.ID,
 				" AND IssueTypeControlID = ",
 				base.gstr_IssueTypeControl.ID,
 				" AND Active = FALSE"
-			}), OP_DataLib.OP_Data.ConnOP_User);
+			}), OP_Data.ConnOP_User);
 			int num = 0;
 			ArrayList arrayList = new ArrayList();
 			foreach (IssueLink value in dictionary.Values)
@@ -2653,7 +2652,7 @@ namespace ValsaRix
 				IssueLink pstr_IssueLink;
 				pstr_IssueLink = value;
 				pstr_IssueLink.Active = true;
-				OP_DataLib.OP_Data.Update("IssueLink", pstr_IssueLink, OP_DataLib.OP_Data.ConnOP_User);
+				OP_Data.Update("IssueLink", pstr_IssueLink, OP_Data.ConnOP_User);
 				bool p_MakeVisible = false;
 				if (num == dictionary.Count)
 				{
@@ -2848,7 +2847,7 @@ namespace ValsaRix
 				{
 					issueLink.Subject = text2;
 				}
-				OP_DataLib.OP_Data.Update("IssueLink", issueLink, OP_DataLib.OP_Data.ConnOP_User);
+				OP_Data.Update("IssueLink", issueLink, OP_Data.ConnOP_User);
 				this.LinkRename(issueLink.ID, base.gstr_IssueTypeControl.ID, text, text2);
 				this.m_RenameLinkItemText(issueLink.ID, text2);
 			}
@@ -3090,7 +3089,7 @@ namespace ValsaRix
 			{
 				IssueLink value = current;
 				value.Active = false;
-				OP_DataLib.OP_Data.Update("IssueLink", value, OP_DataLib.OP_Data.ConnOP_User);
+				OP_Data.Update("IssueLink", value, OP_Data.ConnOP_User);
 				arrayList.Add(current.ID);
 			}
 			if (p_Visible)
