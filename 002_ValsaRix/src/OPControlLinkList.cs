@@ -90,7 +90,7 @@ namespace ValsaRix
 		private TabStrip c_tabStripLinkList = new TabStrip();
 		private Dictionary<string, ColumnStucture[]> glst_ColumnStructure = new Dictionary<string, ColumnStucture[]>();
 		private Dictionary<int, IssueLink> glst_IssueLink = new Dictionary<int, IssueLink>();
-		private string l_ImageFolder = ValsaRix.GetSetting("Technical", "FolderImages", true);
+		private string g_ImageFolder = ValsaRix.GetSetting("Technical", "FolderImages", true);
 		private DevComponents.DotNetBar.ToolTip c_toolTip = new DevComponents.DotNetBar.ToolTip();
 		private DevComponents.DotNetBar.Controls.TextBoxX c_TextBoxXRename;
 		private bool g_ReadyForEvents;
@@ -728,10 +728,10 @@ namespace ValsaRix
 		/// Tree counterpart of m_SortListView with the same flip rule. m_SwitchFieldsForSorting is
 		/// called in a pair around Sort so the header is returned to its earlier state afterwards.
 		/// </summary>
-		private void m_SortTreeNode(DevComponents.AdvTree.ColumnHeader l_ColumnHeaderClicked)
+		private void m_SortTreeNode(DevComponents.AdvTree.ColumnHeader p_ColumnHeaderClicked)
 		{
-			DrawingTools.m_SwitchFieldsForSorting(l_ColumnHeaderClicked);
-			ColumnHeaderInfoTree columnHeaderInfoTree = (ColumnHeaderInfoTree)l_ColumnHeaderClicked.Tag;
+			DrawingTools.m_SwitchFieldsForSorting(p_ColumnHeaderClicked);
+			ColumnHeaderInfoTree columnHeaderInfoTree = (ColumnHeaderInfoTree)p_ColumnHeaderClicked.Tag;
 			int linkType = this.m_GetLinkType((string)columnHeaderInfoTree.BaseNode.Tag);
 			bool flag = false;
 			if (this.glst_SortOrder.ContainsKey(linkType))
@@ -742,8 +742,8 @@ namespace ValsaRix
 			{
 				flag = !flag;
 			}
-			l_ColumnHeaderClicked.Sort(flag);
-			DrawingTools.m_SwitchFieldsForSorting(l_ColumnHeaderClicked);
+			p_ColumnHeaderClicked.Sort(flag);
+			DrawingTools.m_SwitchFieldsForSorting(p_ColumnHeaderClicked);
 			if (this.glst_SortField.ContainsKey(linkType))
 			{
 				this.glst_SortField[linkType] = columnHeaderInfoTree.ColumnKey;
@@ -767,8 +767,8 @@ namespace ValsaRix
 			{
 				this.glst_SortSignTree[linkType].Image = null;
 			}
-			l_ColumnHeaderClicked.Image = this.m_GetSortedSignTree(flag);
-			this.glst_SortSignTree[linkType] = l_ColumnHeaderClicked;
+			p_ColumnHeaderClicked.Image = this.m_GetSortedSignTree(flag);
+			this.glst_SortSignTree[linkType] = p_ColumnHeaderClicked;
 		}
 		private OPListView m_BuildLinkListTableTab(string p_TableName, LinkListHeader strLinkListHeader, ArrayList lst_SortedColumns)
 		{
@@ -2130,7 +2130,7 @@ namespace ValsaRix
 			Image result = null;
 			if (p_Image == null)
 			{
-				result = new Bitmap(this.l_ImageFolder + "\\" + p_ImageName);
+				result = new Bitmap(this.g_ImageFolder + "\\" + p_ImageName);
 				result = new Bitmap(result, new Size(16, 16));
 			}
 			return result;
@@ -2356,10 +2356,10 @@ namespace ValsaRix
 				break;
 			}
 		}
-		private ButtonItem m_AddButtonToContextMenu(IssueLink pstr_IssueLink, string p_ButtonName, EventHandler p_EventHandler, bool l_BeginGroup, string p_ImageName)
+		private ButtonItem m_AddButtonToContextMenu(IssueLink pstr_IssueLink, string p_ButtonName, EventHandler p_EventHandler, bool p_BeginGroup, string p_ImageName)
 		{
 			ButtonItem buttonItem = new ButtonItem();
-			buttonItem.BeginGroup = l_BeginGroup;
+			buttonItem.BeginGroup = p_BeginGroup;
 			buttonItem.Tag = pstr_IssueLink;
 			buttonItem.Name = p_ButtonName;
 			buttonItem.Text = OP_Data.GetText("CM", p_ButtonName);
@@ -2962,9 +2962,9 @@ namespace ValsaRix
 		/// The tag holds a copy of the link, so the changed value is returned for the caller to
 		/// store back into the tag.
 		/// </summary>
-		private IssueLink m_RenameLinkItemTextTag(object l_Tag, string p_NewText)
+		private IssueLink m_RenameLinkItemTextTag(object p_Tag, string p_NewText)
 		{
-			IssueLink issueLink = (IssueLink)l_Tag;
+			IssueLink issueLink = (IssueLink)p_Tag;
 			if (issueLink.LinkType == 5)
 			{
 				issueLink.Name = p_NewText;
@@ -2973,7 +2973,7 @@ namespace ValsaRix
 			{
 				issueLink.Subject = p_NewText;
 			}
-			l_Tag = issueLink;
+			p_Tag = issueLink;
 			return issueLink;
 		}
 		private System.Windows.Forms.ListViewItem m_FindListViewItem(int p_IssueLinkID)
