@@ -363,74 +363,74 @@ namespace ValsaRix
 		/// </summary>
 		private void m_BuildLinkListDocking(Bar barLinkList)
 		{
-			Bar pBarUnder = new Bar();
-			Bar bar = new Bar();
-			bool flag = false;
-			foreach (Bar bar2 in OPControl.dotNetBarManager.Bars)
+			Bar l_BarUnder = new Bar();
+			Bar l_OldBar = new Bar();
+			bool l_BarOnSide = false;
+			foreach (Bar l_Bar in OPControl.dotNetBarManager.Bars)
 			{
-				if (!(bar2.Parent == null))
+				if (!(l_Bar.Parent == null))
 				{
-					if (bar2.Tag != null && (int)bar2.Tag == base.g_strIssueTypeControl.ID)
+					if (l_Bar.Tag != null && (int)l_Bar.Tag == base.g_strIssueTypeControl.ID)
 					{
-						DockSite parentDockSite = (DockSite)bar2.Parent;
-						parentDockSite.GetDocumentUIManager().UnDock(bar2);
-						bar = bar2;
+						DockSite parentDockSite = (DockSite)l_Bar.Parent;
+						parentDockSite.GetDocumentUIManager().UnDock(l_Bar);
+						l_OldBar = l_Bar;
 					}
-					else if ((int)bar2.Parent.Dock == base.g_strIssueTypeControl.Docking)
+					else if ((int)l_Bar.Parent.Dock == base.g_strIssueTypeControl.Docking)
 					{
-						pBarUnder = bar2;
-						flag = true;
+						l_BarUnder = l_Bar;
+						l_BarOnSide = true;
 					}
 				}
 			}
-			bar.DockSide = eDockSide.Top;
-			if (bar.Tag != null)
+			l_OldBar.DockSide = eDockSide.Top;
+			if (l_OldBar.Tag != null)
 			{
-				OPControl.dotNetBarManager.Bars.Remove(bar);
+				OPControl.dotNetBarManager.Bars.Remove(l_OldBar);
 			}
 			if (base.g_strIssueTypeControl.Docking != 0)
 			{
 				this.panelOPControl.Dock = DockStyle.Fill;
 				DockSite dockSite = new DockSite();
-				eDockSide pDockSide = eDockSide.None;
+				eDockSide l_DockSide = eDockSide.None;
 				switch ((DockStyle)base.g_strIssueTypeControl.Docking)
 				{
 				case DockStyle.Left:
 					dockSite = OPControl.dotNetBarManager.LeftDockSite;
-					pDockSide = eDockSide.Bottom;
+					l_DockSide = eDockSide.Bottom;
 					break;
 				case DockStyle.Right:
 					dockSite = OPControl.dotNetBarManager.RightDockSite;
-					pDockSide = eDockSide.Bottom;
+					l_DockSide = eDockSide.Bottom;
 					barLinkList.DockOrientation = eOrientation.Vertical;
 					break;
 				case DockStyle.Bottom:
 					dockSite = OPControl.dotNetBarManager.BottomDockSite;
-					pDockSide = eDockSide.Right;
+					l_DockSide = eDockSide.Right;
 					barLinkList.DockOrientation = eOrientation.Horizontal;
 					break;
 				case DockStyle.Top:
 					dockSite = OPControl.dotNetBarManager.TopDockSite;
-					pDockSide = eDockSide.Right;
+					l_DockSide = eDockSide.Right;
 					break;
 				}
 				// Bars named "bar2" and "bar3" fix the side the new bar is docked to, overriding
 				// the side chosen above.
-				if (pBarUnder.Name == "bar2")
+				if (l_BarUnder.Name == "bar2")
 				{
-					pDockSide = eDockSide.Left;
+					l_DockSide = eDockSide.Left;
 				}
-				if (pBarUnder.Name == "bar3")
+				if (l_BarUnder.Name == "bar3")
 				{
-					pDockSide = eDockSide.Right;
+					l_DockSide = eDockSide.Right;
 				}
-				if (!flag)
+				if (!l_BarOnSide)
 				{
 					dockSite.GetDocumentUIManager().Dock(barLinkList);
 				}
 				else
 				{
-					dockSite.GetDocumentUIManager().Dock(pBarUnder, barLinkList, pDockSide);
+					dockSite.GetDocumentUIManager().Dock(l_BarUnder, barLinkList, l_DockSide);
 				}
 				dockSite.Size = new Size(base.g_strIssueTypeControl.Width, base.g_strIssueTypeControl.Height);
 				return;
@@ -438,23 +438,22 @@ namespace ValsaRix
 			this.panelOPControl.Location = new Point(base.g_strIssueTypeControl.PosH, base.g_strIssueTypeControl.PosV);
 		}
 		/// <summary>
-		/// Builds one type section. array2 maps column number order to display index:
-		/// array2[ColumnNumber - 1] is where that column is shown. The sorted column list decides
-		/// header order.
+		/// Builds one type section. l_DisplayIndexes maps column number order to display index:
+		/// l_DisplayIndexes[ColumnNumber - 1] is where that column is shown. The sorted column list
+		/// decides header order.
 		/// </summary>
 		private void m_BuildLinkListTable(string p_TableName)
 		{
-			ColumnStucture[] array = this.m_MakeColumnArea(p_TableName);
+			ColumnStucture[] l_Columns = this.m_MakeColumnArea(p_TableName);
 			ArrayList arrayList = new ArrayList();
-			int[] array2 = new int[array.GetLength(0)];
-			int num = 0;
-			ColumnStucture[] array3 = array;
-			for (int i = 0; i < array3.Length; i++)
+			int[] l_DisplayIndexes = new int[l_Columns.GetLength(0)];
+			int l_Position = 0;
+			for (int i = 0; i < l_Columns.Length; i++)
 			{
-				ColumnStucture value = array3[i];
-				arrayList.Add(value);
-				array2[num] = value.Index;
-				num++;
+				ColumnStucture l_Column = l_Columns[i];
+				arrayList.Add(l_Column);
+				l_DisplayIndexes[l_Position] = l_Column.Index;
+				l_Position++;
 			}
 			// Sorting relies on the IComparable of ColumnStucture so headers are added in display
 			// order.
@@ -466,17 +465,17 @@ namespace ValsaRix
 			case OPControlLinkList.enumVisualizingType.TreeView:
 			{
 				Node mainNode = this.m_BuildLinkListTableTree(p_TableName, linkListHeader, arrayList);
-				this.m_BuildExamplesTree(p_TableName, mainNode, array2);
+				this.m_BuildExamplesTree(p_TableName, mainNode, l_DisplayIndexes);
 				return;
 			}
 			case OPControlLinkList.enumVisualizingType.ListView:
 				this.c_listViewLinkList = this.m_BuildLinkListTableListView(p_TableName, linkListHeader, arrayList);
-				this.m_BuildExamplesView(p_TableName, this.c_listViewLinkList, array2);
+				this.m_BuildExamplesView(p_TableName, this.c_listViewLinkList, l_DisplayIndexes);
 				return;
 			case OPControlLinkList.enumVisualizingType.Bar:
 			{
 				OPListView listViewLinkList = this.m_BuildLinkListTableTab(p_TableName, linkListHeader, arrayList);
-				this.m_BuildExamplesView(p_TableName, listViewLinkList, array2);
+				this.m_BuildExamplesView(p_TableName, listViewLinkList, l_DisplayIndexes);
 				return;
 			}
 			default:
@@ -511,33 +510,33 @@ namespace ValsaRix
 				oPListView.KeyDown += new KeyEventHandler(this.e_LinkList_KeyDown);
 				this.c_ContextMenuBar.SetContextMenuEx(oPListView, this.c_buttonItemContextMenu);
 			}
-			System.Windows.Forms.ColumnHeader value = new System.Windows.Forms.ColumnHeader();
+			System.Windows.Forms.ColumnHeader l_ColumnHeader = new System.Windows.Forms.ColumnHeader();
 			foreach (ColumnStucture columnStucture in plst_SortedColumns)
 			{
 				if (columnStucture.Index != 0)
 				{
 					ColumnHeaderInfoListView columnHeaderInfoListView = default(ColumnHeaderInfoListView);
-					value = new System.Windows.Forms.ColumnHeader(pstr_LinkListHeader.ColumnName);
-					value.Text = columnStucture.Name.Trim();
-					value.Name = columnStucture.Name;
-					value.Width = columnStucture.Width;
+					l_ColumnHeader = new System.Windows.Forms.ColumnHeader(pstr_LinkListHeader.ColumnName);
+					l_ColumnHeader.Text = columnStucture.Name.Trim();
+					l_ColumnHeader.Name = columnStucture.Name;
+					l_ColumnHeader.Width = columnStucture.Width;
 					columnHeaderInfoListView.ColumnKey = columnStucture.ColumnKey;
 					columnHeaderInfoListView.HasImage = false;
-					value.DisplayIndex = columnStucture.Index - 1;
+					l_ColumnHeader.DisplayIndex = columnStucture.Index - 1;
 					if (columnStucture.Image != null && columnStucture.Image != "")
 					{
-						value.ImageKey = columnStucture.Image + "_16.bmp";
+						l_ColumnHeader.ImageKey = columnStucture.Image + "_16.bmp";
 						columnHeaderInfoListView.HasImage = true;
 					}
-					value.Tag = columnHeaderInfoListView;
+					l_ColumnHeader.Tag = columnHeaderInfoListView;
 					// The sort arrow is put only on a header without its own image, since ImageKey
 					// holds one image.
 					if (!OPControl.DesignMode && (string)this.glst_SortField[this.m_GetLinkType(TableName)] == columnStucture.ColumnKey && (columnStucture.Image == "" || columnStucture.Image == null))
 					{
-						value.ImageKey = this.m_GetSortedSignListView((bool)this.glst_SortOrder[this.m_GetLinkType(TableName)]);
-						this.glst_SortSignListView[this.m_GetLinkType(TableName)] = value;
+						l_ColumnHeader.ImageKey = this.m_GetSortedSignListView((bool)this.glst_SortOrder[this.m_GetLinkType(TableName)]);
+						this.glst_SortSignListView[this.m_GetLinkType(TableName)] = l_ColumnHeader;
 					}
-					oPListView.Columns.Add(value);
+					oPListView.Columns.Add(l_ColumnHeader);
 				}
 			}
 			oPListView.ColumnWidthChanged += new ColumnWidthChangedEventHandler(this.e_listViewLinkList_ColumnWidthChanged);
@@ -590,7 +589,7 @@ namespace ValsaRix
 		/// </summary>
 		private void m_SortListView(System.Windows.Forms.ListView p_ListView, int p_ColumnNo)
 		{
-			string text = "";
+			string l_ColumnKey = "";
 			System.Windows.Forms.ColumnHeader columnHeader = null;
 			ColumnHeaderInfoListView columnHeaderInfoListView = default(ColumnHeaderInfoListView);
 			foreach (System.Windows.Forms.ColumnHeader columnHeader2 in p_ListView.Columns)
@@ -600,26 +599,26 @@ namespace ValsaRix
 				if (columnHeader2.DisplayIndex == p_ColumnNo)
 				{
 					columnHeaderInfoListView = (ColumnHeaderInfoListView)columnHeader2.Tag;
-					text = columnHeaderInfoListView.ColumnKey;
+					l_ColumnKey = columnHeaderInfoListView.ColumnKey;
 					columnHeader = columnHeader2;
 					break;
 				}
 			}
 			int linkType = this.m_GetLinkType((string)p_ListView.Tag);
-			bool flag = false;
+			bool l_Descending = false;
 			if (this.glst_SortOrder.ContainsKey(linkType))
 			{
-				flag = (bool)this.glst_SortOrder[linkType];
+				l_Descending = (bool)this.glst_SortOrder[linkType];
 			}
-			if (this.glst_SortField.ContainsKey(linkType) && (string)this.glst_SortField[linkType] == text)
+			if (this.glst_SortField.ContainsKey(linkType) && (string)this.glst_SortField[linkType] == l_ColumnKey)
 			{
-				flag = !flag;
+				l_Descending = !l_Descending;
 			}
-			this.glst_SortField[linkType] = text;
-			this.glst_SortOrder[linkType] = flag;
-			ValsaRix.SetUserSetting("LinkList", "Sortfield" + Convert.ToString(linkType), text);
-			ValsaRix.SetUserSetting("LinkList", "Sortorder" + Convert.ToString(linkType), Convert.ToString(flag));
-			p_ListView.ListViewItemSorter = new LinkListComparerListView(text, flag, p_ColumnNo);
+			this.glst_SortField[linkType] = l_ColumnKey;
+			this.glst_SortOrder[linkType] = l_Descending;
+			ValsaRix.SetUserSetting("LinkList", "Sortfield" + Convert.ToString(linkType), l_ColumnKey);
+			ValsaRix.SetUserSetting("LinkList", "Sortorder" + Convert.ToString(linkType), Convert.ToString(l_Descending));
+			p_ListView.ListViewItemSorter = new LinkListComparerListView(l_ColumnKey, l_Descending, p_ColumnNo);
 			// The arrow is removed from the previous header only if that header has no image of
 			// its own, so column icons are not wiped.
 			if (this.glst_SortSignListView[linkType] != null)
@@ -633,7 +632,7 @@ namespace ValsaRix
 			this.glst_SortSignListView[linkType] = columnHeader;
 			if (!columnHeaderInfoListView.HasImage)
 			{
-				columnHeader.ImageKey = this.m_GetSortedSignListView(flag);
+				columnHeader.ImageKey = this.m_GetSortedSignListView(l_Descending);
 			}
 		}
 		private Node m_BuildLinkListTableTree(string p_TableName, LinkListHeader pstr_LinkListHeader, ArrayList plst_SortedColumns)
