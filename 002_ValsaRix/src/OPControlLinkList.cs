@@ -680,16 +680,16 @@ namespace ValsaRix
 			// Keeps type nodes in position order: the new node goes after the last node whose
 			// position is not greater. Example: existing Mails (1) and Notes (3); Tasks (2) is
 			// inserted at index 1.
-			int num = 0;
-			foreach (Node node2 in this.c_treeLinkList.Nodes)
+			int l_InsertAt = 0;
+			foreach (Node l_TypeNode in this.c_treeLinkList.Nodes)
 			{
-				if (this.m_GetPositionNumber((string)node2.Tag) > this.m_GetPositionNumber(p_TableName))
+				if (this.m_GetPositionNumber((string)l_TypeNode.Tag) > this.m_GetPositionNumber(p_TableName))
 				{
 					break;
 				}
-				num = node2.Index + 1;
+				l_InsertAt = l_TypeNode.Index + 1;
 			}
-			this.c_treeLinkList.Nodes.Insert(num, node);
+			this.c_treeLinkList.Nodes.Insert(l_InsertAt, node);
 			return node;
 		}
 		public Image m_GetSortedSignTree(bool p_Descending)
@@ -732,16 +732,16 @@ namespace ValsaRix
 			DrawingTools.m_SwitchFieldsForSorting(p_ColumnHeaderClicked);
 			ColumnHeaderInfoTree columnHeaderInfoTree = (ColumnHeaderInfoTree)p_ColumnHeaderClicked.Tag;
 			int linkType = this.m_GetLinkType((string)columnHeaderInfoTree.BaseNode.Tag);
-			bool flag = false;
+			bool l_Descending = false;
 			if (this.glst_SortOrder.ContainsKey(linkType))
 			{
-				flag = (bool)this.glst_SortOrder[linkType];
+				l_Descending = (bool)this.glst_SortOrder[linkType];
 			}
 			if (this.glst_SortField.ContainsKey(linkType) && (string)this.glst_SortField[linkType] == columnHeaderInfoTree.ColumnKey)
 			{
-				flag = !flag;
+				l_Descending = !l_Descending;
 			}
-			p_ColumnHeaderClicked.Sort(flag);
+			p_ColumnHeaderClicked.Sort(l_Descending);
 			DrawingTools.m_SwitchFieldsForSorting(p_ColumnHeaderClicked);
 			if (this.glst_SortField.ContainsKey(linkType))
 			{
@@ -753,20 +753,20 @@ namespace ValsaRix
 			}
 			if (this.glst_SortOrder.ContainsKey(linkType))
 			{
-				this.glst_SortOrder[linkType] = flag;
+				this.glst_SortOrder[linkType] = l_Descending;
 			}
 			else
 			{
-				this.glst_SortOrder.Add(linkType, flag);
+				this.glst_SortOrder.Add(linkType, l_Descending);
 			}
 			ValsaRix.SetUserSetting("LinkList", "Sortfield" + Convert.ToString(linkType), columnHeaderInfoTree.ColumnKey);
-			ValsaRix.SetUserSetting("LinkList", "Sortorder" + Convert.ToString(linkType), Convert.ToString(flag));
+			ValsaRix.SetUserSetting("LinkList", "Sortorder" + Convert.ToString(linkType), Convert.ToString(l_Descending));
 			// Clears the arrow on the previous sort header before setting it on the clicked one.
 			if (this.glst_SortSignTree[linkType] != null)
 			{
 				this.glst_SortSignTree[linkType].Image = null;
 			}
-			p_ColumnHeaderClicked.Image = this.m_GetSortedSignTree(flag);
+			p_ColumnHeaderClicked.Image = this.m_GetSortedSignTree(l_Descending);
 			this.glst_SortSignTree[linkType] = p_ColumnHeaderClicked;
 		}
 		private OPListView m_BuildLinkListTableTab(string p_TableName, LinkListHeader strLinkListHeader, ArrayList lst_SortedColumns)
@@ -805,16 +805,16 @@ namespace ValsaRix
 			oPListView.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			panelEx.Controls.Add(oPListView);
 			// Same ordering rule as for tree nodes, applied to the tabs.
-			int num = 0;
-			foreach (DevComponents.DotNetBar.TabItem tabItem2 in this.c_tabStripLinkList.Tabs)
+			int l_InsertAt = 0;
+			foreach (DevComponents.DotNetBar.TabItem l_Tab in this.c_tabStripLinkList.Tabs)
 			{
-				if (this.m_GetPositionNumber((string)tabItem2.Tag) > this.m_GetPositionNumber(p_TableName))
+				if (this.m_GetPositionNumber((string)l_Tab.Tag) > this.m_GetPositionNumber(p_TableName))
 				{
 					break;
 				}
-				num++;
+				l_InsertAt++;
 			}
-			this.c_tabStripLinkList.Tabs.Insert(num, tabItem);
+			this.c_tabStripLinkList.Tabs.Insert(l_InsertAt, tabItem);
 			return oPListView;
 		}
 		/// <summary>
@@ -828,56 +828,56 @@ namespace ValsaRix
 			{
 				return;
 			}
-			Dictionary<int, LinkListExamples> dictionary = (Dictionary<int, LinkListExamples>)OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_Data.ConnOP_System);
-			int num = 0;
-			// num is the highest display index, which sizes the cell slots.
-			foreach (int num2 in Sequence)
+			Dictionary<int, LinkListExamples> l_Examples = (Dictionary<int, LinkListExamples>)OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_Data.ConnOP_System);
+			int l_CellCount = 0;
+			// l_CellCount is the highest display index, which sizes the cell slots.
+			foreach (int l_Index in Sequence)
 			{
-				if (num2 > num)
+				if (l_Index > l_CellCount)
 				{
-					num = num2;
+					l_CellCount = l_Index;
 				}
 			}
-			int num3 = -1;
+			int l_ExampleNumber = -1;
 			Node node = new Node();
-			Cell[] array = new Cell[num];
-			using (Dictionary<int, LinkListExamples>.ValueCollection.Enumerator enumerator2 = dictionary.Values.GetEnumerator())
+			Cell[] l_Cells = new Cell[l_CellCount];
+			using (Dictionary<int, LinkListExamples>.ValueCollection.Enumerator l_Enumerator = l_Examples.Values.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (l_Enumerator.MoveNext())
 				{
-					LinkListExamples current2 = enumerator2.Current;
+					LinkListExamples l_Example = l_Enumerator.Current;
 					// Display index 1 goes into the node text; index k > 1 goes into slot k - 1,
 					// so slot 0 stays unused.
-					int num4 = Sequence[current2.ColumnNumber - 1];
-					if (current2.ExampleNumber != num3)
+					int l_DisplayIndex = Sequence[l_Example.ColumnNumber - 1];
+					if (l_Example.ExampleNumber != l_ExampleNumber)
 					{
-						if (num3 != -1)
+						if (l_ExampleNumber != -1)
 						{
-							this.m_BuildExamplesAddCells(node, array, num);
+							this.m_BuildExamplesAddCells(node, l_Cells, l_CellCount);
 						}
-						array = new Cell[num];
+						l_Cells = new Cell[l_CellCount];
 						node = new Node();
 						node.Style = ValsaRix.elementStyleNodeList;
-						num3 = current2.ExampleNumber;
+						l_ExampleNumber = l_Example.ExampleNumber;
 						MainNode.Nodes.Add(node);
 					}
-					if (num4 == 1)
+					if (l_DisplayIndex == 1)
 					{
-						node.Text = current2.Text;
+						node.Text = l_Example.Text;
 					}
 					else
 					{
 						Cell cell = new Cell();
-						cell.Name = "cell" + current2.ColumnNumber;
-						cell.Text = current2.Text;
-						array[num4 - 1] = cell;
+						cell.Name = "cell" + l_Example.ColumnNumber;
+						cell.Text = l_Example.Text;
+						l_Cells[l_DisplayIndex - 1] = cell;
 					}
 				}
 			}
 			// The last example row has no following number change, so it is closed here.
-			if (num3 != -1)
+			if (l_ExampleNumber != -1)
 			{
-				this.m_BuildExamplesAddCells(node, array, num);
+				this.m_BuildExamplesAddCells(node, l_Cells, l_CellCount);
 			}
 		}
 		/// <summary>
@@ -889,51 +889,51 @@ namespace ValsaRix
 			{
 				return;
 			}
-			Dictionary<int, LinkListExamples> dictionary = (Dictionary<int, LinkListExamples>)OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_Data.ConnOP_System);
-			int num = 0;
-			foreach (int num2 in Sequence)
+			Dictionary<int, LinkListExamples> l_Examples = (Dictionary<int, LinkListExamples>)OP_Data.Select<LinkListExamples>("TableName = " + TableName, "TableName, ExampleNumber, ColumnNumber", 0, OP_Data.ConnOP_System);
+			int l_CellCount = 0;
+			foreach (int l_Index in Sequence)
 			{
-				if (num2 > num)
+				if (l_Index > l_CellCount)
 				{
-					num = num2;
+					l_CellCount = l_Index;
 				}
 			}
-			int num3 = -1;
+			int l_ExampleNumber = -1;
 			ListViewItem listViewItem = new ListViewItem();
-			ListViewItem.ListViewSubItem[] array = new ListViewItem.ListViewSubItem[num];
-			using (Dictionary<int, LinkListExamples>.ValueCollection.Enumerator enumerator2 = dictionary.Values.GetEnumerator())
+			ListViewItem.ListViewSubItem[] l_SubItems = new ListViewItem.ListViewSubItem[l_CellCount];
+			using (Dictionary<int, LinkListExamples>.ValueCollection.Enumerator l_Enumerator = l_Examples.Values.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (l_Enumerator.MoveNext())
 				{
-					LinkListExamples current2 = enumerator2.Current;
-					int num4 = Sequence[current2.ColumnNumber - 1];
-					if (current2.ExampleNumber != num3)
+					LinkListExamples l_Example = l_Enumerator.Current;
+					int l_DisplayIndex = Sequence[l_Example.ColumnNumber - 1];
+					if (l_Example.ExampleNumber != l_ExampleNumber)
 					{
-						if (num3 != -1)
+						if (l_ExampleNumber != -1)
 						{
-							this.m_BuildExamplesAddItems(listViewItem, array, num);
+							this.m_BuildExamplesAddItems(listViewItem, l_SubItems, l_CellCount);
 						}
-						array = new ListViewItem.ListViewSubItem[num];
+						l_SubItems = new ListViewItem.ListViewSubItem[l_CellCount];
 						listViewItem = new ListViewItem();
-						num3 = current2.ExampleNumber;
+						l_ExampleNumber = l_Example.ExampleNumber;
 						listViewLinkList.Items.Add(listViewItem);
 					}
-					if (num4 == 1)
+					if (l_DisplayIndex == 1)
 					{
-						listViewItem.Text = current2.Text;
+						listViewItem.Text = l_Example.Text;
 					}
 					else
 					{
 						ListViewItem.ListViewSubItem listViewSubItem = new ListViewItem.ListViewSubItem();
-						listViewSubItem.Name = "Column" + current2.ColumnNumber;
-						listViewSubItem.Text = current2.Text;
-						array[num4 - 1] = listViewSubItem;
+						listViewSubItem.Name = "Column" + l_Example.ColumnNumber;
+						listViewSubItem.Text = l_Example.Text;
+						l_SubItems[l_DisplayIndex - 1] = listViewSubItem;
 					}
 				}
 			}
-			if (num3 != -1)
+			if (l_ExampleNumber != -1)
 			{
-				this.m_BuildExamplesAddItems(listViewItem, array, num);
+				this.m_BuildExamplesAddItems(listViewItem, l_SubItems, l_CellCount);
 			}
 		}
 		/// <summary>
@@ -947,32 +947,32 @@ namespace ValsaRix
 			{
 				this.g_VisualizingType = OPControlLinkList.enumVisualizingType.Bar;
 			}
-			int num = 0;
+			int l_VisibleTypes = 0;
 			if (base.g_strIssueTypeControl.TasksPosition > 0)
 			{
-				num++;
+				l_VisibleTypes++;
 			}
 			if (base.g_strIssueTypeControl.MailsPosition > 0)
 			{
-				num++;
+				l_VisibleTypes++;
 			}
 			if (base.g_strIssueTypeControl.NotesPosition > 0)
 			{
-				num++;
+				l_VisibleTypes++;
 			}
 			if (base.g_strIssueTypeControl.ContactsPosition > 0)
 			{
-				num++;
+				l_VisibleTypes++;
 			}
 			if (base.g_strIssueTypeControl.AppointmentsPosition > 0)
 			{
-				num++;
+				l_VisibleTypes++;
 			}
 			if (base.g_strIssueTypeControl.OthersPosition > 0)
 			{
-				num++;
+				l_VisibleTypes++;
 			}
-			if (num < 2)
+			if (l_VisibleTypes < 2)
 			{
 				this.g_VisualizingType = OPControlLinkList.enumVisualizingType.ListView;
 			}
