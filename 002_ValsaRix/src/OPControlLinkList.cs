@@ -1015,25 +1015,24 @@ namespace ValsaRix
 		/// </summary>
 		private Dictionary<int, OPControlLinkList.typeColumnDetails> m_GetColumnChanges(string p_Area)
 		{
-			string[] array = base.g_strIssueTypeControl.ColumnData.Split(new char[]
+			string[] l_Segments = base.g_strIssueTypeControl.ColumnData.Split(new char[]
 			{
 				';'
 			});
-			Dictionary<int, OPControlLinkList.typeColumnDetails> dictionary = new Dictionary<int, OPControlLinkList.typeColumnDetails>();
-			string[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			Dictionary<int, OPControlLinkList.typeColumnDetails> l_Changes = new Dictionary<int, OPControlLinkList.typeColumnDetails>();
+			for (int i = 0; i < l_Segments.Length; i++)
 			{
-				string value = array2[i];
-				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(value);
+				string l_Segment = l_Segments[i];
+				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(l_Segment);
 				if (p_Area == "" || typeColumnData.Area == p_Area)
 				{
 					OPControlLinkList.typeColumnDetails typeColumnDetails = default(OPControlLinkList.typeColumnDetails);
 					typeColumnDetails.Index = typeColumnData.Index;
 					typeColumnDetails.Width = typeColumnData.Width;
-					dictionary.Add(typeColumnData.Number, typeColumnDetails);
+					l_Changes.Add(typeColumnData.Number, typeColumnDetails);
 				}
 			}
-			return dictionary;
+			return l_Changes;
 		}
 		/// <summary>
 		/// Result is cached per area for the life of this control, so later calls return the same
@@ -1047,11 +1046,11 @@ namespace ValsaRix
 			{
 				return this.glst_ColumnStructure[p_Area];
 			}
-			Dictionary<int, LinkListHeader> dictionary = (Dictionary<int, LinkListHeader>)OP_Data.Select<LinkListHeader>("TableName = " + p_Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
+			Dictionary<int, LinkListHeader> l_Headers = (Dictionary<int, LinkListHeader>)OP_Data.Select<LinkListHeader>("TableName = " + p_Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
 			Dictionary<int, OPControlLinkList.typeColumnDetails> columnChanges = this.m_GetColumnChanges(p_Area);
-			ColumnStucture[] array = new ColumnStucture[dictionary.Count];
-			int num = 0;
-			foreach (LinkListHeader linkListHeader in dictionary.Values)
+			ColumnStucture[] l_Columns = new ColumnStucture[l_Headers.Count];
+			int l_Index = 0;
+			foreach (LinkListHeader linkListHeader in l_Headers.Values)
 			{
 				ColumnStucture columnStucture = new ColumnStucture();
 				columnStucture.ColumnNumber = linkListHeader.ColumnNumber;
@@ -1065,11 +1064,11 @@ namespace ValsaRix
 					columnStucture.Index = columnChanges[linkListHeader.ColumnNumber].Index;
 					columnStucture.Width = columnChanges[linkListHeader.ColumnNumber].Width;
 				}
-				array[num] = columnStucture;
-				num++;
+				l_Columns[l_Index] = columnStucture;
+				l_Index++;
 			}
-			this.glst_ColumnStructure.Add(p_Area, array);
-			return array;
+			this.glst_ColumnStructure.Add(p_Area, l_Columns);
+			return l_Columns;
 		}
 		public override IssueTypeControls propertyGridConnect(AdvPropertyGrid propertyGrid, IssueTypeControls strAktIssueTypeControl)
 		{
@@ -1213,82 +1212,82 @@ namespace ValsaRix
 		}
 		/// <summary>
 		/// Compacts the six type positions to 1..n while keeping their order; a position of 0 means
-		/// the type is hidden and is never touched. Each pass looks at slot num2: if some type
+		/// the type is hidden and is never touched. Each pass looks at l_Slot: if some type
 		/// already holds it, the loop moves on; otherwise the smallest position above the slot is
 		/// moved down into it. Example: Mails 3, Tasks 0, Notes 5, rest 0 gives Mails 1 and Notes
 		/// 2, with Tasks still 0.
 		/// </summary>
 		private void RenumberObjectPositions()
 		{
-			int num = -1;
-			int num2 = 1;
-			// num is reset to int.MaxValue each pass and stays there only when no position lies
+			int l_Smallest = -1;
+			int l_Slot = 1;
+			// l_Smallest is reset to int.MaxValue each pass and stays there only when no position lies
 			// above the slot, which ends the loop.
-			while (num != 2147483647)
+			while (l_Smallest != 2147483647)
 			{
-				num = 2147483647;
+				l_Smallest = 2147483647;
 				// These read through the public properties, which return the same fields as
 				// g_strIssueTypeControl.
-				if (this.MailsPosition == num2 || this.TasksPosition == num2 || this.ContactsPosition == num2 || this.NotesPosition == num2 || this.AppointmentsPosition == num2 || this.OthersPosition == num2)
+				if (this.MailsPosition == l_Slot || this.TasksPosition == l_Slot || this.ContactsPosition == l_Slot || this.NotesPosition == l_Slot || this.AppointmentsPosition == l_Slot || this.OthersPosition == l_Slot)
 				{
-					num = 0;
+					l_Smallest = 0;
 				}
 				else
 				{
-					if (base.g_strIssueTypeControl.MailsPosition > num2)
+					if (base.g_strIssueTypeControl.MailsPosition > l_Slot)
 					{
-						num = base.g_strIssueTypeControl.MailsPosition;
+						l_Smallest = base.g_strIssueTypeControl.MailsPosition;
 					}
-					if (base.g_strIssueTypeControl.TasksPosition > num2 && base.g_strIssueTypeControl.TasksPosition < num)
+					if (base.g_strIssueTypeControl.TasksPosition > l_Slot && base.g_strIssueTypeControl.TasksPosition < l_Smallest)
 					{
-						num = base.g_strIssueTypeControl.TasksPosition;
+						l_Smallest = base.g_strIssueTypeControl.TasksPosition;
 					}
-					if (base.g_strIssueTypeControl.ContactsPosition > num2 && base.g_strIssueTypeControl.ContactsPosition < num)
+					if (base.g_strIssueTypeControl.ContactsPosition > l_Slot && base.g_strIssueTypeControl.ContactsPosition < l_Smallest)
 					{
-						num = base.g_strIssueTypeControl.ContactsPosition;
+						l_Smallest = base.g_strIssueTypeControl.ContactsPosition;
 					}
-					if (base.g_strIssueTypeControl.NotesPosition > num2 && base.g_strIssueTypeControl.NotesPosition < num)
+					if (base.g_strIssueTypeControl.NotesPosition > l_Slot && base.g_strIssueTypeControl.NotesPosition < l_Smallest)
 					{
-						num = base.g_strIssueTypeControl.NotesPosition;
+						l_Smallest = base.g_strIssueTypeControl.NotesPosition;
 					}
-					if (base.g_strIssueTypeControl.AppointmentsPosition > num2 && base.g_strIssueTypeControl.AppointmentsPosition < num)
+					if (base.g_strIssueTypeControl.AppointmentsPosition > l_Slot && base.g_strIssueTypeControl.AppointmentsPosition < l_Smallest)
 					{
-						num = base.g_strIssueTypeControl.AppointmentsPosition;
+						l_Smallest = base.g_strIssueTypeControl.AppointmentsPosition;
 					}
-					if (base.g_strIssueTypeControl.OthersPosition > num2 && base.g_strIssueTypeControl.OthersPosition < num)
+					if (base.g_strIssueTypeControl.OthersPosition > l_Slot && base.g_strIssueTypeControl.OthersPosition < l_Smallest)
 					{
-						num = base.g_strIssueTypeControl.OthersPosition;
+						l_Smallest = base.g_strIssueTypeControl.OthersPosition;
 					}
-					if (num == 2147483647)
+					if (l_Smallest == 2147483647)
 					{
 						break;
 					}
-					if (base.g_strIssueTypeControl.MailsPosition == num)
+					if (base.g_strIssueTypeControl.MailsPosition == l_Smallest)
 					{
-						base.g_strIssueTypeControl.MailsPosition = num2;
+						base.g_strIssueTypeControl.MailsPosition = l_Slot;
 					}
-					if (base.g_strIssueTypeControl.TasksPosition == num)
+					if (base.g_strIssueTypeControl.TasksPosition == l_Smallest)
 					{
-						base.g_strIssueTypeControl.TasksPosition = num2;
+						base.g_strIssueTypeControl.TasksPosition = l_Slot;
 					}
-					if (base.g_strIssueTypeControl.ContactsPosition == num)
+					if (base.g_strIssueTypeControl.ContactsPosition == l_Smallest)
 					{
-						base.g_strIssueTypeControl.ContactsPosition = num2;
+						base.g_strIssueTypeControl.ContactsPosition = l_Slot;
 					}
-					if (base.g_strIssueTypeControl.NotesPosition == num)
+					if (base.g_strIssueTypeControl.NotesPosition == l_Smallest)
 					{
-						base.g_strIssueTypeControl.NotesPosition = num2;
+						base.g_strIssueTypeControl.NotesPosition = l_Slot;
 					}
-					if (base.g_strIssueTypeControl.AppointmentsPosition == num)
+					if (base.g_strIssueTypeControl.AppointmentsPosition == l_Smallest)
 					{
-						base.g_strIssueTypeControl.AppointmentsPosition = num2;
+						base.g_strIssueTypeControl.AppointmentsPosition = l_Slot;
 					}
-					if (base.g_strIssueTypeControl.OthersPosition == num)
+					if (base.g_strIssueTypeControl.OthersPosition == l_Smallest)
 					{
-						base.g_strIssueTypeControl.OthersPosition = num2;
+						base.g_strIssueTypeControl.OthersPosition = l_Slot;
 					}
 				}
-				num2++;
+				l_Slot++;
 			}
 			// The property grid is refreshed only when it shows this control, so the renumbered
 			// positions appear at once.
