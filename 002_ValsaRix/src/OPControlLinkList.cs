@@ -1494,27 +1494,26 @@ namespace ValsaRix
 		private ColumnStucture[] ReIndex(ColumnStucture[] lstValue, ColumnStucture[] lstOldValue)
 		{
 			ArrayList arrayList = new ArrayList();
-			ColumnStucture[] array = lstValue;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < lstValue.Length; i++)
 			{
-				ColumnStucture columnStucture = array[i];
+				ColumnStucture l_NewColumn = lstValue[i];
 				OPControlLinkList.SortStructure sortStructure = new OPControlLinkList.SortStructure();
 				// Entries with an empty name are skipped here. The second loop then re-adds them
 				// as hidden, because their ColumnNumber is still present in the new array only
 				// when a name is kept.
-				if (!(columnStucture.Name == ""))
+				if (!(l_NewColumn.Name == ""))
 				{
-					sortStructure.ColumnNumber = columnStucture.ColumnNumber;
-					sortStructure.Name = columnStucture.Name;
-					sortStructure.NewIndex = columnStucture.index;
-					sortStructure.Width = columnStucture.Width;
+					sortStructure.ColumnNumber = l_NewColumn.ColumnNumber;
+					sortStructure.Name = l_NewColumn.Name;
+					sortStructure.NewIndex = l_NewColumn.index;
+					sortStructure.Width = l_NewColumn.Width;
 					ColumnStucture[] oldColumns = lstOldValue;
 					for (int j = 0; j < oldColumns.Length; j++)
 					{
-						ColumnStucture columnStucture2 = oldColumns[j];
-						if (columnStucture2.Name == columnStucture.Name)
+						ColumnStucture l_OldColumn = oldColumns[j];
+						if (l_OldColumn.Name == l_NewColumn.Name)
 						{
-							sortStructure.OldIndex = columnStucture2.index;
+							sortStructure.OldIndex = l_OldColumn.index;
 							break;
 						}
 					}
@@ -1523,56 +1522,54 @@ namespace ValsaRix
 			}
 			// Columns present before but absent now are kept as hidden (NewIndex 0) so their width
 			// survives.
-			ColumnStucture[] array2 = lstOldValue;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < lstOldValue.Length; i++)
 			{
-				ColumnStucture columnStucture3 = array2[i];
-				bool flag = false;
-				ColumnStucture[] array3 = lstValue;
-				for (int k = 0; k < array3.Length; k++)
+				ColumnStucture l_OldColumn = lstOldValue[i];
+				bool l_StillPresent = false;
+				for (int k = 0; k < lstValue.Length; k++)
 				{
-					ColumnStucture columnStucture4 = array3[k];
-					if (columnStucture4.ColumnNumber == columnStucture3.ColumnNumber)
+					ColumnStucture l_NewColumn = lstValue[k];
+					if (l_NewColumn.ColumnNumber == l_OldColumn.ColumnNumber)
 					{
-						flag = true;
+						l_StillPresent = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!l_StillPresent)
 				{
-					OPControlLinkList.SortStructure sortStructure2 = new OPControlLinkList.SortStructure();
-					sortStructure2.ColumnNumber = columnStucture3.ColumnNumber;
-					sortStructure2.Name = columnStucture3.Name;
-					sortStructure2.NewIndex = 0;
-					sortStructure2.OldIndex = columnStucture3.index;
-					sortStructure2.Width = columnStucture3.Width;
-					arrayList.Add(sortStructure2);
+					OPControlLinkList.SortStructure l_Hidden = new OPControlLinkList.SortStructure();
+					l_Hidden.ColumnNumber = l_OldColumn.ColumnNumber;
+					l_Hidden.Name = l_OldColumn.Name;
+					l_Hidden.NewIndex = 0;
+					l_Hidden.OldIndex = l_OldColumn.index;
+					l_Hidden.Width = l_OldColumn.Width;
+					arrayList.Add(l_Hidden);
 				}
 			}
 			arrayList.Sort();
-			ColumnStucture[] array4 = new ColumnStucture[arrayList.Count];
-			int num = 0;
-			int num2 = 1;
-			foreach (OPControlLinkList.SortStructure sortStructure3 in arrayList)
+			ColumnStucture[] l_Result = new ColumnStucture[arrayList.Count];
+			int l_Position = 0;
+			int l_NextIndex = 1;
+			foreach (OPControlLinkList.SortStructure l_Entry in arrayList)
 			{
-				ColumnStucture columnStucture5 = new ColumnStucture();
-				columnStucture5.ColumnNumber = sortStructure3.ColumnNumber;
-				columnStucture5.Name = sortStructure3.Name;
-				// Hidden columns keep Index 0 and do not take a number from num2.
-				if (sortStructure3.NewIndex == 0)
+				ColumnStucture l_Column = new ColumnStucture();
+				l_Column.ColumnNumber = l_Entry.ColumnNumber;
+				l_Column.Name = l_Entry.Name;
+				// Hidden columns keep Index 0 and do not take a number from l_NextIndex.
+				if (l_Entry.NewIndex == 0)
 				{
-					columnStucture5.Index = 0;
+					l_Column.Index = 0;
 				}
 				else
 				{
-					columnStucture5.Index = num2;
-					num2++;
+					l_Column.Index = l_NextIndex;
+					l_NextIndex++;
 				}
-				columnStucture5.width = sortStructure3.Width;
-				array4[num] = columnStucture5;
-				num++;
+				l_Column.width = l_Entry.Width;
+				l_Result[l_Position] = l_Column;
+				l_Position++;
 			}
-			return array4;
+			return l_Result;
 		}
 		[Category("Content"), Description("If chosen, each object type (mails, tasks, etc) is placed on an own tab side")]
 		public bool PlaceOnTabs
@@ -1606,21 +1603,20 @@ namespace ValsaRix
 					base.g_strIssueTypeControl.Width = 400;
 					base.g_strIssueTypeControl.Height = 250;
 				}
-				DockStyle dockStyle = (DockStyle)base.g_strIssueTypeControl.Docking;
-				DockStyle dockStyle2 = value;
-				if (dockStyle != DockStyle.None && dockStyle2 != DockStyle.None)
+				DockStyle l_OldDocking = (DockStyle)base.g_strIssueTypeControl.Docking;
+				if (l_OldDocking != DockStyle.None && value != DockStyle.None)
 				{
-					bool flag = false;
-					if (dockStyle == DockStyle.Bottom || dockStyle == DockStyle.Top)
+					bool l_OldIsHorizontal = false;
+					if (l_OldDocking == DockStyle.Bottom || l_OldDocking == DockStyle.Top)
 					{
-						flag = true;
+						l_OldIsHorizontal = true;
 					}
-					bool flag2 = false;
-					if (dockStyle2 == DockStyle.Bottom || dockStyle2 == DockStyle.Top)
+					bool l_NewIsHorizontal = false;
+					if (value == DockStyle.Bottom || value == DockStyle.Top)
 					{
-						flag2 = true;
+						l_NewIsHorizontal = true;
 					}
-					if (flag != flag2 && OPControl.DesignMode)
+					if (l_OldIsHorizontal != l_NewIsHorizontal && OPControl.DesignMode)
 					{
 						base.g_strIssueTypeControl.Docking = 0;
 						base.Redraw();
@@ -1669,38 +1665,36 @@ namespace ValsaRix
 		/// </summary>
 		private void StoreColumnStructure(string Area, ColumnStucture[] lstColumnStructure)
 		{
-			string[] array = base.g_strIssueTypeControl.ColumnData.Split(new char[]
+			string[] l_Segments = base.g_strIssueTypeControl.ColumnData.Split(new char[]
 			{
 				';'
 			});
 			ArrayList arrayList = new ArrayList();
-			string[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < l_Segments.Length; i++)
 			{
-				string text = array2[i];
-				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(text);
+				string l_Segment = l_Segments[i];
+				OPControlLinkList.typeColumnData typeColumnData = (OPControlLinkList.typeColumnData)OPControl.OPSystem.StringToStruct<OPControlLinkList.typeColumnData>(l_Segment);
 				// Empty segments from a trailing or doubled ';' are dropped here.
-				if (text != "" && typeColumnData.Area != Area)
+				if (l_Segment != "" && typeColumnData.Area != Area)
 				{
-					arrayList.Add(text);
+					arrayList.Add(l_Segment);
 				}
 			}
-			Dictionary<int, LinkListHeader> dictionary = (Dictionary<int, LinkListHeader>)OP_Data.Select<LinkListHeader>("TableName = " + Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
-			foreach (LinkListHeader linkListHeader in dictionary.Values)
+			Dictionary<int, LinkListHeader> l_Headers = (Dictionary<int, LinkListHeader>)OP_Data.Select<LinkListHeader>("TableName = " + Area + " AND ColumnNumber > 0", "ColumnNumber", 0, OP_Data.ConnOP_System);
+			foreach (LinkListHeader linkListHeader in l_Headers.Values)
 			{
-				ColumnStucture[] array3 = lstColumnStructure;
-				for (int j = 0; j < array3.Length; j++)
+				for (int j = 0; j < lstColumnStructure.Length; j++)
 				{
-					ColumnStucture columnStucture = array3[j];
+					ColumnStucture columnStucture = lstColumnStructure[j];
 					if (columnStucture.ColumnNumber == linkListHeader.ColumnNumber && (columnStucture.index != linkListHeader.ColumnNumber || columnStucture.Width != linkListHeader.Width))
 					{
-						OPControlLinkList.typeColumnData typeColumnData2 = default(OPControlLinkList.typeColumnData);
-						typeColumnData2.Area = Area;
-						typeColumnData2.Number = linkListHeader.ColumnNumber;
-						typeColumnData2.Index = columnStucture.Index;
-						typeColumnData2.Width = columnStucture.Width;
-						string value = OPControl.OPSystem.StructToString(typeColumnData2);
-						arrayList.Add(value);
+						OPControlLinkList.typeColumnData l_Change = default(OPControlLinkList.typeColumnData);
+						l_Change.Area = Area;
+						l_Change.Number = linkListHeader.ColumnNumber;
+						l_Change.Index = columnStucture.Index;
+						l_Change.Width = columnStucture.Width;
+						string l_ChangeText = OPControl.OPSystem.StructToString(l_Change);
+						arrayList.Add(l_ChangeText);
 					}
 				}
 			}
