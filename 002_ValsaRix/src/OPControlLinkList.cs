@@ -1728,18 +1728,18 @@ namespace ValsaRix
 				base.g_strIssueTypeControl = base.gstr_IssueTypeControl;
 			}
 			OPListView oPListView = (OPListView)sender;
-			int num = 0;
+			int l_Index = 0;
 			string columnName = "";
 			int width = 0;
 			foreach (System.Windows.Forms.ColumnHeader columnHeader in oPListView.Columns)
 			{
-				if (num == e.ColumnIndex)
+				if (l_Index == e.ColumnIndex)
 				{
 					columnName = columnHeader.Name;
 					width = columnHeader.Width;
 					break;
 				}
-				num++;
+				l_Index++;
 			}
 			this.ChangeHeaderSize((string)oPListView.Tag, columnName, width);
 		}
@@ -1749,7 +1749,7 @@ namespace ValsaRix
 		/// </summary>
 		private void ChangeHeaderSize(string TableName, string ColumnName, int Width)
 		{
-			ColumnStucture[] array = new ColumnStucture[1];
+			ColumnStucture[] l_Columns = new ColumnStucture[1];
 			string text;
 			if ((text = TableName) != null)
 			{
@@ -1765,37 +1765,37 @@ namespace ValsaRix
 								{
 									if (text == "Others")
 									{
-										array = this.OthersColumns;
+										l_Columns = this.OthersColumns;
 									}
 								}
 								else
 								{
-									array = this.AppointmentsColumns;
+									l_Columns = this.AppointmentsColumns;
 								}
 							}
 							else
 							{
-								array = this.NotesColumns;
+								l_Columns = this.NotesColumns;
 							}
 						}
 						else
 						{
-							array = this.ContactsColumns;
+							l_Columns = this.ContactsColumns;
 						}
 					}
 					else
 					{
-						array = this.TasksColumns;
+						l_Columns = this.TasksColumns;
 					}
 				}
 				else
 				{
-					array = this.MailColumns;
+					l_Columns = this.MailColumns;
 				}
 			}
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < l_Columns.Length; i++)
 			{
-				ColumnStucture columnStucture = array[i];
+				ColumnStucture columnStucture = l_Columns[i];
 				if (columnStucture.Name == ColumnName)
 				{
 					columnStucture.Width = Width;
@@ -1818,32 +1818,32 @@ namespace ValsaRix
 								{
 									if (text2 == "Others")
 									{
-										this.OthersColumns = array;
+										this.OthersColumns = l_Columns;
 									}
 								}
 								else
 								{
-									this.AppointmentsColumns = array;
+									this.AppointmentsColumns = l_Columns;
 								}
 							}
 							else
 							{
-								this.ContactsColumns = array;
+								this.ContactsColumns = l_Columns;
 							}
 						}
 						else
 						{
-							this.NotesColumns = array;
+							this.NotesColumns = l_Columns;
 						}
 					}
 					else
 					{
-						this.TasksColumns = array;
+						this.TasksColumns = l_Columns;
 					}
 				}
 				else
 				{
-					this.MailColumns = array;
+					this.MailColumns = l_Columns;
 				}
 			}
 			base._DontRedraw = true;
@@ -1908,15 +1908,15 @@ namespace ValsaRix
 		}
 		private void m_UpdateLinkTab(IssueLink pstr_IssueLink)
 		{
-			string p_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
+			string l_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
 			System.Windows.Forms.ListView listView = null;
 			foreach (Control control in this.c_tabStripLinkList.Controls)
 			{
-				if (control.Text.Contains(p_TableName))
+				if (control.Text.Contains(l_TableName))
 				{
-					foreach (Control control2 in control.Controls)
+					foreach (Control l_Child in control.Controls)
 					{
-						listView = (control2 as System.Windows.Forms.ListView);
+						listView = (l_Child as System.Windows.Forms.ListView);
 						if (listView != null)
 						{
 							break;
@@ -1931,31 +1931,31 @@ namespace ValsaRix
 		}
 		private void m_UpdateLinkTree(IssueLink pstr_IssueLink)
 		{
-			string p_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
-			Node node = null;
-			foreach (Node node2 in this.c_treeLinkList.Nodes)
+			string l_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
+			Node l_TypeNode = null;
+			foreach (Node l_Node in this.c_treeLinkList.Nodes)
 			{
-				if ((string)node2.Tag == p_TableName)
+				if ((string)l_Node.Tag == l_TableName)
 				{
-					node = node2;
+					l_TypeNode = l_Node;
 					break;
 				}
 			}
-			if (node == null)
+			if (l_TypeNode == null)
 			{
 				return;
 			}
-			Node node3 = DrawingTools.m_MakeTreeNodeFromIssueLink(pstr_IssueLink, node);
-			Node node4 = this.c_treeLinkList.FindNodeByName("Link" + Convert.ToString(pstr_IssueLink.ID));
-			if (node4 == null)
+			Node l_NewNode = DrawingTools.m_MakeTreeNodeFromIssueLink(pstr_IssueLink, l_TypeNode);
+			Node l_ShownNode = this.c_treeLinkList.FindNodeByName("Link" + Convert.ToString(pstr_IssueLink.ID));
+			if (l_ShownNode == null)
 			{
 				return;
 			}
-			node4.Text = node3.Text;
-			for (int i = 0; i < node4.Cells.Count; i++)
+			l_ShownNode.Text = l_NewNode.Text;
+			for (int i = 0; i < l_ShownNode.Cells.Count; i++)
 			{
-				node4.Cells[i].Text = node3.Cells[i].Text;
-				node4.Cells[i].Images.Image = node3.Cells[i].Images.Image;
+				l_ShownNode.Cells[i].Text = l_NewNode.Cells[i].Text;
+				l_ShownNode.Cells[i].Images.Image = l_NewNode.Cells[i].Images.Image;
 			}
 			this.c_treeLinkList.Refresh();
 		}
@@ -1965,38 +1965,38 @@ namespace ValsaRix
 		/// </summary>
 		private void m_AddLinkTree(IssueLink pstr_IssueLink, bool p_MakeVisible)
 		{
-			string p_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
+			string l_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
 			Node node = null;
-			foreach (Node node2 in this.c_treeLinkList.Nodes)
+			foreach (Node l_Node in this.c_treeLinkList.Nodes)
 			{
-				if ((string)node2.Tag == p_TableName)
+				if ((string)l_Node.Tag == l_TableName)
 				{
-					node = node2;
+					node = l_Node;
 					break;
 				}
 			}
 			if (node == null)
 			{
 				this.c_treeLinkList.SuspendLayout();
-				this.m_BuildLinkListTable(p_TableName);
+				this.m_BuildLinkListTable(l_TableName);
 				this.c_treeLinkList.ResumeLayout();
-				foreach (Node node3 in this.c_treeLinkList.Nodes)
+				foreach (Node l_Node in this.c_treeLinkList.Nodes)
 				{
-					if ((string)node3.Tag == p_TableName)
+					if ((string)l_Node.Tag == l_TableName)
 					{
-						node = node3;
+						node = l_Node;
 						break;
 					}
 				}
 			}
-			Node node4 = DrawingTools.m_MakeTreeNodeFromIssueLink(pstr_IssueLink, node);
-			node.Nodes.Add(node4);
-			node4.NodeDoubleClick += new EventHandler(this.e_treeLinkList_NodeDoubleClick);
-			node4.NodeMouseDown += new MouseEventHandler(this.e_LinkNode_NodeMouseDown);
+			Node l_LinkNode = DrawingTools.m_MakeTreeNodeFromIssueLink(pstr_IssueLink, node);
+			node.Nodes.Add(l_LinkNode);
+			l_LinkNode.NodeDoubleClick += new EventHandler(this.e_treeLinkList_NodeDoubleClick);
+			l_LinkNode.NodeMouseDown += new MouseEventHandler(this.e_LinkNode_NodeMouseDown);
 			// Scrolls only when the node is in an expanded branch but off screen.
-			if (p_MakeVisible && node4.IsVisible && !node4.IsDisplayed)
+			if (p_MakeVisible && l_LinkNode.IsVisible && !l_LinkNode.IsDisplayed)
 			{
-				node4.EnsureVisible();
+				l_LinkNode.EnsureVisible();
 			}
 		}
 		private void e_LinkNode_NodeMouseDown(object sender, MouseEventArgs e)
@@ -2067,42 +2067,42 @@ namespace ValsaRix
 		/// </summary>
 		private void m_AddLinkTab(IssueLink pstr_IssueLink, bool p_MakeVisible)
 		{
-			string p_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
+			string l_TableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
 			DevComponents.DotNetBar.TabItem tabItem = null;
-			foreach (DevComponents.DotNetBar.TabItem tabItem2 in this.c_tabStripLinkList.Tabs)
+			foreach (DevComponents.DotNetBar.TabItem l_Tab in this.c_tabStripLinkList.Tabs)
 			{
-				if ((string)tabItem2.Tag == p_TableName)
+				if ((string)l_Tab.Tag == l_TableName)
 				{
-					tabItem = tabItem2;
+					tabItem = l_Tab;
 					break;
 				}
 			}
 			if (tabItem == null)
 			{
 				this.c_tabStripLinkList.SuspendLayout();
-				this.m_BuildLinkListTable(p_TableName);
+				this.m_BuildLinkListTable(l_TableName);
 				this.c_tabStripLinkList.ResumeLayout();
-				foreach (DevComponents.DotNetBar.TabItem tabItem3 in this.c_tabStripLinkList.Tabs)
+				foreach (DevComponents.DotNetBar.TabItem l_Tab in this.c_tabStripLinkList.Tabs)
 				{
-					if ((string)tabItem3.Tag == p_TableName)
+					if ((string)l_Tab.Tag == l_TableName)
 					{
-						tabItem = tabItem3;
+						tabItem = l_Tab;
 						break;
 					}
 				}
 			}
 			this.c_tabStripLinkList.SelectedTab = tabItem;
 			PanelEx panelEx = (PanelEx)tabItem.AttachedControl;
-			OPListView o_listViewLinkList = new OPListView();
+			OPListView l_ListView = new OPListView();
 			foreach (System.Windows.Forms.Control control in panelEx.Controls)
 			{
-				o_listViewLinkList = control as OPListView;
-				if (o_listViewLinkList != null)
+				l_ListView = control as OPListView;
+				if (l_ListView != null)
 				{
 					break;
 				}
 			}
-			this.m_AddLinkListView(o_listViewLinkList, pstr_IssueLink, p_MakeVisible);
+			this.m_AddLinkListView(l_ListView, pstr_IssueLink, p_MakeVisible);
 		}
 		private void m_AddLinkListView(OPListView p_ListView, IssueLink pstr_IssueLink, bool p_MakeVisible)
 		{
