@@ -2193,31 +2193,31 @@ namespace ValsaRix
 		/// </summary>
 		private void m_GetLinksOfAFolder(Folder pstr_Folder, enumIssueSource p_IssueSource)
 		{
-			string text = "Active = TRUE AND FolderID = " + Convert.ToString(pstr_Folder.ID);
-			string p_Filter_Subfolders = text;
+			string l_Filter = "Active = TRUE AND FolderID = " + Convert.ToString(pstr_Folder.ID);
+			string l_SubfolderFilter = l_Filter;
 			if (p_IssueSource == enumIssueSource.Actual)
 			{
-				text += " AND Archive = FALSE";
+				l_Filter += " AND Archive = FALSE";
 			}
 			// An archive folder already holds archived issues, so the filter is added only for a
 			// normal folder.
 			if (p_IssueSource == enumIssueSource.Archive && !pstr_Folder.Archive)
 			{
-				text += " AND Archive = TRUE";
+				l_Filter += " AND Archive = TRUE";
 			}
-			Dictionary<int, Issue> dictionary = (Dictionary<int, Issue>)OP_Data.Select<Issue>(text, OP_Data.ConnOP_User);
-			foreach (Issue issue in dictionary.Values)
+			Dictionary<int, Issue> l_Issues = (Dictionary<int, Issue>)OP_Data.Select<Issue>(l_Filter, OP_Data.ConnOP_User);
+			foreach (Issue issue in l_Issues.Values)
 			{
-				Dictionary<int, IssueLink> dictionary2 = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>("Active = TRUE AND IssueID = " + Convert.ToString(issue.ID), OP_Data.ConnOP_User);
-				foreach (KeyValuePair<int, IssueLink> keyValuePair in dictionary2)
+				Dictionary<int, IssueLink> l_Links = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>("Active = TRUE AND IssueID = " + Convert.ToString(issue.ID), OP_Data.ConnOP_User);
+				foreach (KeyValuePair<int, IssueLink> keyValuePair in l_Links)
 				{
 					this.glst_IssueLink.Add(keyValuePair.Key, keyValuePair.Value);
 				}
 			}
-			Dictionary<int, Folder> dictionary3 = (Dictionary<int, Folder>)OP_Data.Select<Folder>(p_Filter_Subfolders, OP_Data.ConnOP_User);
-			foreach (Folder pstr_Folder2 in dictionary3.Values)
+			Dictionary<int, Folder> l_Subfolders = (Dictionary<int, Folder>)OP_Data.Select<Folder>(l_SubfolderFilter, OP_Data.ConnOP_User);
+			foreach (Folder l_Subfolder in l_Subfolders.Values)
 			{
-				this.m_GetLinksOfAFolder(pstr_Folder2, p_IssueSource);
+				this.m_GetLinksOfAFolder(l_Subfolder, p_IssueSource);
 			}
 		}
 		/// <summary>
@@ -2264,21 +2264,21 @@ namespace ValsaRix
 				{
 					enumLinkType enumLinkType = (enumLinkType)enumerator.Current;
 					int key = (int)enumLinkType;
-					string text = ValsaRix.GetUserSetting("LinkList", "Sortfield" + Convert.ToString(key));
-					if (text == null || text == "")
+					string l_SortField = ValsaRix.GetUserSetting("LinkList", "Sortfield" + Convert.ToString(key));
+					if (l_SortField == null || l_SortField == "")
 					{
-						text = "ID";
+						l_SortField = "ID";
 					}
-					this.glst_SortField.Add(key, text);
-					bool value = false;
+					this.glst_SortField.Add(key, l_SortField);
+					bool l_Descending = false;
 					string userSetting = ValsaRix.GetUserSetting("LinkList", "Sortorder" + Convert.ToString(key));
 					// A missing setting arrives as an empty string, which keeps ascending; any
 					// other value must parse as a boolean.
 					if (userSetting != string.Empty)
 					{
-						value = Convert.ToBoolean(userSetting);
+						l_Descending = Convert.ToBoolean(userSetting);
 					}
-					this.glst_SortOrder.Add(key, value);
+					this.glst_SortOrder.Add(key, l_Descending);
 					this.glst_SortSignTree.Add(key, null);
 					this.glst_SortSignListView.Add(key, null);
 				}
@@ -2556,10 +2556,10 @@ namespace ValsaRix
 		/// </summary>
 		private void m_LinkDrag()
 		{
-			List<IssueLink> list = this.m_GetSelectedLinks();
+			List<IssueLink> l_Dragged = this.m_GetSelectedLinks();
 			DataObject dataObject = new DataObject();
-			dataObject.SetData("ElvaNexLinkList", list);
-			dataObject.SetFileDropList(this.m_MakeIssueCollection(list));
+			dataObject.SetData("ElvaNexLinkList", l_Dragged);
+			dataObject.SetFileDropList(this.m_MakeIssueCollection(l_Dragged));
 			this.g_OwnDrag = true;
 			DragDropEffects dragDropEffects = this.c_treeLinkList.DoDragDrop(dataObject, DragDropEffects.Move | DragDropEffects.Copy);
 			this.g_OwnDrag = false;
@@ -2567,19 +2567,19 @@ namespace ValsaRix
 			{
 				// The selection is read again after DoDragDrop returns, since the drop may have
 				// changed it.
-				List<IssueLink> list2 = this.m_GetSelectedLinks();
-				for (int i = 0; i < list2.Count; i++)
+				List<IssueLink> l_Moved = this.m_GetSelectedLinks();
+				for (int i = 0; i < l_Moved.Count; i++)
 				{
-					IssueLink item = list2[i];
+					IssueLink item = l_Moved[i];
 					if (OPDragDrop.glst_DoubleIssueLinks.Contains(item.ID))
 					{
-						list2.RemoveAt(i);
+						l_Moved.RemoveAt(i);
 						i--;
 					}
 				}
-				if (list2.Count > 0)
+				if (l_Moved.Count > 0)
 				{
-					this.m_DeleteLinks(list2, true);
+					this.m_DeleteLinks(l_Moved, true);
 					this.UndoConnect("AddLink", "RemoveLink", "MoveLink");
 				}
 			}
@@ -2628,7 +2628,7 @@ namespace ValsaRix
 		/// </summary>
 		private void e_ContextMenuReconstruct_Click(object sender, EventArgs e)
 		{
-			Dictionary<int, IssueLink> dictionary = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>(string.Concat(new object[]
+			Dictionary<int, IssueLink> l_Inactive = (Dictionary<int, IssueLink>)OP_Data.Select<IssueLink>(string.Concat(new object[]
 			{
 				"IssueID = ",
 				base.gstr_Issue.ID,
@@ -2636,21 +2636,21 @@ namespace ValsaRix
 				base.gstr_IssueTypeControl.ID,
 				" AND Active = FALSE"
 			}), OP_Data.ConnOP_User);
-			int num = 0;
+			int l_Count = 0;
 			ArrayList arrayList = new ArrayList();
-			foreach (IssueLink value in dictionary.Values)
+			foreach (IssueLink value in l_Inactive.Values)
 			{
-				num++;
+				l_Count++;
 				IssueLink pstr_IssueLink;
 				pstr_IssueLink = value;
 				pstr_IssueLink.Active = true;
 				OP_Data.Update("IssueLink", pstr_IssueLink, OP_Data.ConnOP_User);
-				bool p_MakeVisible = false;
-				if (num == dictionary.Count)
+				bool l_MakeVisible = false;
+				if (l_Count == l_Inactive.Count)
 				{
-					p_MakeVisible = true;
+					l_MakeVisible = true;
 				}
-				this.m_AddLink(pstr_IssueLink, p_MakeVisible);
+				this.m_AddLink(pstr_IssueLink, l_MakeVisible);
 				arrayList.Add(pstr_IssueLink.ID);
 			}
 			this.LinkEvent(base.gstr_IssueTypeControl.ID, "AddLink", arrayList);
@@ -2662,23 +2662,23 @@ namespace ValsaRix
 		/// </summary>
 		private void e_ContextMenuExtract_Click(object sender, EventArgs e)
 		{
-			List<IssueLink> list = this.m_GetSelectedLinks();
+			List<IssueLink> l_Selected = this.m_GetSelectedLinks();
 			Dictionary<int, IssueLink> dictionary = new Dictionary<int, IssueLink>();
-			foreach (IssueLink item in list)
+			foreach (IssueLink item in l_Selected)
 			{
 				dictionary.Add(dictionary.Count, item);
 			}
-			if (list[0].ElvaNexID != 0L && list[0].LinkType == 0)
+			if (l_Selected[0].ElvaNexID != 0L && l_Selected[0].LinkType == 0)
 			{
 				OPOutMessage oPOutMessage = new OPOutMessage("ExtractAttachements");
 				oPOutMessage.m_AddTable<IssueLink>("IssueLinks", dictionary);
 				oPOutMessage.m_SendToOffice();
 				return;
 			}
-			List<IssueLink> list2 = OPDragDrop.m_ExtractAttachments(list[0], base.gstr_Issue, base.gstr_IssueType, base.gstr_IssueTypeControl);
-			if (list2.Count > 0)
+			List<IssueLink> l_Extracted = OPDragDrop.m_ExtractAttachments(l_Selected[0], base.gstr_Issue, base.gstr_IssueType, base.gstr_IssueTypeControl);
+			if (l_Extracted.Count > 0)
 			{
-				this.LinkExtract(base.gstr_IssueTypeControl.ID, list2);
+				this.LinkExtract(base.gstr_IssueTypeControl.ID, l_Extracted);
 			}
 		}
 		private void e_ContextMenuRename_Click(object sender, EventArgs e)
@@ -2709,11 +2709,11 @@ namespace ValsaRix
 			if (this.g_VisualizingType == OPControlLinkList.enumVisualizingType.TreeView)
 			{
 				Node selectedNode = this.c_treeLinkList.SelectedNode;
-				IssueLink p_IssueLink = (IssueLink)this.c_treeLinkList.SelectedNode.Tag;
+				IssueLink l_IssueLink = (IssueLink)this.c_treeLinkList.SelectedNode.Tag;
 				Cell cell = this.m_FindSubjectCell(selectedNode);
 				if (cell != null)
 				{
-					this.m_RenameLinkMakeTextBox(p_IssueLink, cell.Bounds, (PanelEx)this.c_treeLinkList.Parent);
+					this.m_RenameLinkMakeTextBox(l_IssueLink, cell.Bounds, (PanelEx)this.c_treeLinkList.Parent);
 				}
 			}
 			else
@@ -2723,8 +2723,8 @@ namespace ValsaRix
 					System.Windows.Forms.ListViewItem.ListViewSubItem listViewSubItem = this.m_FindSubjectSubItem(listViewItem);
 					if (listViewSubItem != null)
 					{
-						IssueLink p_IssueLink = (IssueLink)listViewItem.Tag;
-						this.m_RenameLinkMakeTextBox(p_IssueLink, listViewSubItem.Bounds, (PanelEx)this.c_listViewLinkList.Parent);
+						IssueLink l_IssueLink = (IssueLink)listViewItem.Tag;
+						this.m_RenameLinkMakeTextBox(l_IssueLink, listViewSubItem.Bounds, (PanelEx)this.c_listViewLinkList.Parent);
 					}
 				}
 			}
@@ -2817,31 +2817,31 @@ namespace ValsaRix
 		private void m_RenameLinkEditEnd()
 		{
 			IssueLink issueLink = (IssueLink)this.c_TextBoxXRename.Tag;
-			string text = issueLink.Subject;
+			string l_OldText = issueLink.Subject;
 			// LinkType 5 keeps its display text in Name; all other types use Subject.
 			if (issueLink.LinkType == 5)
 			{
-				text = issueLink.Name;
+				l_OldText = issueLink.Name;
 			}
-			string text2 = this.c_TextBoxXRename.Text;
+			string l_NewText = this.c_TextBoxXRename.Text;
 			this.c_TextBoxXRename.Leave -= new EventHandler(this.e_TextBoxXRename_Leave);
 			this.c_TextBoxXRename.KeyPress -= new KeyPressEventHandler(this.e_TextBoxXRename_KeyPress);
 			this.c_TextBoxXRename.Dispose();
 			this.c_TextBoxXRename = null;
 			// Unchanged text causes no database update and no LinkRename event.
-			if (text2 != text)
+			if (l_NewText != l_OldText)
 			{
 				if (issueLink.LinkType == 5)
 				{
-					issueLink.Name = text2;
+					issueLink.Name = l_NewText;
 				}
 				else
 				{
-					issueLink.Subject = text2;
+					issueLink.Subject = l_NewText;
 				}
 				OP_Data.Update("IssueLink", issueLink, OP_Data.ConnOP_User);
-				this.LinkRename(issueLink.ID, base.gstr_IssueTypeControl.ID, text, text2);
-				this.m_RenameLinkItemText(issueLink.ID, text2);
+				this.LinkRename(issueLink.ID, base.gstr_IssueTypeControl.ID, l_OldText, l_NewText);
+				this.m_RenameLinkItemText(issueLink.ID, l_NewText);
 			}
 		}
 		public void m_RenameLinkItemText(int p_IssueLinkID, string p_NewText)
@@ -2979,9 +2979,9 @@ namespace ValsaRix
 					PanelEx panelEx = control as PanelEx;
 					if (panelEx != null)
 					{
-						foreach (System.Windows.Forms.Control control2 in panelEx.Controls)
+						foreach (System.Windows.Forms.Control l_Child in panelEx.Controls)
 						{
-							System.Windows.Forms.ListView listView = control2 as System.Windows.Forms.ListView;
+							System.Windows.Forms.ListView listView = l_Child as System.Windows.Forms.ListView;
 							if (listView == null)
 							{
 								break;
@@ -3077,12 +3077,12 @@ namespace ValsaRix
 			}
 			panelOPControl.SuspendLayout();
 			ArrayList arrayList = new ArrayList();
-			foreach (IssueLink current in plst_IssueLink)
+			foreach (IssueLink l_IssueLink in plst_IssueLink)
 			{
-				IssueLink value = current;
-				value.Active = false;
-				OP_Data.Update("IssueLink", value, OP_Data.ConnOP_User);
-				arrayList.Add(current.ID);
+				IssueLink l_Deactivated = l_IssueLink;
+				l_Deactivated.Active = false;
+				OP_Data.Update("IssueLink", l_Deactivated, OP_Data.ConnOP_User);
+				arrayList.Add(l_IssueLink.ID);
 			}
 			if (p_Visible)
 			{
@@ -3119,11 +3119,11 @@ namespace ValsaRix
 			case OPControlLinkList.enumVisualizingType.Bar:
 			{
 				string tableName = ValsaRix.m_GetTableName((enumLinkType)pstr_IssueLink.LinkType);
-				foreach (OPListView current in this.glst_ListViews)
+				foreach (OPListView l_ListView in this.glst_ListViews)
 				{
-					if ((string)current.Tag == tableName)
+					if ((string)l_ListView.Tag == tableName)
 					{
-						this.c_listViewLinkList = current;
+						this.c_listViewLinkList = l_ListView;
 					}
 				}
 				this.c_listViewLinkList.Items.RemoveByKey("Link" + Convert.ToString(pstr_IssueLink.ID));
