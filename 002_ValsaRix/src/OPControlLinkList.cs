@@ -100,7 +100,7 @@ namespace ValsaRix
 		private Cell c_ToolTipCell;
 		private ListViewItem.ListViewSubItem c_ToolTipSubItem;
 		private ContextMenuBar c_ContextMenuBar = new ContextMenuBar();
-		private ButtonItem c_buttonItemContextMenu = new ButtonItem((string)null, OP_Data.GetText("CM", "LinkHeader"));
+		private ButtonItem c_buttonItemContextMenu = new ButtonItem(null, OP_Data.GetText("CM", "LinkHeader"));
 		private List<OPListView> glst_ListViews = new List<OPListView>();
 		private Dictionary<int, string> glst_SortField = new Dictionary<int, string>();
 		private Dictionary<int, bool> glst_SortOrder = new Dictionary<int, bool>();
@@ -531,9 +531,9 @@ namespace ValsaRix
 					l_ColumnHeader.Tag = columnHeaderInfoListView;
 					// The sort arrow is put only on a header without its own image, since ImageKey
 					// holds one image.
-					if (!OPControl.DesignMode && (string)this.glst_SortField[this.m_GetLinkType(TableName)] == columnStucture.ColumnKey && (columnStucture.Image == "" || columnStucture.Image == null))
+					if (!OPControl.DesignMode && this.glst_SortField[this.m_GetLinkType(TableName)] == columnStucture.ColumnKey && (columnStucture.Image == "" || columnStucture.Image == null))
 					{
-						l_ColumnHeader.ImageKey = this.m_GetSortedSignListView((bool)this.glst_SortOrder[this.m_GetLinkType(TableName)]);
+						l_ColumnHeader.ImageKey = this.m_GetSortedSignListView(this.glst_SortOrder[this.m_GetLinkType(TableName)]);
 						this.glst_SortSignListView[this.m_GetLinkType(TableName)] = l_ColumnHeader;
 					}
 					oPListView.Columns.Add(l_ColumnHeader);
@@ -608,9 +608,9 @@ namespace ValsaRix
 			bool l_Descending = false;
 			if (this.glst_SortOrder.ContainsKey(linkType))
 			{
-				l_Descending = (bool)this.glst_SortOrder[linkType];
+				l_Descending = this.glst_SortOrder[linkType];
 			}
-			if (this.glst_SortField.ContainsKey(linkType) && (string)this.glst_SortField[linkType] == l_ColumnKey)
+			if (this.glst_SortField.ContainsKey(linkType) && this.glst_SortField[linkType] == l_ColumnKey)
 			{
 				l_Descending = !l_Descending;
 			}
@@ -668,9 +668,9 @@ namespace ValsaRix
 					columnHeader.Tag = columnHeaderInfoTree;
 					columnHeader.HeaderSizeChanged += new EventHandler(this.e_columnHeader_HeaderSizeChanged);
 					columnHeader.ImageAlignment = (eColumnImageAlignment)1;
-					if (!OPControl.DesignMode && (string)this.glst_SortField[this.m_GetLinkType(p_TableName)] == columnStucture.ColumnKey)
+					if (!OPControl.DesignMode && this.glst_SortField[this.m_GetLinkType(p_TableName)] == columnStucture.ColumnKey)
 					{
-						columnHeader.Image = this.m_GetSortedSignTree((bool)this.glst_SortOrder[this.m_GetLinkType(p_TableName)]);
+						columnHeader.Image = this.m_GetSortedSignTree(this.glst_SortOrder[this.m_GetLinkType(p_TableName)]);
 						this.glst_SortSignTree[this.m_GetLinkType(p_TableName)] = columnHeader;
 					}
 					columnHeader.Click += new EventHandler(this.e_columnHeader_Click);
@@ -735,9 +735,9 @@ namespace ValsaRix
 			bool l_Descending = false;
 			if (this.glst_SortOrder.ContainsKey(linkType))
 			{
-				l_Descending = (bool)this.glst_SortOrder[linkType];
+				l_Descending = this.glst_SortOrder[linkType];
 			}
-			if (this.glst_SortField.ContainsKey(linkType) && (string)this.glst_SortField[linkType] == columnHeaderInfoTree.ColumnKey)
+			if (this.glst_SortField.ContainsKey(linkType) && this.glst_SortField[linkType] == columnHeaderInfoTree.ColumnKey)
 			{
 				l_Descending = !l_Descending;
 			}
