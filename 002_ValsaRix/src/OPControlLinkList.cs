@@ -183,17 +183,17 @@ namespace ValsaRix
 			this.panelOPControl.AutoScroll = true;
 			this.panelOPControl.SuspendLayout();
 			this.panelOPControl.CanvasColor = SystemColors.Control;
-			this.panelOPControl.ColorSchemeStyle = (eDotNetBarStyle)4;
+			this.panelOPControl.ColorSchemeStyle = eDotNetBarStyle.Office2007;
 			this.panelOPControl.Dock = DockStyle.Fill;
 			this.panelOPControl.Location = new Point(132, 48);
 			this.panelOPControl.Name = "panelOPControl";
 			this.panelOPControl.Size = new Size(base.g_strIssueTypeControl.Width, base.g_strIssueTypeControl.Height);
 			this.panelOPControl.Style.Alignment = StringAlignment.Center;
-			this.panelOPControl.Style.BackColor1.ColorSchemePart = (eColorSchemePart)51;
-			this.panelOPControl.Style.BackColor2.ColorSchemePart = (eColorSchemePart)52;
-			this.panelOPControl.Style.Border = (eBorderType)1;
-			this.panelOPControl.Style.BorderColor.ColorSchemePart = (eColorSchemePart)53;
-			this.panelOPControl.Style.ForeColor.ColorSchemePart = (eColorSchemePart)54;
+			this.panelOPControl.Style.BackColor1.ColorSchemePart = eColorSchemePart.PanelBackground;
+			this.panelOPControl.Style.BackColor2.ColorSchemePart = eColorSchemePart.PanelBackground2;
+			this.panelOPControl.Style.Border = eBorderType.SingleLine;
+			this.panelOPControl.Style.BorderColor.ColorSchemePart = eColorSchemePart.PanelBorder;
+			this.panelOPControl.Style.ForeColor.ColorSchemePart = eColorSchemePart.PanelText;
 			this.panelOPControl.Text = base.g_strIssueTypeControl.Text;
 			this.c_barLinkList.AccessibleDescription = "dockContainerItem (barLinkList)";
 			this.c_barLinkList.AccessibleName = "dockContainerItem";
@@ -202,18 +202,18 @@ namespace ValsaRix
 			this.c_barLinkList.CanCustomize = false;
 			this.c_barLinkList.CloseSingleTab = true;
 			this.c_barLinkList.Controls.Add(this.c_panelDockContainer);
-			this.c_barLinkList.GrabHandleStyle = (eGrabHandleStyle)8;
+			this.c_barLinkList.GrabHandleStyle = eGrabHandleStyle.Caption;
 			this.c_barLinkList.Items.Clear();
 			this.c_barLinkList.Items.AddRange(new BaseItem[]
 			{
 				this.c_dockContainerItem
 			});
-			this.c_barLinkList.LayoutType = (eLayoutType)2;
+			this.c_barLinkList.LayoutType = eLayoutType.DockContainer;
 			this.c_barLinkList.Location = new System.Drawing.Point(0, 0);
 			this.c_barLinkList.Name = "bar" + base.g_strIssueTypeControl.ID;
 			this.c_barLinkList.Size = new System.Drawing.Size(base.g_strIssueTypeControl.Width, base.g_strIssueTypeControl.Height);
 			this.c_barLinkList.Stretch = true;
-			this.c_barLinkList.Style = (eDotNetBarStyle)4;
+			this.c_barLinkList.Style = eDotNetBarStyle.Office2007;
 			this.c_barLinkList.TabIndex = 0;
 			this.c_barLinkList.TabStop = false;
 			this.c_barLinkList.Tag = base.g_strIssueTypeControl.ID;
@@ -224,15 +224,15 @@ namespace ValsaRix
 			this.c_dockContainerItem.Name = "dockContainerItem";
 			this.c_dockContainerItem.Text = base.g_strIssueTypeControl.Text;
 			this.c_dockContainerItem.Size = new Size(base.g_strIssueTypeControl.Width, base.g_strIssueTypeControl.Height);
-			this.c_panelDockContainer.ColorSchemeStyle = (eDotNetBarStyle)4;
+			this.c_panelDockContainer.ColorSchemeStyle = eDotNetBarStyle.Office2007;
 			this.c_panelDockContainer.Location = new Point(3, 23);
 			this.c_panelDockContainer.Name = "panelDockContainer";
 			this.c_panelDockContainer.Size = new Size(base.g_strIssueTypeControl.Width, base.g_strIssueTypeControl.Height);
 			this.c_panelDockContainer.Style.Alignment = StringAlignment.Center;
-			this.c_panelDockContainer.Style.BackColor1.ColorSchemePart = (eColorSchemePart)0;
-			this.c_panelDockContainer.Style.BackColor2.ColorSchemePart = (eColorSchemePart)1;
-			this.c_panelDockContainer.Style.BorderColor.ColorSchemePart = (eColorSchemePart)8;
-			this.c_panelDockContainer.Style.ForeColor.ColorSchemePart = (eColorSchemePart)40;
+			this.c_panelDockContainer.Style.BackColor1.ColorSchemePart = eColorSchemePart.BarBackground;
+			this.c_panelDockContainer.Style.BackColor2.ColorSchemePart = eColorSchemePart.BarBackground2;
+			this.c_panelDockContainer.Style.BorderColor.ColorSchemePart = eColorSchemePart.ItemPressedBorder;
+			this.c_panelDockContainer.Style.ForeColor.ColorSchemePart = eColorSchemePart.ItemText;
 			this.c_panelDockContainer.Style.GradientAngle = 90;
 			this.c_panelDockContainer.TabIndex = 0;
 			this.c_panelDockContainer.Tag = base.g_strIssueTypeControl.ID;
@@ -244,8 +244,8 @@ namespace ValsaRix
 			this.c_tabStripLinkList.CloseButtonVisible = true;
 			this.c_tabStripLinkList.Dock = DockStyle.Fill;
 			this.c_tabStripLinkList.Name = "_tabStrip";
-			this.c_tabStripLinkList.Style = (eTabStripStyle)9;
-			this.c_tabStripLinkList.TabLayoutType = (eTabLayoutType)1;
+			this.c_tabStripLinkList.Style = eTabStripStyle.SimulatedTheme;
+			this.c_tabStripLinkList.TabLayoutType = eTabLayoutType.FixedWithNavigationBox;
 			this.c_tabStripLinkList.Text = base.g_strIssueTypeControl.Text;
 			this.c_tabStripLinkList.SizeChanged += new EventHandler(this.e_tabStrip_SizeChanged);
 			this.c_tabStripLinkList.SelectedTabChanged += new TabStrip.SelectedTabChangedEventHandler(this.e_tabStripLinkList_SelectedTabChanged);
@@ -667,7 +667,7 @@ namespace ValsaRix
 					columnHeaderInfoTree.ColumnIndex = columnStucture.Index;
 					columnHeader.Tag = columnHeaderInfoTree;
 					columnHeader.HeaderSizeChanged += new EventHandler(this.e_columnHeader_HeaderSizeChanged);
-					columnHeader.ImageAlignment = (eColumnImageAlignment)1;
+					columnHeader.ImageAlignment = eColumnImageAlignment.Right;
 					if (!OPControl.DesignMode && this.glst_SortField[this.m_GetLinkType(p_TableName)] == columnStucture.ColumnKey)
 					{
 						columnHeader.Image = this.m_GetSortedSignTree(this.glst_SortOrder[this.m_GetLinkType(p_TableName)]);
@@ -784,18 +784,18 @@ namespace ValsaRix
 			panelEx.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			panelEx.AutoSize = false;
 			panelEx.CanvasColor = SystemColors.Control;
-			panelEx.ColorSchemeStyle = (eDotNetBarStyle)4;
+			panelEx.ColorSchemeStyle = eDotNetBarStyle.Office2007;
 			panelEx.Dock = DockStyle.None;
 			panelEx.Name = "panelEx";
 			// 25 pixels are left for the tab row above the panel; m_ResizeTabPanel keeps this when
 			// the strip resizes.
 			panelEx.Size = new Size(this.panelOPControl.Width, base.g_strIssueTypeControl.Height - 25);
 			panelEx.Style.Alignment = StringAlignment.Center;
-			panelEx.Style.BackColor1.ColorSchemePart = (eColorSchemePart)51;
-			panelEx.Style.BackColor2.ColorSchemePart = (eColorSchemePart)52;
-			panelEx.Style.Border = (eBorderType)1;
-			panelEx.Style.BorderColor.ColorSchemePart = (eColorSchemePart)53;
-			panelEx.Style.ForeColor.ColorSchemePart = (eColorSchemePart)54;
+			panelEx.Style.BackColor1.ColorSchemePart = eColorSchemePart.PanelBackground;
+			panelEx.Style.BackColor2.ColorSchemePart = eColorSchemePart.PanelBackground2;
+			panelEx.Style.Border = eBorderType.SingleLine;
+			panelEx.Style.BorderColor.ColorSchemePart = eColorSchemePart.PanelBorder;
+			panelEx.Style.ForeColor.ColorSchemePart = eColorSchemePart.PanelText;
 			panelEx.Style.GradientAngle = 90;
 			panelEx.Text = "panelEx " + p_TableName;
 			this.c_tabStripLinkList.Controls.Add(panelEx);
@@ -1223,9 +1223,9 @@ namespace ValsaRix
 			int l_Slot = 1;
 			// l_Smallest is reset to int.MaxValue each pass and stays there only when no position lies
 			// above the slot, which ends the loop.
-			while (l_Smallest != 2147483647)
+			while (l_Smallest != int.MaxValue)
 			{
-				l_Smallest = 2147483647;
+				l_Smallest = int.MaxValue;
 				// These read through the public properties, which return the same fields as
 				// g_strIssueTypeControl.
 				if (this.MailsPosition == l_Slot || this.TasksPosition == l_Slot || this.ContactsPosition == l_Slot || this.NotesPosition == l_Slot || this.AppointmentsPosition == l_Slot || this.OthersPosition == l_Slot)
@@ -1258,7 +1258,7 @@ namespace ValsaRix
 					{
 						l_Smallest = base.g_strIssueTypeControl.OthersPosition;
 					}
-					if (l_Smallest == 2147483647)
+					if (l_Smallest == int.MaxValue)
 					{
 						break;
 					}
@@ -2129,7 +2129,7 @@ namespace ValsaRix
 		}
 		/// <summary>
 		/// Numeric key used for sort settings and the sort dictionaries. Any name not listed,
-		/// including "Others" and null, maps to 5.
+		/// including "Others" and null, maps to enumLinkType.Other.
 		/// </summary>
 		private int m_GetLinkType(string p_TableName)
 		{
@@ -2138,26 +2138,26 @@ namespace ValsaRix
 			{
 				if (text == "Mails")
 				{
-					return 0;
+					return (int)enumLinkType.Mail;
 				}
 				if (text == "Tasks")
 				{
-					return 1;
+					return (int)enumLinkType.Task;
 				}
 				if (text == "Contacts")
 				{
-					return 2;
+					return (int)enumLinkType.Contact;
 				}
 				if (text == "Notes")
 				{
-					return 3;
+					return (int)enumLinkType.Note;
 				}
 				if (text == "Appoints")
 				{
-					return 4;
+					return (int)enumLinkType.Appointment;
 				}
 			}
-			return 5;
+			return (int)enumLinkType.Other;
 		}
 		/// <summary>
 		/// Clears the old rows and reloads only active links of this issue for this control.
@@ -2325,7 +2325,7 @@ namespace ValsaRix
 		private void m_MakeContextMenu()
 		{
 			this.c_ContextMenuBar.BeginInit();
-			this.c_ContextMenuBar.Style = (eDotNetBarStyle)4;
+			this.c_ContextMenuBar.Style = eDotNetBarStyle.Office2007;
 			this.c_ContextMenuBar.Stretch = true;
 			this.c_ContextMenuBar.Items.Add(this.c_buttonItemContextMenu);
 			this.c_ContextMenuBar.TabStop = false;
@@ -2656,7 +2656,7 @@ namespace ValsaRix
 			this.LinkEvent(base.gstr_IssueTypeControl.ID, "AddLink", arrayList);
 		}
 		/// <summary>
-		/// The first selected link decides the route: a mail (LinkType 0) with an ElvaNexID
+		/// The first selected link decides the route: a mail link with an ElvaNexID
 		/// is handed over in one message with all selected links; otherwise only the first link's
 		/// attachments are extracted here.
 		/// </summary>
@@ -2668,7 +2668,7 @@ namespace ValsaRix
 			{
 				dictionary.Add(dictionary.Count, item);
 			}
-			if (l_Selected[0].ElvaNexID != 0L && l_Selected[0].LinkType == 0)
+			if (l_Selected[0].ElvaNexID != 0L && l_Selected[0].LinkType == (int)enumLinkType.Mail)
 			{
 				OPOutMessage oPOutMessage = new OPOutMessage("ExtractAttachements");
 				oPOutMessage.m_AddTable<IssueLink>("IssueLinks", dictionary);
@@ -2775,7 +2775,7 @@ namespace ValsaRix
 			this.c_TextBoxXRename.Location = p_Rectangle.Location;
 			this.c_TextBoxXRename.Width = p_Rectangle.Width;
 			this.c_TextBoxXRename.Height = p_Rectangle.Height;
-			if (pstr_IssueLink.LinkType == 5)
+			if (pstr_IssueLink.LinkType == (int)enumLinkType.Other)
 			{
 				this.c_TextBoxXRename.Text = pstr_IssueLink.Name;
 			}
@@ -2818,8 +2818,8 @@ namespace ValsaRix
 		{
 			IssueLink issueLink = (IssueLink)this.c_TextBoxXRename.Tag;
 			string l_OldText = issueLink.Subject;
-			// LinkType 5 keeps its display text in Name; all other types use Subject.
-			if (issueLink.LinkType == 5)
+			// A link of type Other keeps its display text in Name; all other types use Subject.
+			if (issueLink.LinkType == (int)enumLinkType.Other)
 			{
 				l_OldText = issueLink.Name;
 			}
@@ -2831,7 +2831,7 @@ namespace ValsaRix
 			// Unchanged text causes no database update and no LinkRename event.
 			if (l_NewText != l_OldText)
 			{
-				if (issueLink.LinkType == 5)
+				if (issueLink.LinkType == (int)enumLinkType.Other)
 				{
 					issueLink.Name = l_NewText;
 				}
@@ -2957,7 +2957,7 @@ namespace ValsaRix
 		private IssueLink m_RenameLinkItemTextTag(object p_Tag, string p_NewText)
 		{
 			IssueLink issueLink = (IssueLink)p_Tag;
-			if (issueLink.LinkType == 5)
+			if (issueLink.LinkType == (int)enumLinkType.Other)
 			{
 				issueLink.Name = p_NewText;
 			}
