@@ -311,20 +311,19 @@ namespace ValsaRix
 		private int m_GetPositionNumber(string p_LinkType)
 		{
 			int result = 0;
-			string text = p_LinkType;
-			if (text != null)
+			if (p_LinkType != null)
 			{
-				if (!(text == "Mails"))
+				if (!(p_LinkType == "Mails"))
 				{
-					if (!(text == "Tasks"))
+					if (!(p_LinkType == "Tasks"))
 					{
-						if (!(text == "Notes"))
+						if (!(p_LinkType == "Notes"))
 						{
-							if (!(text == "Contacts"))
+							if (!(p_LinkType == "Contacts"))
 							{
-								if (!(text == "Appoints"))
+								if (!(p_LinkType == "Appoints"))
 								{
-									if (text == "Others")
+									if (p_LinkType == "Others")
 									{
 										result = base.gstr_IssueTypeControl.OthersPosition;
 									}
@@ -1750,20 +1749,19 @@ namespace ValsaRix
 		private void ChangeHeaderSize(string TableName, string ColumnName, int Width)
 		{
 			ColumnStucture[] l_Columns = new ColumnStucture[1];
-			string text;
-			if ((text = TableName) != null)
+			if (TableName != null)
 			{
-				if (!(text == "Mails"))
+				if (!(TableName == "Mails"))
 				{
-					if (!(text == "Tasks"))
+					if (!(TableName == "Tasks"))
 					{
-						if (!(text == "Contacts"))
+						if (!(TableName == "Contacts"))
 						{
-							if (!(text == "Notes"))
+							if (!(TableName == "Notes"))
 							{
-								if (!(text == "Appoints"))
+								if (!(TableName == "Appoints"))
 								{
-									if (text == "Others")
+									if (TableName == "Others")
 									{
 										l_Columns = this.OthersColumns;
 									}
@@ -1803,20 +1801,19 @@ namespace ValsaRix
 				}
 			}
 			base._DontRedraw = true;
-			string text2;
-			if ((text2 = TableName) != null)
+			if (TableName != null)
 			{
-				if (!(text2 == "Mails"))
+				if (!(TableName == "Mails"))
 				{
-					if (!(text2 == "Tasks"))
+					if (!(TableName == "Tasks"))
 					{
-						if (!(text2 == "Notes"))
+						if (!(TableName == "Notes"))
 						{
-							if (!(text2 == "Contacts"))
+							if (!(TableName == "Contacts"))
 							{
-								if (!(text2 == "Appoints"))
+								if (!(TableName == "Appoints"))
 								{
-									if (text2 == "Others")
+									if (TableName == "Others")
 									{
 										this.OthersColumns = l_Columns;
 									}
@@ -2133,26 +2130,25 @@ namespace ValsaRix
 		/// </summary>
 		private int m_GetLinkType(string p_TableName)
 		{
-			string text = p_TableName;
-			if (text != null)
+			if (p_TableName != null)
 			{
-				if (text == "Mails")
+				if (p_TableName == "Mails")
 				{
 					return (int)enumLinkType.Mail;
 				}
-				if (text == "Tasks")
+				if (p_TableName == "Tasks")
 				{
 					return (int)enumLinkType.Task;
 				}
-				if (text == "Contacts")
+				if (p_TableName == "Contacts")
 				{
 					return (int)enumLinkType.Contact;
 				}
-				if (text == "Notes")
+				if (p_TableName == "Notes")
 				{
 					return (int)enumLinkType.Note;
 				}
-				if (text == "Appoints")
+				if (p_TableName == "Appoints")
 				{
 					return (int)enumLinkType.Appointment;
 				}
@@ -2440,7 +2436,7 @@ namespace ValsaRix
 		}
 		private void m_ContextMenuFillLink(IssueLink pstr_IssueLink)
 		{
-			ButtonItem buttonItem = new ButtonItem();
+			ButtonItem buttonItem;
 			this.c_buttonItemContextMenu.SubItems.Add(this.m_AddButtonToContextMenu(pstr_IssueLink, "LinkOpen", new EventHandler(this.e_ContextMenuOpen_Click), false, "OpenFile_16.bmp"));
 			this.c_buttonItemContextMenu.SubItems.Add(this.m_AddButtonToContextMenu(pstr_IssueLink, "LinkCopy", new EventHandler(this.e_ContextMenuCopy_Click), true, "CopyLink_16.bmp"));
 			this.c_buttonItemContextMenu.SubItems.Add(this.m_AddButtonToContextMenu(pstr_IssueLink, "LinkCut", new EventHandler(this.e_ContextMenuCut_Click), false, "Cut_16.bmp"));
@@ -2451,7 +2447,6 @@ namespace ValsaRix
 			buttonItem = this.m_AddButtonToContextMenu(pstr_IssueLink, "LinkRename", new EventHandler(this.e_ContextMenuRename_Click), false, "Rename_16.bmp");
 			buttonItem.Enabled = this.m_CheckExactlyOneItemSelected();
 			this.c_buttonItemContextMenu.SubItems.Add(buttonItem);
-			buttonItem = new ButtonItem();
 			buttonItem = this.m_AddButtonToContextMenu(pstr_IssueLink, "LinkConvert", new EventHandler(this.e_ContextMenuExtract_Click), false, "ExtractAttachments_16.bmp");
 			bool attachment = pstr_IssueLink.Attachment;
 			List<IssueLink> list = this.m_GetSelectedLinks();
@@ -2465,7 +2460,6 @@ namespace ValsaRix
 			}
 			buttonItem.Enabled = attachment;
 			this.c_buttonItemContextMenu.SubItems.Add(buttonItem);
-			buttonItem = new ButtonItem();
 			buttonItem = this.m_AddButtonToContextMenu(pstr_IssueLink, "SendTo", new EventHandler(this.e_ContextMenuSendTo_Click), true, "Send_16.bmp");
 			this.c_buttonItemContextMenu.SubItems.Add(buttonItem);
 		}
@@ -2965,7 +2959,6 @@ namespace ValsaRix
 			{
 				issueLink.Subject = p_NewText;
 			}
-			p_Tag = issueLink;
 			return issueLink;
 		}
 		private System.Windows.Forms.ListViewItem m_FindListViewItem(int p_IssueLinkID)
