@@ -146,13 +146,13 @@ namespace ElvaNex
 		}
 		private void m_LoadListView(ValsaRix.UndoLog pstr_UndoLog, int p_InsertingIndex, ListView p_listView)
 		{
-			string[] value_ = new string[]
+			string[] l_Texts = new string[]
 			{
 				pstr_UndoLog.ProcessText,
 				pstr_UndoLog.IssueName,
 				pstr_UndoLog.ColumnName
 			};
-			ListViewItem listViewItem = new ListViewItem(value_);
+			ListViewItem listViewItem = new ListViewItem(l_Texts);
 			listViewItem.Tag = pstr_UndoLog;
 			listViewItem.UseItemStyleForSubItems = true;
 			p_listView.Items.Insert(p_InsertingIndex, listViewItem);
@@ -221,36 +221,36 @@ namespace ElvaNex
 		/// </summary>
 		public void m_ConnectProcesses(string p_FirstProcess, string p_SecondProcess, string p_NewProcess)
 		{
-			int num = this.c_listView.Items.Count - 1;
-			ListViewItem listViewItem = this.c_listView.Items[0];
-			ValsaRix.UndoLog undoLog = (ValsaRix.UndoLog)listViewItem.Tag;
-			if (undoLog.ProcessType != p_SecondProcess)
+			int l_LastIndex = this.c_listView.Items.Count - 1;
+			ListViewItem l_NewestItem = this.c_listView.Items[0];
+			ValsaRix.UndoLog l_Newest = (ValsaRix.UndoLog)l_NewestItem.Tag;
+			if (l_Newest.ProcessType != p_SecondProcess)
 			{
 				return;
 			}
-			ValsaRix.UndoLog undoLog2 = (ValsaRix.UndoLog)ValsaRix.OP_Data.SelectSingle<ValsaRix.UndoLog>("ID = " + Convert.ToString(undoLog.ID - 1), ValsaRix.OP_Data.ConnOP_User);
-			if (undoLog2.ID == 0 || undoLog2.ProcessType != p_FirstProcess)
+			ValsaRix.UndoLog l_Older = (ValsaRix.UndoLog)ValsaRix.OP_Data.SelectSingle<ValsaRix.UndoLog>("ID = " + Convert.ToString(l_Newest.ID - 1), ValsaRix.OP_Data.ConnOP_User);
+			if (l_Older.ID == 0 || l_Older.ProcessType != p_FirstProcess)
 			{
 				return;
 			}
 			ValsaRix.UndoProcesses undoProcesses = (ValsaRix.UndoProcesses)ValsaRix.OP_Data.SelectSingle<ValsaRix.UndoProcesses>("ProcessType = " + p_NewProcess, ValsaRix.OP_Data.ConnOP_System);
-			undoLog2.ProcessType = p_NewProcess;
-			undoLog2.ProcessText = undoProcesses.ProcessText;
-			ValsaRix.OP_Data.Update("UndoLog", undoLog2, ValsaRix.OP_Data.ConnOP_User);
+			l_Older.ProcessType = p_NewProcess;
+			l_Older.ProcessText = undoProcesses.ProcessText;
+			ValsaRix.OP_Data.Update("UndoLog", l_Older, ValsaRix.OP_Data.ConnOP_User);
 			// The newer item is dropped from the list only when the older row is shown directly
 			// below it.
-			if (num > 0)
+			if (l_LastIndex > 0)
 			{
-				ListViewItem listViewItem2 = this.c_listView.Items[1];
-				if (((ValsaRix.UndoLog)listViewItem2.Tag).ID == undoLog2.ID)
+				ListViewItem l_OlderItem = this.c_listView.Items[1];
+				if (((ValsaRix.UndoLog)l_OlderItem.Tag).ID == l_Older.ID)
 				{
-					listViewItem2.Tag = undoLog2;
-					listViewItem2.Text = undoLog2.ProcessText;
-					this.c_listView.Items.Remove(listViewItem);
+					l_OlderItem.Tag = l_Older;
+					l_OlderItem.Text = l_Older.ProcessText;
+					this.c_listView.Items.Remove(l_NewestItem);
 				}
 			}
-			undoLog.ConnectedWithID = undoLog2.ID;
-			ValsaRix.OP_Data.Update("UndoLog", undoLog, ValsaRix.OP_Data.ConnOP_User);
+			l_Newest.ConnectedWithID = l_Older.ID;
+			ValsaRix.OP_Data.Update("UndoLog", l_Newest, ValsaRix.OP_Data.ConnOP_User);
 		}
 		private void c_panelOP_Load(object sender, EventArgs e)
 		{
@@ -301,12 +301,12 @@ namespace ElvaNex
 			this.c_listView.BeginUpdate();
 			this.c_listView.FullRowSelect = true;
 			// The user's selection is saved so that leaving the button can restore it.
-			foreach (int num in this.c_listView.SelectedIndices)
+			foreach (int l_Index in this.c_listView.SelectedIndices)
 			{
-				this.glst_Selection.Add(num);
-				if (num > this.g_ItemLastSelected)
+				this.glst_Selection.Add(l_Index);
+				if (l_Index > this.g_ItemLastSelected)
 				{
-					this.c_listView.Items[num].Selected = false;
+					this.c_listView.Items[l_Index].Selected = false;
 				}
 			}
 			for (int i = 0; i <= this.g_ItemLastSelected; i++)
@@ -331,9 +331,9 @@ namespace ElvaNex
 			{
 				listViewItem.Selected = false;
 			}
-			foreach (int num in this.glst_Selection)
+			foreach (int l_Index in this.glst_Selection)
 			{
-				this.c_listView.Items[num].Selected = true;
+				this.c_listView.Items[l_Index].Selected = true;
 			}
 			this.glst_Selection.Clear();
 			this.g_ButtonFreeze = false;
@@ -350,33 +350,33 @@ namespace ElvaNex
 		/// </summary>
 		private void m_LoadMore()
 		{
-			int count = this.c_listView.Items.Count - 1;
-			int num;
-			if (count >= 0)
+			int l_LastIndex = this.c_listView.Items.Count - 1;
+			int l_BelowID;
+			if (l_LastIndex >= 0)
 			{
-				ListViewItem listViewItem = this.c_listView.Items[count];
+				ListViewItem listViewItem = this.c_listView.Items[l_LastIndex];
 				ValsaRix.UndoLog undoLog = (ValsaRix.UndoLog)listViewItem.Tag;
-				num = undoLog.ID;
-				if (num == 0)
+				l_BelowID = undoLog.ID;
+				if (l_BelowID == 0)
 				{
-					num = 2147483647;
+					l_BelowID = 2147483647;
 				}
 			}
 			else
 			{
-				num = 2147483647;
+				l_BelowID = 2147483647;
 			}
-			int num2 = 0;
+			int l_Undo = 0;
 			if (this.g_UndoRedo == ValsaRix.enumUndoRedo.UNDO)
 			{
-				num2 = 1;
+				l_Undo = 1;
 			}
 			System.Collections.Generic.Dictionary<int, ValsaRix.UndoLog> dictionary = (System.Collections.Generic.Dictionary<int, ValsaRix.UndoLog>)ValsaRix.OP_Data.Select<ValsaRix.UndoLog>(string.Concat(new object[]
 			{
 				"ID < ",
-				num,
+				l_BelowID,
 				" AND Undo = ",
-				num2,
+				l_Undo,
 				" AND ConnectedWithID = 0"
 			}), "ID DESC", 50, ValsaRix.OP_Data.ConnOP_User);
 			this.c_listView.BeginUpdate();
@@ -409,9 +409,9 @@ namespace ElvaNex
 				// Rows merged into this one by m_ConnectProcesses are replayed with it. They have
 				// no list item of their own.
 				System.Collections.Generic.Dictionary<int, ValsaRix.UndoLog> dictionary = (System.Collections.Generic.Dictionary<int, ValsaRix.UndoLog>)ValsaRix.OP_Data.Select<ValsaRix.UndoLog>("ConnectedWithID = " + undoLog.ID, ValsaRix.OP_Data.ConnOP_User);
-				foreach (ValsaRix.UndoLog _Undo in dictionary.Values)
+				foreach (ValsaRix.UndoLog l_Connected in dictionary.Values)
 				{
-					this.m_UndoHandle(_Undo, null);
+					this.m_UndoHandle(l_Connected, null);
 				}
 				if (this.pr_Note != null)
 				{
@@ -539,23 +539,23 @@ namespace ElvaNex
 		}
 		private void e_ButtonXSelected_Click(object sender, EventArgs e)
 		{
-			foreach (int num in this.c_listView.SelectedIndices)
+			foreach (int l_Index in this.c_listView.SelectedIndices)
 			{
-				if (num != 0)
+				if (l_Index != 0)
 				{
 					this.g_NotOnlyTheLast = true;
 					break;
 				}
 			}
 			this.c_listView.BeginUpdate();
-			int num2 = 0;
+			int l_UndoneCount = 0;
 			// Every undo removes its item, which shifts later indices down by one. With 1 and 3
 			// selected, indices 1 then 3 - 1 = 2 are undone. This relies on the indices coming in
 			// ascending order.
-			foreach (int num3 in this.c_listView.SelectedIndices)
+			foreach (int l_Index in this.c_listView.SelectedIndices)
 			{
-				this.m_UndoHandle(num3 - num2);
-				num2++;
+				this.m_UndoHandle(l_Index - l_UndoneCount);
+				l_UndoneCount++;
 			}
 			this.c_listView.EndUpdate();
 			this.g_ButtonFreeze = false;
@@ -566,9 +566,9 @@ namespace ElvaNex
 			this.c_listView.BeginUpdate();
 			// The count is fixed before the loop. Undoing index 0 repeatedly takes that many
 			// entries off the top: a last selection of 2 undoes three entries.
-			int g_ItemLastSelected = this.g_ItemLastSelected;
+			int l_LastSelected = this.g_ItemLastSelected;
 			this.g_NotOnlyTheLast = true;
-			for (int i = 0; i <= g_ItemLastSelected; i++)
+			for (int i = 0; i <= l_LastSelected; i++)
 			{
 				this.m_UndoHandle(0);
 			}
