@@ -359,12 +359,12 @@ namespace ElvaNex
 				l_BelowID = undoLog.ID;
 				if (l_BelowID == 0)
 				{
-					l_BelowID = 2147483647;
+					l_BelowID = int.MaxValue;
 				}
 			}
 			else
 			{
-				l_BelowID = 2147483647;
+				l_BelowID = int.MaxValue;
 			}
 			int l_Undo = 0;
 			if (this.g_UndoRedo == ValsaRix.enumUndoRedo.UNDO)
@@ -482,7 +482,7 @@ namespace ElvaNex
 			{
 				pstr_UndoLog.ProcessType = "ChangeValue";
 				pstr_UndoLog.IssueID = this.pr_Note.pr_Issue.ID;
-				pstr_UndoLog.FormFieldID = 2;
+				pstr_UndoLog.FormFieldID = (int)ValsaRix.enumFormField.Note;
 				pstr_UndoLog.OldContent = this.pr_Note.m_GetContent();
 				pstr_UndoLog.NewContent = UserControlUndoRedo.g_NoteContentStorage;
 				pstr_UndoLog.Undo = false;
