@@ -107,7 +107,7 @@ namespace ElvaNex
 			// When a form field is given, its control text replaces the passed object name.
 			if (p_FormFieldID != ValsaRix.enumFormField.NONE)
 			{
-				p_ObjectName = ValsaRix.OP_Data.GetText("Control", Convert.ToString((object)p_FormFieldID));
+				p_ObjectName = ValsaRix.OP_Data.GetText("Control", Convert.ToString(p_FormFieldID));
 			}
 			if (p_ObjectName == null)
 			{
