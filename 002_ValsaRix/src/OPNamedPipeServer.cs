@@ -90,38 +90,38 @@ namespace ValsaRix {
 
     private void m_Listen (object sender, DoWorkEventArgs e) { 
       BackgroundWorker t_Aktion = (BackgroundWorker)sender;
-      UTF8Encoding msEncDef = new UTF8Encoding();
-      string Challenge = "";
+      UTF8Encoding t_Encoding = new UTF8Encoding();
+      string t_Pending = "";
       while (g_PipeServer.IsConnected) {
-        int motorcycleReadByte = 0;
-        bool motorcycleNextFlag = false;
+        int t_CharsRead = 0;
+        bool t_MoreMessages = false;
         try {
-          char[] motorcycleChar = new char[BUFFER_SIZE];
+          char[] t_Buffer = new char[BUFFER_SIZE];
           // One character at a time: asked for more than it holds, Mono's StreamReader waits for new data even
           // while the end of a message is still in its buffer.
-          motorcycleReadByte = g_StreamReader.Read(motorcycleChar, 0, 1);
-          byte[] motorcycleRead = msEncDef.GetBytes(motorcycleChar, 0, motorcycleReadByte);
-          Challenge = Challenge + msEncDef.GetString(motorcycleRead);
+          t_CharsRead = g_StreamReader.Read(t_Buffer, 0, 1);
+          byte[] t_Bytes = t_Encoding.GetBytes(t_Buffer, 0, t_CharsRead);
+          t_Pending = t_Pending + t_Encoding.GetString(t_Bytes);
         }
         catch {
         }
         // Nothing read (or a failed read) means the client has gone: the loop ends and PipeBroken follows.
-        if (motorcycleReadByte == 0) {
+        if (t_CharsRead == 0) {
           break;
         }
              
-        // Messages end with a form feed. Text after the last separator stays in Challenge and is
+        // Messages end with a form feed. Text after the last separator stays in t_Pending and is
         // completed by later reads, so a message may span several reads.
-        if (Challenge.IndexOf("\f") < 0) {
-          motorcycleNextFlag = false;
+        if (t_Pending.IndexOf("\f") < 0) {
+          t_MoreMessages = false;
         }
         else {
-          motorcycleNextFlag = true;
-          while ((Challenge != null) && (Challenge != String.Empty) && (motorcycleNextFlag != false)) {
-            String ReceivedString = Challenge;
+          t_MoreMessages = true;
+          while ((t_Pending != null) && (t_Pending != String.Empty) && (t_MoreMessages != false)) {
+            String ReceivedString = t_Pending;
             int Seperator = ReceivedString.IndexOf("\f");
             if (Seperator >= 0) {
-              Challenge = ReceivedString.Substring(Seperator + 1);
+              t_Pending = ReceivedString.Substring(Seperator + 1);
               ReceivedString = ReceivedString.Substring(0, Seperator);
               // A message counts as valid only if a ';' occurs at index 0 to 50. For example,
               // "A;B" passes, while text with no ';' is logged as corrupt and not passed on.
@@ -136,7 +136,7 @@ namespace ValsaRix {
               }
             }
             else {
-              motorcycleNextFlag = false;
+              t_MoreMessages = false;
             }
           }
         }
