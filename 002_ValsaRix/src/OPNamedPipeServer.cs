@@ -155,7 +155,6 @@ namespace ValsaRix {
     }
 
     private void e_BackGroundSender_DoWork (object sender, DoWorkEventArgs e) {
-      BackgroundWorker t_Aktion = (BackgroundWorker)sender;
       while (!g_PipeServer.IsConnected) {
         try {
           g_PipeServer.WaitForConnection();
