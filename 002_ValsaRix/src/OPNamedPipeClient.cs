@@ -97,12 +97,12 @@ namespace ValsaRix
                     try
                     {
                         // Synchronous read. 
-                        Char[] l_Bytes = new Char[BUFFER_SIZE];
+                        Char[] l_Chars = new Char[BUFFER_SIZE];
                         // One character at a time: asked for more than it holds, Mono's StreamReader waits for new
                         // data even while the end of a message is still in its buffer.
-                        l_Count = g_StreamReader.Read(l_Bytes, 0, 1);
-                        Byte[] buf = l_Encoding.GetBytes(l_Bytes, 0, l_Count);
-                        l_Line += l_Encoding.GetString(buf);
+                        l_Count = g_StreamReader.Read(l_Chars, 0, 1);
+                        Byte[] l_Bytes = l_Encoding.GetBytes(l_Chars, 0, l_Count);
+                        l_Line += l_Encoding.GetString(l_Bytes);
                     }
                     catch
                     {
