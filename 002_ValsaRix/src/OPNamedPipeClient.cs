@@ -216,8 +216,6 @@ namespace ValsaRix
 
         private void e_BackGroundSender_DoWork(object sender, DoWorkEventArgs e)
         {
-            var l_Worker = (BackgroundWorker)sender;
-
             // A send waits, polling every second, until the pipe is connected; there is no time
             // limit.
             while (g_PipeClient == null || g_PipeClient.IsConnected == false)
