@@ -102,11 +102,11 @@ namespace ElvaNex
 
         private void e_TimerActivation_Tick(object sender, EventArgs e)
         {
-            IntPtr myHandle = new IntPtr(GetForegroundWindow());
+            IntPtr l_ForegroundWindow = new IntPtr(GetForegroundWindow());
             // Each retry raises the interval by one, from 100 up to 110, so the window calls
             // Activate at most ten times, about one second in all. The timer stops as soon as this
             // window is in the foreground.
-            if(myHandle != this.Handle && g_TimerActivation.Interval  < 110)
+            if(l_ForegroundWindow != this.Handle && g_TimerActivation.Interval  < 110)
             {
                 g_TimerActivation.Interval = g_TimerActivation.Interval + 1;
                 this.Activate();
@@ -117,12 +117,12 @@ namespace ElvaNex
 
         private void m_ShowLink(Int64 p_ElvaNexID)
         {
-            IssueLink glst_IssueLinked = (IssueLink)ValsaRix.OP_Data.SelectSingle<ValsaRix.IssueLink>("Active = TRUE AND ElvaNexID = " + Convert.ToString(p_ElvaNexID), ValsaRix.OP_Data.ConnOP_User);
+            IssueLink lstr_IssueLink = (IssueLink)ValsaRix.OP_Data.SelectSingle<ValsaRix.IssueLink>("Active = TRUE AND ElvaNexID = " + Convert.ToString(p_ElvaNexID), ValsaRix.OP_Data.ConnOP_User);
 
             // An ID of 0 means no active link has this ElvaNexID.
-            if (glst_IssueLinked.ID != 0)
+            if (lstr_IssueLink.ID != 0)
             {
-                glst_IssueLinked = m_ShowLink(glst_IssueLinked);
+                lstr_IssueLink = m_ShowLink(lstr_IssueLink);
             }
             else
             {
