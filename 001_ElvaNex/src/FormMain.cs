@@ -122,7 +122,7 @@ namespace ElvaNex
             // An ID of 0 means no active link has this ElvaNexID.
             if (lstr_IssueLink.ID != 0)
             {
-                lstr_IssueLink = m_ShowLink(lstr_IssueLink);
+                m_ShowLink(lstr_IssueLink);
             }
             else
             {
