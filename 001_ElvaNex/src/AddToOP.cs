@@ -205,9 +205,9 @@ namespace ElvaNex
         /// </summary>
         private void e_TimerActivation_Tick(object sender, EventArgs e)
         {
-            IntPtr l_WindowUnderSolutionsExplorer = new IntPtr(FormMain.GetForegroundWindow());
+            IntPtr l_ForegroundWindow = new IntPtr(FormMain.GetForegroundWindow());
 
-            if (l_WindowUnderSolutionsExplorer != Handle && g_TimerActivation.Interval < 110)
+            if (l_ForegroundWindow != Handle && g_TimerActivation.Interval < 110)
             {
                 g_TimerActivation.Interval = g_TimerActivation.Interval + 1;
                 Activate();
