@@ -715,11 +715,11 @@ namespace ElvaNex {
             }
         }
         private void m_GetListViewBackgroundColor() {
-            Office2007Renderer gXPColors = new Office2007Renderer();
-            Office2007ColorTable gxpColorTable = gXPColors.ColorTable;
-            g_ColorSelected = gxpColorTable.ListViewEx.SelectionBackground.Start;
-            g_ColorNotSelected = gxpColorTable.ListViewEx.ColumnBackground.Start;
-            g_ColorDragOver = gxpColorTable.ListViewEx.ColumnBackground.End;
+            Office2007Renderer l_Office2007Renderer = new Office2007Renderer();
+            Office2007ColorTable l_Office2007ColorTable = l_Office2007Renderer.ColorTable;
+            g_ColorSelected = l_Office2007ColorTable.ListViewEx.SelectionBackground.Start;
+            g_ColorNotSelected = l_Office2007ColorTable.ListViewEx.ColumnBackground.Start;
+            g_ColorDragOver = l_Office2007ColorTable.ListViewEx.ColumnBackground.End;
         }
         /// <summary>
         /// Index 0 maps to an empty text so an unset value shows nothing; 1 to 5 come from the text
