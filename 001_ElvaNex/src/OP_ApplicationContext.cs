@@ -28,13 +28,13 @@ namespace ElvaNex
         {
           OPConfiguration.pr_UserName = p_args[1];
         }
-        int strEqualDoubleQuote = OPConfiguration.g_DirectoryOfFirstRun.IndexOf("\"");
+        int l_QuotePosition = OPConfiguration.g_DirectoryOfFirstRun.IndexOf("\"");
         
         // Cuts at an embedded double quote, as in a quoted path ending in backslash-quote; a quote
         // at index 0 is kept.
-        if (strEqualDoubleQuote > 0)
+        if (l_QuotePosition > 0)
         {
-          OPConfiguration.g_DirectoryOfFirstRun = OPConfiguration.g_DirectoryOfFirstRun.Substring(0, strEqualDoubleQuote);
+          OPConfiguration.g_DirectoryOfFirstRun = OPConfiguration.g_DirectoryOfFirstRun.Substring(0, l_QuotePosition);
         }
         
         // Guarantees a trailing backslash so file names can be appended directly.
