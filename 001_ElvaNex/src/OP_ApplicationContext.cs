@@ -64,16 +64,13 @@ namespace ElvaNex
         m_CopyInitialLayout();
       }
 
-      string p_Status = "active";
-      DateTime dt = DateTime.Now;
-
       if(m_OPInstanceRuns())
       {
         Environment.Exit(0);
         return;
       }
 
-      new FormMain(g_OP_Data, glst_IssueType, p_Status);
+      new FormMain(g_OP_Data, glst_IssueType, "active");
     }
 
     private void m_CopyInitialLayout()
