@@ -384,8 +384,8 @@ namespace ElvaNex
 		private void m_InitIssueControlValues()
 		{
 			// initialise or show Datacontrol
-			foreach(ValsaRix.OPControl OPControl in glst_OPControl.Values){
-				OPControl.m_InitValue((ValsaRix.Issue)gstr_Issue);
+			foreach(ValsaRix.OPControl lobj_OPControl in glst_OPControl.Values){
+				lobj_OPControl.m_InitValue((ValsaRix.Issue)gstr_Issue);
 			}
 
 			// initialise textboxIssueName
@@ -976,8 +976,8 @@ namespace ElvaNex
 				// The copy overwrites the current bar state file; if it fails the message is shown
 				// and the bars are still rebuilt from whatever file is there.
 				File.Copy(lp_Source, m_BarConditionFileName(), true);
-			}catch(System.Exception e3){
-				MessageBox.Show(e3.Message, "Error on trying to Copy " + lp_Source + " to " + m_BarConditionFileName());
+			}catch(System.Exception l_Exception){
+				MessageBox.Show(l_Exception.Message, "Error on trying to Copy " + lp_Source + " to " + m_BarConditionFileName());
 			}
 
 			// Refrecsh bars
