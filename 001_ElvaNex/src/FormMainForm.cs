@@ -385,7 +385,7 @@ namespace ElvaNex
 		{
 			// initialise or show Datacontrol
 			foreach(ValsaRix.OPControl lobj_OPControl in glst_OPControl.Values){
-				lobj_OPControl.m_InitValue((ValsaRix.Issue)gstr_Issue);
+				lobj_OPControl.m_InitValue(gstr_Issue);
 			}
 
 			// initialise textboxIssueName
@@ -527,7 +527,7 @@ namespace ElvaNex
 					// Update Database
 					if (p_Update == true)
 					{
-						OP_Data.Update("IssueLink", (ValsaRix.IssueLink)lstr_IssueLink, OP_Data.ConnOP_User);
+						OP_Data.Update("IssueLink", lstr_IssueLink, OP_Data.ConnOP_User);
 					}
 				}
 
@@ -536,7 +536,7 @@ namespace ElvaNex
 
 				// init Linktype Project
 				if(lstr_IssueLink.LinkType==Convert.ToByte(ValsaRix.enumLinkType.Project)){
-					c_userControlTaskBar.m_AddLink((ValsaRix.IssueLink)lstr_IssueLink);
+					c_userControlTaskBar.m_AddLink(lstr_IssueLink);
 				}
 			}
 
@@ -558,12 +558,12 @@ namespace ElvaNex
 				if(lstr_IssueLink.IssueID==gstr_Issue.ID){
 					// Unlike m_AddLinks, no check is made that the control exists in the
 					// dictionary.
-					glst_OPControlLinkList[lstr_IssueLink.IssueTypeControlID].m_AddLink((ValsaRix.IssueLink)lstr_IssueLink, true);
+					glst_OPControlLinkList[lstr_IssueLink.IssueTypeControlID].m_AddLink(lstr_IssueLink, true);
 				}
-				OP_Data.Update("IssueLink", (ValsaRix.IssueLink)lstr_IssueLink, OP_Data.ConnOP_User);
+				OP_Data.Update("IssueLink", lstr_IssueLink, OP_Data.ConnOP_User);
 				// init Linktype Project
 				if(lstr_IssueLink.LinkType==Convert.ToByte(ValsaRix.enumLinkType.Project)){
-					c_userControlTaskBar.m_AddLink((ValsaRix.IssueLink)lstr_IssueLink);
+					c_userControlTaskBar.m_AddLink(lstr_IssueLink);
 				}
 
 				// Update Modification-Date of the Parent Issue-Date
