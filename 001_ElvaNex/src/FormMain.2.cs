@@ -244,49 +244,49 @@ namespace ElvaNex {
 			this.c_buttonItemLayoutLeftBottom.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
 			this.c_buttonItemLayoutLeftBottom.Name = "c_buttonItemLayoutLeftBottom";
 			this.c_buttonItemLayoutLeftBottom.SubItemsExpandWidth = 14;
-			this.c_buttonItemLayoutLeftBottom.Click += new System.EventHandler(this.e_buttonItemLayoutL_Click);
+			this.c_buttonItemLayoutLeftBottom.Click += new System.EventHandler(this.e_buttonItemLayout_Click);
 			// c_buttonItemLayoutBottomLeft
 			this.c_buttonItemLayoutBottomLeft.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
 			this.c_buttonItemLayoutBottomLeft.Image = ((System.Drawing.Image)(resources.GetObject("c_buttonItemLayoutBottomLeft.Image")));
 			this.c_buttonItemLayoutBottomLeft.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
 			this.c_buttonItemLayoutBottomLeft.Name = "c_buttonItemLayoutBottomLeft";
 			this.c_buttonItemLayoutBottomLeft.SubItemsExpandWidth = 14;
-			this.c_buttonItemLayoutBottomLeft.Click += new System.EventHandler(this.e_buttonItemLayoutL_Click);
+			this.c_buttonItemLayoutBottomLeft.Click += new System.EventHandler(this.e_buttonItemLayout_Click);
 			// c_buttonItemLayoutBottomSideBySide
 			this.c_buttonItemLayoutBottomSideBySide.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
 			this.c_buttonItemLayoutBottomSideBySide.Image = ((System.Drawing.Image)(resources.GetObject("c_buttonItemLayoutBottomSideBySide.Image")));
 			this.c_buttonItemLayoutBottomSideBySide.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
 			this.c_buttonItemLayoutBottomSideBySide.Name = "c_buttonItemLayoutBottomSideBySide";
 			this.c_buttonItemLayoutBottomSideBySide.SubItemsExpandWidth = 14;
-			this.c_buttonItemLayoutBottomSideBySide.Click += new System.EventHandler(this.e_buttonItemLayoutL_Click);
+			this.c_buttonItemLayoutBottomSideBySide.Click += new System.EventHandler(this.e_buttonItemLayout_Click);
 			// c_buttonItemLayoutBottomOnTop
 			this.c_buttonItemLayoutBottomOnTop.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
 			this.c_buttonItemLayoutBottomOnTop.Image = ((System.Drawing.Image)(resources.GetObject("c_buttonItemLayoutBottomOnTop.Image")));
 			this.c_buttonItemLayoutBottomOnTop.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
 			this.c_buttonItemLayoutBottomOnTop.Name = "c_buttonItemLayoutBottomOnTop";
 			this.c_buttonItemLayoutBottomOnTop.SubItemsExpandWidth = 14;
-			this.c_buttonItemLayoutBottomOnTop.Click += new System.EventHandler(this.e_buttonItemLayoutL_Click);
+			this.c_buttonItemLayoutBottomOnTop.Click += new System.EventHandler(this.e_buttonItemLayout_Click);
 			// c_buttonItemLayoutLeftRight
 			this.c_buttonItemLayoutLeftRight.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
 			this.c_buttonItemLayoutLeftRight.Image = ((System.Drawing.Image)(resources.GetObject("c_buttonItemLayoutLeftRight.Image")));
 			this.c_buttonItemLayoutLeftRight.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
 			this.c_buttonItemLayoutLeftRight.Name = "c_buttonItemLayoutLeftRight";
 			this.c_buttonItemLayoutLeftRight.SubItemsExpandWidth = 14;
-			this.c_buttonItemLayoutLeftRight.Click += new System.EventHandler(this.e_buttonItemLayoutL_Click);
+			this.c_buttonItemLayoutLeftRight.Click += new System.EventHandler(this.e_buttonItemLayout_Click);
 			// c_buttonItemLayoutBottomRight
 			this.c_buttonItemLayoutBottomRight.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
 			this.c_buttonItemLayoutBottomRight.Image = ((System.Drawing.Image)(resources.GetObject("c_buttonItemLayoutBottomRight.Image")));
 			this.c_buttonItemLayoutBottomRight.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
 			this.c_buttonItemLayoutBottomRight.Name = "c_buttonItemLayoutBottomRight";
 			this.c_buttonItemLayoutBottomRight.SubItemsExpandWidth = 14;
-			this.c_buttonItemLayoutBottomRight.Click += new System.EventHandler(this.e_buttonItemLayoutL_Click);
+			this.c_buttonItemLayoutBottomRight.Click += new System.EventHandler(this.e_buttonItemLayout_Click);
 			// c_buttonItemLayoutRightBottom
 			this.c_buttonItemLayoutRightBottom.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
 			this.c_buttonItemLayoutRightBottom.Image = ((System.Drawing.Image)(resources.GetObject("c_buttonItemLayoutRightBottom.Image")));
 			this.c_buttonItemLayoutRightBottom.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
 			this.c_buttonItemLayoutRightBottom.Name = "c_buttonItemLayoutRightBottom";
 			this.c_buttonItemLayoutRightBottom.SubItemsExpandWidth = 14;
-			this.c_buttonItemLayoutRightBottom.Click += new System.EventHandler(this.e_buttonItemLayoutL_Click);
+			this.c_buttonItemLayoutRightBottom.Click += new System.EventHandler(this.e_buttonItemLayout_Click);
 			// c_ribbonTabItemConfiguration
 			this.c_ribbonTabItemConfiguration.Checked = true;
 			this.c_ribbonTabItemConfiguration.Name = "c_ribbonTabItemConfiguration";

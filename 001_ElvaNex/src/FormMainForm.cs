@@ -950,7 +950,7 @@ namespace ElvaNex
 
 		//******************************************************
 		// Load Bar Layout
-		private void e_buttonItemLayoutL_Click(object sender, System.EventArgs e)
+		private void e_buttonItemLayout_Click(object sender, System.EventArgs e)
 		{
 			ButtonItem          lc_ButtonItemLayout=(ButtonItem)sender;
 			string              lp_Source;
@@ -958,9 +958,9 @@ namespace ElvaNex
 
 			lp_Source=lc_ButtonItemLayout.Name;
 			// The name must contain "Layout"; the suffix after it picks the file. Example: a
-			// button named "c_buttonItemLayoutL" yields "L" and loads BarLayoutL.xml from the
-			// startup folder. IndexOf returns -1 when missing, so the sum is 5 and the method
-			// returns.
+			// button named "c_buttonItemLayoutRightBottom" yields "RightBottom" and loads
+			// BarLayoutRightBottom.xml from the startup folder. IndexOf returns -1 when missing,
+			// so the sum is 5 and the method returns.
 			lg_StrPos = lp_Source.IndexOf("Layout") + 6;
 			if(lg_StrPos<6){return;}
 			lp_Source=lp_Source.Substring(lg_StrPos);
