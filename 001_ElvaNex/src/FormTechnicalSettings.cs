@@ -270,8 +270,8 @@ namespace ElvaNex
 
             ValsaRix.OP_Data.m_CloseDatabases();
 
-            enumMoveStatus lt_Status = m_MoveDatabase(ValsaRix.OPConfiguration.pr_DatabaseDirectory + g_DatabaseNameUser, pr_NewDataBaseDirectory + g_DatabaseNameUser, l_ErrorTextUser);
-            if (lt_Status == enumMoveStatus.ErrorOnMove)
+            enumMoveStatus lt_StatusUser = m_MoveDatabase(ValsaRix.OPConfiguration.pr_DatabaseDirectory + g_DatabaseNameUser, pr_NewDataBaseDirectory + g_DatabaseNameUser, l_ErrorTextUser);
+            if (lt_StatusUser == enumMoveStatus.ErrorOnMove)
             {
                 // Only this path disposes the progress status. The two rollback paths close the
                 // form with it still open.
@@ -284,12 +284,12 @@ namespace ElvaNex
 
             //Text Datenbank
             tr_Status.pr_Unit = g_DatabaseNameText;
-            enumMoveStatus lt_Status2 = m_MoveDatabase(ValsaRix.OPConfiguration.pr_DatabaseDirectory + g_DatabaseNameText, pr_NewDataBaseDirectory + g_DatabaseNameText, l_ErrorTextText);
-            if (lt_Status2 == enumMoveStatus.ErrorOnMove)
+            enumMoveStatus lt_StatusText = m_MoveDatabase(ValsaRix.OPConfiguration.pr_DatabaseDirectory + g_DatabaseNameText, pr_NewDataBaseDirectory + g_DatabaseNameText, l_ErrorTextText);
+            if (lt_StatusText == enumMoveStatus.ErrorOnMove)
             {
                 // Only files this run actually moved are moved back. A NotMoved file was already
                 // at the target and stays where it was.
-                if (lt_Status == enumMoveStatus.Moved)
+                if (lt_StatusUser == enumMoveStatus.Moved)
                 {
                     tr_Status.pr_Header = l_UndoText;
                     tr_Status.pr_Unit = g_DatabaseNameUser;
@@ -302,16 +302,16 @@ namespace ElvaNex
 
             //System Datenbank
             tr_Status.pr_Unit = g_DatabaseNameSystem;
-            enumMoveStatus lt_Status3 = m_MoveDatabase(ValsaRix.OPConfiguration.pr_DatabaseDirectory + g_DatabaseNameSystem, pr_NewDataBaseDirectory + g_DatabaseNameSystem, l_ErrorTextSystem);
-            if (lt_Status3 == enumMoveStatus.ErrorOnMove)
+            enumMoveStatus lt_StatusSystem = m_MoveDatabase(ValsaRix.OPConfiguration.pr_DatabaseDirectory + g_DatabaseNameSystem, pr_NewDataBaseDirectory + g_DatabaseNameSystem, l_ErrorTextSystem);
+            if (lt_StatusSystem == enumMoveStatus.ErrorOnMove)
             {
-                if (lt_Status == enumMoveStatus.Moved)
+                if (lt_StatusUser == enumMoveStatus.Moved)
                 {
                     tr_Status.pr_Header = l_UndoText;
                     tr_Status.pr_Unit = g_DatabaseNameUser;
                     m_MoveDatabase(pr_NewDataBaseDirectory + g_DatabaseNameUser, ValsaRix.OPConfiguration.pr_DatabaseDirectory + g_DatabaseNameUser, l_ErrorTextUser);
                 }
-                if (lt_Status2 == enumMoveStatus.Moved)
+                if (lt_StatusText == enumMoveStatus.Moved)
                 {
                     tr_Status.pr_Header = l_UndoText;
                     tr_Status.pr_Unit = g_DatabaseNameText;
