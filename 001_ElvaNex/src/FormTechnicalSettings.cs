@@ -236,9 +236,9 @@ namespace ElvaNex
                             tr_IssueLink = pr_IssueLinkRecord;
                             tr_IssueLink.Link = l_NewDirectory + pr_IssueLinkRecord.Link.Substring(l_OldDirectoryLenght);
                             tr_IssueLink.ShortLink = ValsaRix.ValsaRix.m_MakeShortLink(tr_IssueLink.Link);
-                            // For link type 5 the Folder column is also repointed to the new
-                            // directory.
-                            if (pr_IssueLinkRecord.LinkType == 5)
+                            // For file links (enumLinkType.Other) the Folder column is also
+                            // repointed to the new directory.
+                            if (pr_IssueLinkRecord.LinkType == (int)enumLinkType.Other)
                             {
                                 tr_IssueLink.Folder = l_NewDirectory;
                             }
