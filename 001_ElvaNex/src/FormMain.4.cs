@@ -205,7 +205,7 @@ namespace ElvaNex
 			{
                 // Unique controls and link lists read their values from the Issue row itself;
                 // every other control reads its own IssueContent row.
-                if (glst_OP_Control[lobj_IssueControl.gstr_IssueTypeControl.OP_ControlID].IsUnique || (object)lobj_IssueControl is OPControlLinkList)
+                if (glst_OP_Control[lobj_IssueControl.gstr_IssueTypeControl.OP_ControlID].IsUnique || lobj_IssueControl is OPControlLinkList)
                 {
                     lobj_IssueControl.m_SetValue(gstr_Issue);
 				}
