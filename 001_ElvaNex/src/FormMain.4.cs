@@ -529,7 +529,7 @@ namespace ElvaNex
                         OPControlLinkList lobj_LinkList = glst_OPControlLinkList[lg_IssueTypeControlID];
                         lobj_LinkList.m_AddLink(lstr_IssueLink, true);
 
-                        if (lstr_IssueLink.LinkType == 1)
+                        if (lstr_IssueLink.LinkType == (int)enumLinkType.Task)
                         {
                             c_userControlTaskBar.m_AddLink(lstr_IssueLink);
                         }
