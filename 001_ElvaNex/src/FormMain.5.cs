@@ -431,8 +431,8 @@ namespace ElvaNex
 			ValsaRix.IssueLink lstr_link = (ValsaRix.IssueLink)OP_Data.SelectSingle<ValsaRix.IssueLink>("ID = " + Convert.ToString(pstr_UndoLog.IssueLinkID), ValsaRix.OP_Data.ConnOP_User);
 			if (lstr_link.ID > 0)
 			{
-				// LinkType 5 keeps its display text in Name, as the link list's rename does.
-				if (lstr_link.LinkType == 5)
+				// enumLinkType.Other (file links) keeps its display text in Name, as the link list's rename does.
+				if (lstr_link.LinkType == (int)enumLinkType.Other)
 				{
 					lstr_link.Name = lstr_Name;
 				}
