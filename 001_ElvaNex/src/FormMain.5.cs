@@ -236,9 +236,9 @@ namespace ElvaNex
 					}
 					else
 					{
-						// Redo always sets status 2 and takes the link off the task bar, whatever
-						// status the entry recorded.
-						lstr_IssueLink.Status = 2;
+						// Redo always sets status Completed and takes the link off the task bar,
+						// whatever status the entry recorded.
+						lstr_IssueLink.Status = (int)enumTaskStatus.Completed;
 						c_userControlTaskBar.m_RemoveLink(lstr_IssueLink);
 					}
 					// Dictionary.Add throws if the same link ID appears twice in the logged
