@@ -166,7 +166,7 @@ namespace ElvaNex
             foreach (IssueLink p_IssueLink in plst_IssueLinks)
             {
                 var p_IssueLinkAlt = p_IssueLink;
-                p_IssueLinkAlt.Status = 2;
+                p_IssueLinkAlt.Status = (int)enumTaskStatus.Completed;
 
                 // A repeated ID makes Add throw ArgumentException after earlier links were already
                 // removed and written, with layout still suspended.
@@ -288,7 +288,7 @@ namespace ElvaNex
         {
             // Open links are updated in place, or added when no row matches; finished links are
             // taken off the list.
-            if (pstr_IssueLink.Status != 2)
+            if (pstr_IssueLink.Status != (int)enumTaskStatus.Completed)
             {
                 bool p_IsUpdated = ValsaRix.ValsaRix.m_UpdateLinkListView(c_opListViewTaskBar, pstr_IssueLink);
                 if (p_IsUpdated == false) { m_AddLink(pstr_IssueLink); }
