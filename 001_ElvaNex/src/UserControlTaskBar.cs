@@ -125,26 +125,18 @@ namespace ElvaNex
 
         private void e_ContextMenuOpen_Click(object sender, EventArgs e)
         {
-            List<IssueLink> p_IssueLinks = new List<IssueLink>();
-            p_IssueLinks = m_GetSelectedLinks();
-            ValsaRix.ValsaRix.m_OpenLinks(p_IssueLinks);
+            ValsaRix.ValsaRix.m_OpenLinks(m_GetSelectedLinks());
         }
         
         private void e_ContextMenuDelete_Click(object sender, EventArgs e)
         {
-            List<IssueLink> p_IssueLinks = new List<IssueLink>();
-            p_IssueLinks = m_GetSelectedLinks();
-
-            m_DeleteLinks(p_IssueLinks); 
+            m_DeleteLinks(m_GetSelectedLinks()); 
         }
 
         private void e_ContextMenuTaskStatus_Click(object sender, EventArgs e)
         {
 
-            List<IssueLink> p_IssueLinks = new List<IssueLink>();
-            p_IssueLinks = m_GetSelectedLinks();
-
-            m_SetStatusComlete(p_IssueLinks); 
+            m_SetStatusComlete(m_GetSelectedLinks()); 
         }
 
 
