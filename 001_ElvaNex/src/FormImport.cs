@@ -253,7 +253,7 @@ namespace ElvaNex
       lstr_IssueLink.IssueTypeControlID = IssueTypeTools.m_FindPossibleLinkList(glst_IssueType[pstr_Issue.IssueTypeID], (enumLinkType)lstr_IssueLink.LinkType, "").ID;
       lstr_IssueLink.ID = OP_Data.Insert("IssueLink", lstr_IssueLink, OP_Data.ConnOP_User);
       // An open task goes to the task bar, as other added task links do.
-      if (lstr_IssueLink.LinkType == (int)enumLinkType.Task && lstr_IssueLink.Status != 2)
+      if (lstr_IssueLink.LinkType == (int)enumLinkType.Task && lstr_IssueLink.Status != (int)enumTaskStatus.Completed)
       {
         TaskAdd(lstr_IssueLink);
       }
