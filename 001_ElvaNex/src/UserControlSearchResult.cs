@@ -162,7 +162,7 @@ namespace ElvaNex
             g_SearchResultFound = false;
             this.c_advTreeSearch.Nodes.Add(g_MainNode);
 
-            this.c_advTreeSearch.SelectedNode = (Node)g_MainNode;
+            this.c_advTreeSearch.SelectedNode = g_MainNode;
         }
 
         public void m_SearchEnded()
