@@ -6,7 +6,7 @@ namespace ElvaNex
 {
 	public partial class FormMain : FormOPRibbon
 	{
-		#region Designer fields (created in InitializeComponent, FormMain.2.cs)
+		#region Designer fields (created in InitializeComponent, FormMain.InitializeComponent.cs)
 
 		private System.ComponentModel.IContainer components = null;
 		private DevComponents.DotNetBar.RibbonControl c_ribbonControl;
