@@ -1084,6 +1084,7 @@ namespace ElvaNex
                     }
                 }
             }
+            lstr_FilterReader.Close();
             return lb_IsFound;
         }
 

@@ -558,7 +558,7 @@ namespace ElvaNex {
                     if (c_advTreeIssues.SelectedNodes.Count > 1) {
                         return enumSelection.Issues;
                     }
-                    return enumSelection.Nothing;
+                    return enumSelection.Issue;
                 }
                 switch (g_lstSelectedIssues.Count) {
                     case 0:
@@ -671,9 +671,7 @@ namespace ElvaNex {
                         m_CutOrCopyFolder((int)(c_advTreeIssues.SelectedNode.Tag), enumCutOrCopy.Copy);
                     } else {
                         if (pr_SelectedIssues.Count > 0) {
-                            foreach (int IssueID in pr_SelectedIssues) {
-                                m_CutOrCopyIssue(IssueID, enumCutOrCopy.Copy);
-                            }   
+                            m_CutOrCopyIssue(new List<int>(pr_SelectedIssues), enumCutOrCopy.Copy);
                         }
                     }
                     break;
@@ -682,9 +680,7 @@ namespace ElvaNex {
                         m_CutOrCopyFolder((int)(c_advTreeIssues.SelectedNode.Tag), enumCutOrCopy.Cut);
                     } else {
                         if (pr_SelectedIssues.Count > 0) {
-                            foreach (int IssueID in pr_SelectedIssues) {
-                                m_CutOrCopyIssue(IssueID, enumCutOrCopy.Cut);
-                            }
+                            m_CutOrCopyIssue(new List<int>(pr_SelectedIssues), enumCutOrCopy.Cut);
                         }
                     }
                     break;
@@ -2370,12 +2366,12 @@ namespace ElvaNex {
 
         private void e_ContextMenuCutIssue_Click(object sender, EventArgs e) {
             DevComponents.DotNetBar.ButtonItem l_Button = (DevComponents.DotNetBar.ButtonItem)sender;
-            m_CutOrCopyIssue((int)l_Button.Tag, enumCutOrCopy.Cut);
+            m_CutOrCopyIssue(new List<int> { (int)l_Button.Tag }, enumCutOrCopy.Cut);
         }
 
         private void e_ContextMenuCopyIssue_Click(object sender, EventArgs e) {
             DevComponents.DotNetBar.ButtonItem l_Button = (DevComponents.DotNetBar.ButtonItem)sender;
-            m_CutOrCopyIssue((int)l_Button.Tag, enumCutOrCopy.Copy);
+            m_CutOrCopyIssue(new List<int> { (int)l_Button.Tag }, enumCutOrCopy.Copy);
         }
 
         private void e_ContextMenuCutFolder_Click(object sender, EventArgs e) {
@@ -2397,13 +2393,13 @@ namespace ElvaNex {
         }
 
         /// <summary>
-        /// The clipboard holds only the ID under a custom format. Whether a paste moves or copies
+        /// The clipboard holds only the issue IDs under a custom format. Whether a paste moves or copies
         /// comes from this instance's g_LastCutOrCopy, not from the clipboard.
         /// </summary>
-        private void m_CutOrCopyIssue(int p_IssueID, enumCutOrCopy p_CutOrCopy) {
+        private void m_CutOrCopyIssue(List<int> p_IssueIDs, enumCutOrCopy p_CutOrCopy) {
             g_LastCutOrCopy = p_CutOrCopy;
             DataObject l_Data = new DataObject();
-            l_Data.SetData("ElvaNexIssue", p_IssueID);
+            l_Data.SetData("ElvaNexIssue", p_IssueIDs);
             Clipboard.SetDataObject(l_Data);
         }
 
@@ -2570,16 +2566,17 @@ namespace ElvaNex {
 
 
         /// <summary>
-        /// Cut moves the issue and its node; copy creates a new issue and node. The clipboard must
+        /// Cut moves each issue and its node; copy creates a new issue and node. The clipboard must
         /// hold the issue format, which the menu and Ctrl+V check first.
         /// </summary>
         private void m_PasteIssue(int p_FolderID) {
-            int l_IssueID = (int)Clipboard.GetData("ElvaNexIssue");
-            if (g_LastCutOrCopy == enumCutOrCopy.Cut) {
-                this.m_MoveIssue(l_IssueID, p_FolderID, true);
-            }
-            if (g_LastCutOrCopy == enumCutOrCopy.Copy) {
-                this.m_CopyIssue(l_IssueID, p_FolderID, true);
+            foreach (int l_IssueID in (List<int>)Clipboard.GetData("ElvaNexIssue")) {
+                if (g_LastCutOrCopy == enumCutOrCopy.Cut) {
+                    this.m_MoveIssue(l_IssueID, p_FolderID, true);
+                }
+                if (g_LastCutOrCopy == enumCutOrCopy.Copy) {
+                    this.m_CopyIssue(l_IssueID, p_FolderID, true);
+                }
             }
         }
 
@@ -2590,6 +2587,13 @@ namespace ElvaNex {
         }
         private void m_PasteFolder(int p_ParentFolderID) {
             int l_FolderID = (int)Clipboard.GetData("ElvaNexFolder");
+            // A folder is not pasted into itself or one of its subfolders: a copy would find itself again
+            // as a child to copy without end, and a move would make the folder its own ancestor.
+            for (int l_ID = p_ParentFolderID; l_ID > 0; l_ID = ((op.Folder)op.OP_Data.SelectSingle<op.Folder>("ID = " + l_ID, op.OP_Data.ConnOP_User)).FolderID) {
+                if (l_ID == l_FolderID) {
+                    return;
+                }
+            }
             if (g_LastCutOrCopy == enumCutOrCopy.Cut) {
                 this.m_MoveFolder(l_FolderID, p_ParentFolderID, true);
             }

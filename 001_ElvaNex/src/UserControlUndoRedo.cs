@@ -572,6 +572,9 @@ namespace ElvaNex
 			{
 				this.m_UndoHandle(0);
 			}
+			// The undone entries are gone, so the hover's saved selection and the last clicked index go too.
+			this.glst_Selection.Clear();
+			this.g_ItemLastSelected = -1;
 			this.c_listView.EndUpdate();
 			this.g_ButtonFreeze = false;
 			this.eventCloseUndoRedo(this.g_UndoRedo);

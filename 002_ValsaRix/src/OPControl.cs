@@ -641,7 +641,14 @@ namespace ValsaRix
 					switch ((int)Key["Type"])
 					{
 						case C_NodeTypeControl:
-							return ctNode;
+							// Fields of the same control type share the OP_ControlID, so the
+							// IssueTypeControl ID tells them apart.
+							if ((int)Key["IssueTypeControlID"] == IssueTypeControl.ID)
+							{
+								return ctNode;
+							}
+
+							break;
 
 						case C_NodeTypeTabControl:
 							// A tab control node holds its own children, so the search recurses

@@ -1428,12 +1428,12 @@ namespace ValsaRix
 		{
 			get
 			{
-				return this.m_MakeColumnArea("Appointments");
+				return this.m_MakeColumnArea("Appoints");
 			}
 			set
 			{
 				IssueTypeControls strSourceIssueTypeControl = base.g_strIssueTypeControl;
-				this.StoreColumnStructure("Appointments", this.ReIndex(value, this.AppointmentsColumns));
+				this.StoreColumnStructure("Appoints", this.ReIndex(value, this.AppointmentsColumns));
 				base.Redraw();
 				base.UndoMessageForwarder("ChgLinkLst", strSourceIssueTypeControl, base.g_strIssueTypeControl);
 			}

@@ -199,9 +199,8 @@ namespace ValsaRix
                 }
                 else
                 {
-                    // The icon is loaded by file name alone, relative to the working directory,
-                    // not the image folder used for bitmaps.
-                    m_Icon = new Icon(m_ControlImage.ImageName, m_Size);
+                    // The icon comes from the same image folder as the bitmaps.
+                    m_Icon = new Icon(System.IO.Path.Combine(ValsaRix.GetSetting("Technical", "FolderImages", true), m_ControlImage.ImageName), m_Size);
                     p_PropertyInfoIcon.SetValue(p_Control, m_Icon, null);
                 }
             }

@@ -123,6 +123,8 @@ namespace ValsaRix
                         String l_Temp = l_Line;
                         while (l_Line != null && l_Line != String.Empty && l_DoContinue != false)
                         {
+                            // Each round takes the next message from what is still pending.
+                            l_Temp = l_Line;
                             int l_Del = l_Temp.IndexOf((char)12);
 
                             if (l_Del < 0)

@@ -160,7 +160,8 @@ namespace ValsaRix {
           g_PipeServer.WaitForConnection();
         }
         catch {
-          System.Threading.Thread.Sleep(100);
+          // A broken or closed pipe takes no new connection: its client has gone, and the message with it.
+          return;
         }
       }
       // Ich muss jetzt was an die Clients senden

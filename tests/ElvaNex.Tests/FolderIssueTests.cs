@@ -266,6 +266,29 @@ namespace ElvaNex.Tests
         }
 
         [Fact]
+        public void A_folder_is_pasted_neither_into_itself_nor_into_its_subfolder()
+        {
+            using (LiveMain l = LiveMain.Start())
+            {
+                l.Click("c_buttonItemFolderNew");
+                int l_Alpha = Rename(l, "Alpha");
+                l.Key(Keys.Control | Keys.Shift | Keys.N);
+                int l_Beta = Rename(l, "Beta");
+                Func<int> l_Folders = () => l.Do(f => ((Dictionary<int, Folder>)OP_Data.Select<Folder>("Active = TRUE", OP_Data.ConnOP_User)).Count);
+                int l_Count = l_Folders();
+                foreach (Keys l_CutOrCopy in new[] { Keys.X, Keys.C })
+                {
+                    Select(l, "Folder" + l_Alpha);
+                    TreeKey(l, Keys.Control | l_CutOrCopy);
+                    TreeKey(l, Keys.Control | Keys.V);
+                    Select(l, "Folder" + l_Beta);
+                    TreeKey(l, Keys.Control | Keys.V);
+                    Assert.Equal(new[] { 0, l_Alpha, l_Count }, new[] { FolderRow(l, l_Alpha).FolderID, FolderRow(l, l_Beta).FolderID, l_Folders() });
+                }
+            }
+        }
+
+        [Fact]
         public void The_shown_issue_keeps_its_new_folder_and_archive_state_for_later_saves()
         {
             using (LiveMain l = LiveMain.Start())

@@ -283,6 +283,7 @@ namespace ElvaNex.Tests
                 {
                     OP_Data.Insert("IssueLink", new IssueLink { IssueID = l_Issue, IssueTypeControlID = 2206, Active = true, LinkType = 0, Subject = "Offer", Link = "offer.msg", Date = DateTime.Now }, OP_Data.ConnOP_User);
                     OP_Data.Insert("IssueLink", new IssueLink { IssueID = l_Issue, IssueTypeControlID = 2206, Active = true, LinkType = 5, Name = "plan.txt", Link = "/tmp/plan.txt", Date = DateTime.Now }, OP_Data.ConnOP_User);
+                    OP_Data.Insert("IssueLink", new IssueLink { IssueID = l_Issue, IssueTypeControlID = 2206, Active = true, LinkType = 4, Subject = "Visit", Link = "visit.msg", Date = DateTime.Now }, OP_Data.ConnOP_User);
                 });
                 NewIssue(l);
                 Select(l, l_Issue);
@@ -301,6 +302,9 @@ namespace ElvaNex.Tests
                 string l_ColumnData = l.Do(f => ((IssueTypeControls)OP_Data.SelectSingle<IssueTypeControls>(2206, OP_Data.ConnOP_System)).ColumnData);
                 Assert.Contains("Mails", l_ColumnData);
                 Assert.Contains("Others", l_ColumnData);
+                // The designer's appointment columns are the appointment section's, with its new width.
+                Assert.Equal(new[] { "Subject 290", "Start 120", "End 120", "Duration 80" },
+                    l.Do(f => ((OPControlLinkList)l_List).AppointmentsColumns.Select(c => c.Name + " " + c.Width).ToArray()));
             }
         }
     }

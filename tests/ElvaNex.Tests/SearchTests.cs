@@ -44,6 +44,8 @@ namespace ElvaNex.Tests
                 Assert.Contains("Content" + l_Offer, l_Names);
                 Assert.DoesNotContain("Issue" + l_Garden, l_Names);
                 Assert.DoesNotContain("Content" + l_Binary, l_Names);
+                // The searched files are closed again: nothing holds them open.
+                using (File.Open(Path.Combine(l.Home, "offer.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
 
                 m_SelectResult(l, "Issue" + l_Roof);
                 Assert.Equal(l_Roof, l.Do(f => ((Issue)LiveMain.Field(f, "gstr_Issue")).ID));

@@ -390,5 +390,42 @@ namespace ElvaNex.Tests
             }
             Environment.CurrentDirectory = l_Folder;
         }
+
+        [Fact]
+        public void An_icon_set_for_the_main_window_comes_from_the_image_folder()
+        {
+            // The image folder set to the program folder by its full path, the program started from another folder.
+            string l_Icon = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "window-test.ico"), l_Folder = Environment.CurrentDirectory;
+            using (BinaryWriter l_Writer = new BinaryWriter(File.Create(l_Icon)))
+            {
+                // One 16 x 16 image of 32 bits: the icon directory, its entry, the bitmap header, the pixels and the mask.
+                l_Writer.Write(new short[] { 0, 1, 1 }.SelectMany(BitConverter.GetBytes).ToArray());
+                l_Writer.Write(new byte[] { 16, 16, 0, 0, 1, 0, 32, 0 });
+                l_Writer.Write(40 + 16 * 16 * 4 + 16 * 4);
+                l_Writer.Write(22);
+                l_Writer.Write(new[] { 40, 16, 32 }.SelectMany(BitConverter.GetBytes).ToArray());
+                l_Writer.Write(new short[] { 1, 32 }.SelectMany(BitConverter.GetBytes).ToArray());
+                l_Writer.Write(new byte[24 + 16 * 16 * 4 + 16 * 4]);
+            }
+            string l_Home;
+            using (LiveMain l = LiveMain.Start())
+            {
+                l_Home = l.Home;
+                l.Do(f =>
+                {
+                    Setting l_Setting = (Setting)OP_Data.SelectSingle<Setting>("SettingGroup = Technical AND SettingKey = FolderImages", OP_Data.ConnOP_System);
+                    l_Setting.SettingValue = TestStart.ProgramFolder;
+                    OP_Data.Update("Setting", l_Setting, OP_Data.ConnOP_System);
+                    OP_Data.Insert("ControlImage", new ControlImage { FormName = "FormMain", ControlName = "FormMain", ImageName = "window-test.ico", ImageSize = "16 x 16" }, OP_Data.ConnOP_Text);
+                });
+            }
+            Environment.CurrentDirectory = l_Home;
+            using (LiveMain l = LiveMain.Start(l_Home))
+            {
+                Assert.Equal(16, l.Do(f => f.Icon.Width));
+            }
+            Environment.CurrentDirectory = l_Folder;
+            File.Delete(l_Icon);
+        }
     }
 }

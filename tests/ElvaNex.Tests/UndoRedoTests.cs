@@ -285,10 +285,12 @@ namespace ElvaNex.Tests
                 // Redo Selected (the rename only).
                 l.Do(f => { Choose(l_RedoList, 1); LiveMain.Call(l_Redo, "e_ButtonXSelected_Click", null, EventArgs.Empty); });
                 Assert.Equal("Roof|False", IssueRow(1).Name + "|" + FolderRow(1).Active);
-                // Undo all down to the chosen row.
-                l.Do(f => { Choose(l_UndoList, 1); LiveMain.Call(l_Undo, "e_ButtonXAll_Click", null, EventArgs.Empty); });
+                // Undo all down to the chosen row, which the hover over the button shows first; a later hover
+                // starts from the emptied list.
+                l.Do(f => { Choose(l_UndoList, 1); LiveMain.Call(l_Undo, "e_ButtonXAll_MouseHover", null, EventArgs.Empty); LiveMain.Call(l_Undo, "e_ButtonXAll_Click", null, EventArgs.Empty); });
                 Assert.Equal("New issue|False", IssueRow(1).Name + "|" + IssueRow(1).Active);
                 Assert.Equal(0, l.Do(f => l_UndoList.Items.Count));
+                l.Do(f => { LiveMain.Call(l_Undo, "e_ButtonXAll_MouseHover", null, EventArgs.Empty); LiveMain.Call(l_Undo, "e_ButtonXAll_MouseLeave", null, EventArgs.Empty); });
 
                 // Typing in a note puts its entry on top of the undo list; showing the list again keeps it.
                 l.Call("m_NewIssue", 23, 0);
